@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public static class WiiURumble
+{
+    static bool initialized;
+    static void Init()
+    {
+        initialized = true;
+    }
+}

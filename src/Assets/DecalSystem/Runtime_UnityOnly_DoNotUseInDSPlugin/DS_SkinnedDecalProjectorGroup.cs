@@ -1,0 +1,6 @@
+using UnityEngine;
+using Edelweiss.DecalSystem;
+
+public class DS_SkinnedDecalProjectorGroup : SkinnedDecalProjectorGroup {
+
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class DeveloperConsoleAlias {
+	
+	public string aliasName = string.Empty;
+	public string aliasValue = string.Empty;
+}

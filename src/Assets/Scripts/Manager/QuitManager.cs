@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public static class QuitManager {
+	
+	public static void Quit()
+	{
+		
+	}
+}

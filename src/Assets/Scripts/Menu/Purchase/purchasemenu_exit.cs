@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class purchasemenu_exit : purchasemenu_base
+{
+	public override void OnMouseDown()
+	{
+		QuitManager.Quit();
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class XONESplashScreen : MonoBehaviour 
+{
+	
+	public Texture2D splashScreen;
+
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class follow : MonoBehaviour 
+{
+	
+	float speed;
+	Transform player;
+	
+	public bool position = true;
+	public bool rotation;
+	
+	// Use this for initialization
+	void Start () 
+	{
+		player						= Game.player.transform;
+		
+		speed						= 1;
+		
+		if(Application.loadedLevel == 8) 
+		{
+			speed					= 20;
+		}
+	}
+	
+	void Update()
+	{
+		
+		if(position)
+		transform.position			= Vector3.Lerp(transform.position, player.position, speed * Time.deltaTime);
+		
+		if(rotation) 
+		transform.rotation			= player.rotation;
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class stagemenu_flashback : stagemenu_base {
+
+    public void Awake()
+    {
+        isEnabled = false;
+
+        if (BaseScript.IntToBool(SaveManager.GetInt(15.ToString())))
+        {
+            isEnabled = true;
+        }
+    }
+    
+    public override void OnMouseDown(){
+		if (GameManager.loading) {
+			return;
+		}
+		Load(15,LoadingScreen.loadScreens.DEFAULT,true,0.01f,0f,true);
+    }
+}

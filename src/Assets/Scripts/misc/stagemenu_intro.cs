@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class stagemenu_intro : stagemenu_base {
+
+	public void Awake () {
+        isEnabled = false;
+
+        if (BaseScript.IntToBool(SaveManager.GetInt(4.ToString())))
+        {
+            isEnabled = true;
+        }
+	}
+	
+	public override void OnMouseDown(){
+		if (GameManager.loading) {
+			return;
+		}
+		Load(4, LoadingScreen.loadScreens.DEFAULT, true, 0.01f, 0f, true);
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class stagemenu_kate : stagemenu_base {
+
+	public void Awake () {
+		isEnabled = false;
+
+        if (BaseScript.IntToBool(SaveManager.GetInt(7.ToString())))
+        {
+            isEnabled = true;
+        }
+    }
+	
+	public override void OnMouseDown(){
+		if (GameManager.loading) {
+			return;
+		}
+		Load(7,LoadingScreen.loadScreens.DEFAULT,true,0.01f,0f,true);
+    }
+}

@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class tab_bindings : tab_base {
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class EnterShack : MonoBehaviour
+{
+    private GameObject house;
+    
+    void Awake()
+    {
+        house = GameObject.Find("House");
+    }
+
+    void OnTriggerEnter()
+    {
+        house.SetActive(true);
+        enabled = false;
+    }
+}

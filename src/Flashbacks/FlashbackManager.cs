@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public static class FlashbackManager
+{
+    public static bool charlieLevelCompleted = false;
+    public static bool kateLevelCompleted = false;
+    public static bool homesteadLevelCompleted = false;
+    
+    public static void Clear()
+    {
+        if(Application.loadedLevel != 14 && Application.loadedLevel != 7
+		    && Application.loadedLevel != 15)
+        {
+            homesteadLevelCompleted = false;
+            kateLevelCompleted = false;
+        }
+    }
+}

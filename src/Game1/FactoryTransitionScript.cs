@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class FactoryTransitionScript : BaseScript
+{
+    void OnTriggerEnter(Collider other) {
+        if(other.name == "FPS")
+        {
+            Load(15, LoadingScreen.loadScreens.DEFAULT, true, 0.01f, 0f, true, string.Empty);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public static class PresenceManager
+{
+    public static void SetPresence(uint index)
+    {
+    }
+};

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class EpilogueEnd : MonoBehaviour
+{
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject == Game.player)
+            Application.LoadLevel(9);
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MazeChoke : MonoBehaviour
+{
+    public bool[] DisabledForPath;
+    public bool dynamic;
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class MountainRemoveOutdoorEffects : MonoBehaviour
+{
+    void OnTriggerEnter()
+    {
+        var terrainSmall = GameObject.Find("Terrain_04_Flashback_Background Terrain Large(Clone)");
+
+        if (terrainSmall != null)
+            terrainSmall.SetActive(false);
+
+        Game.cam.GetComponent<SunshineCamera>().enabled = false;
+        GameObject.Find("Sunshine").GetComponent<Sunshine>().enabled = false;
+    }
+}

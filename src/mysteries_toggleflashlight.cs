@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ToggleFlashlight : MonoBehaviour {
+    void OnTriggerEnter(Collider other) {
+        if(other.gameObject == Game.player) {
+            if(!Game.flashlight.isOn()) {
+                Game.flashlight.ToggleFlashlight();
+            }
+        }
+    }
+}

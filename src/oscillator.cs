@@ -1,0 +1,81 @@
+using System;
+
+using UnityEngine;
+
+public class oscillator : MonoBehaviour
+{
+	public float offset;
+
+	public float amplitude = 5;
+	public float speed = .03f;
+	public float height = .05f;
+
+	private float axisOffset = 135f;
+	
+	public bool invert;
+	private float theta2 = 0, theta = 0, randomAmplitude = 0;
+	
+	private float b = 0;
+	private float c = 0;
+	private float speed2 = .03f;
+	
+	private void OnEnable()
+	{
+		if(UnityEngine.Random.value > .5f)
+			c = height;
+		else
+			c = -height;
+		b = height;
+		Invoke("DisableHeight", (float)UnityEngine.Random.Range(0, 2));
+	}
+	
+	private void DisableHeight()
+	{
+		b = 0f;
+		c = 0f;
+	}
+	
+	private void Start()
+	{
+		if (invert)
+		{
+			theta2 = 360f - (axisOffset*speed2);
+			theta = 360f - (offset*speed);
+			speed = -speed;
+		}
+		else
+		{
+			theta2 = (axisOffset*speed2);
+			theta = (offset*speed);
+		}
+		randomAmplitude = UnityEngine.Random.Range(0f, amplitude);
+	}
+	
+	private void FixedUpdate()
+	{
+		if (theta > 360)
+		{
+			theta = 0;
+		}
+		else if (theta < 0)
+		{
+			theta = 360;
+		}
+		
+		if (theta2 > 360)
+		{
+			randomAmplitude = UnityEngine.Random.Range(0f, amplitude);
+			theta2 = 0;
+		}
+		else if (theta2 < 0)
+		{
+			randomAmplitude = UnityEngine.Random.Range(0f, amplitude);
+			theta2 = 360;
+		}
+		transform.position += new Vector3(0, (randomAmplitude * Mathf.Sin(theta))+ b, ((randomAmplitude * Mathf.Sin(theta2))+ (c*.15f))/1.5f);
+
+		
+		theta += speed;
+		theta2 += speed2;
+	}
+}
