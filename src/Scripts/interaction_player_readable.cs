@@ -159,7 +159,7 @@ public class interaction_player_readable : interaction_player_object {
 			}
 			else if(scrapBook!=null)
 			{
-				scrapBook.audio.PlayOneShot(scrapBook.disp[Random.Range(0, scrapBook.disp.Length)]);
+				scrapBook.audio.PlayOneShot((AudioClip)scrapBook.disp[Random.Range(0, scrapBook.disp.Length)]);
 			}
 			
 			startTime = Time.time;
@@ -228,7 +228,7 @@ public class interaction_player_readable : interaction_player_object {
 			}
 			else if(scrapBook!=null)
 			{
-				scrapBook.audio.PlayOneShot(scrapBook.disp[Random.Range(0, scrapBook.disp.Length)]);
+				scrapBook.audio.PlayOneShot((AudioClip)scrapBook.disp[Random.Range(0, scrapBook.disp.Length)]);
 			}
 			
 			startTime = Time.time;

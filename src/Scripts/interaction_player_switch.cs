@@ -84,7 +84,7 @@ public class interaction_player_switch : interaction_player_object {
 				view.toolong=15000; //set how long player has to wait before next event
 				view.progress++;
 				view.minrange-=view.minRangeCache/view.necessaryprogress;
-				view.maxrange-=view.minRangeCache/(view.necessaryprogress*1.5f);
+				view.maxrange-=view.maxRangeCache/(view.necessaryprogress*1.5f);
 				view.minrange = Mathf.Clamp(view.minrange,15f,150f);
 				
 				if(view.progress <= 1)

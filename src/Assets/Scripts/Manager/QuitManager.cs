@@ -4,6 +4,6 @@ public static class QuitManager {
 	
 	public static void Quit()
 	{
-		
+		Application.Quit();
 	}
 }

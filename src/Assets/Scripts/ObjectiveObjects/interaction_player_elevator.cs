@@ -20,7 +20,7 @@ public class interaction_player_elevator : interaction_player_object
 			if(Vector3.Distance(Game.chaserv2.transform.position, player.transform.position) < 20.0f && !Game.chaserv2.IsRunning())
 			{
 				Game.chaserv2.StopChasing();
-				Game.chaserv2.RunAway();
+				Game.chaserv2.StartCoroutine("RunAway");
 			}
 		}
 	}
@@ -32,7 +32,7 @@ public class interaction_player_elevator : interaction_player_object
 		else if(Vector3.Distance(Game.player.transform.position, transform.position) < 10.0f && !Game.chaserv2.IsRunning())
 		{
 			Game.chaserv2.StopChasing();
-			Game.chaserv2.RunAway();
+			Game.chaserv2.StartCoroutine("RunAway");
 		}
 	}
 	

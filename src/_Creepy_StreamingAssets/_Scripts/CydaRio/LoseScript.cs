@@ -120,7 +120,7 @@ public class LoseScript : BaseScript
         if (Time.time > starttime + (duration + (duration / 2)))
         {
             if (loadOnceComplete != -9999)
-                BaseScript.Load(loadOnceComplete);
+                base.Load(loadOnceComplete);
             else
             {
                 StartCoroutine(ToggleRetryMenu(true));

@@ -147,7 +147,7 @@ public class WiiUGamepadManager : MonoBehaviour {
         if (gamePadConnected && latestControllerInUse == LatestControllerInUse.GamePad)
         {
             PauseGame();
-            GlobalMessagePopup.DisplayMessage("Your Wii U GamePad has disconnected! Please re-connect and press the A button");
+            GlobalMessagePopup.DisplayMessage("Your Wii U GamePad has disconnected! Please re-connect and press the A button","OK");
         }
 
         gamePadConnected = false;
@@ -179,7 +179,7 @@ public class WiiUGamepadManager : MonoBehaviour {
         {
             channelConnected = false;
             PauseGame();
-            GlobalMessagePopup.DisplayMessage("Your " + GetControllerName() + " was disconnected! Please re-connect or use your Wii U GamePad");
+            GlobalMessagePopup.DisplayMessage("Your " + GetControllerName() + " was disconnected! Please re-connect or use your Wii U GamePad","OK");
         }
 
         return false;

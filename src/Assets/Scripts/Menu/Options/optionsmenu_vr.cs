@@ -1,5 +1,5 @@
 using UnityEngine;
-using DebugScript;
+using static DebugScript;
 
 public class optionsmenu_vr : optionsmenu_base
 {

@@ -34,7 +34,7 @@ public static class FreezeManager
 						if(Debug.isDebugBuild)
 							Debug.Log("[Freeze Manager] Game is not already paused.");
 						// Stop all vibration (audio will be paused)
-						HapticsManager.StopVibration();
+						HapticsManager.StopVibration(0);
 						PauseAudio(true);
 
 						Time.timeScale = 0.0001f;
@@ -45,7 +45,7 @@ public static class FreezeManager
 					if(Debug.isDebugBuild)
 						Debug.Log("[Freeze Manager] We're not ingame");
 					// Stop all vibration (audio will be paused)
-					HapticsManager.StopVibration();
+					HapticsManager.StopVibration(0);
 					PauseAudio(true);
 					
 					Time.timeScale = 0.0001f;
@@ -59,7 +59,7 @@ public static class FreezeManager
 				{
 					if(!Game.controls.paused)
 					{
-						HapticsManager.StopVibration();
+						HapticsManager.StopVibration(0);
 						PauseAudio(false);
 
 						//Don't unfreeze if we have an open global message popup
@@ -69,7 +69,7 @@ public static class FreezeManager
 				}
 				else
 				{
-					HapticsManager.StopVibration();
+					HapticsManager.StopVibration(0);
 					PauseAudio(false);
 					if(!GlobalMessagePopup.isActive)
 						Time.timeScale = 1f;

@@ -13,14 +13,14 @@ public class FacilityAudio : IntroFlashbackSharedAudio
         //generator
         generatorstart = new ClipContainer(Resources.LoadAll("Sounds/World/Generator/generator_start"), WorldInteractions, 6, new Vector2(0, 0), false, false, false, 128, false);
         generatorloop = new ClipContainer(Resources.LoadAll("Sounds/World/Generator/generator_loop"), WorldInteractions, 6, new Vector2(0, 0), true, false, false, 128, false);
-        generator = new AudioEngine.Sequence(generatorstart, generatorloop, null);
+        generator = new Sequence(generatorstart, generatorloop, null);
         //elevator
         elevatordingloud = new ClipContainer(Resources.LoadAll("Sounds/World/Elevator/elevatording"), Lights, 1, new Vector2(0, 0), false, false, false, 128, false);
         elevatording = new ClipContainer(Resources.LoadAll("Sounds/World/Elevator/elevatording"), WorldInteractions, 1, new Vector2(0, 0), false, false, false, 128, false);
         elevatorstart = new ClipContainer(Resources.LoadAll("Sounds/World/Elevator/elevator_start"), WorldInteractions, 1, new Vector2(0, 0), false, false, false, 128, false);
         elevatorloop = new ClipContainer(Resources.LoadAll("Sounds/World/Elevator/elevator_loop"), WorldInteractions, 1, new Vector2(0, 0), true, false, false, 128, false);
         elevatorend = new ClipContainer(Resources.LoadAll("Sounds/World/Elevator/elevator_end"), WorldInteractions, 1, new Vector2(0, 0), false, false, false, 128, false);
-        elevator = new AudioEngine.Sequence(elevatorstart, elevatorloop, elevatorend);
+        elevator = new Sequence(elevatorstart, elevatorloop, elevatorend);
         //npc sounds
         chaserbreath = new ClipContainer(Resources.LoadAll("Sounds/NonPlayer/Chaser/Breathing"), NonPlayer, 1, new Vector2(-0.1f, 0.1f), false, false, false, 128, false);
         chasergrunt = new ClipContainer(Resources.LoadAll("Sounds/NonPlayer/Chaser/Grunting"), NonPlayer, 1, new Vector2(-0.1f, 0.1f), false, false, false, 128, false);

@@ -20,13 +20,13 @@ public class IntroAudio : IntroFlashbackSharedAudio
         whatisthis = new ClipContainer(Resources.LoadAll("Sounds/Music/Game/WhatisThis"), Stingers, 1, new Vector2(0, 0), false, false, false, 128, false);
         tainted1 = new ClipContainer(Resources.LoadAll("Sounds/Music/Game/tainted1"), Stingers, 2, new Vector2(0, 0), false, false, false, 128, false);
         tainted2 = new ClipContainer(Resources.LoadAll("Sounds/Music/Game/tainted2"), Stingers, 2, new Vector2(0, 0), true, false, false, 128, false);
-        tainted = new AudioEngine.Sequence(tainted1, tainted2, null);
+        tainted = new Sequence(tainted1, tainted2, null);
         crowsstart = new ClipContainer(Resources.LoadAll("Sounds/World/Crows/crows_start"), Lights, 2, new Vector2(0, 0), false, false, false, 128, false);
         crowsloop = new ClipContainer(Resources.LoadAll("Sounds/World/Crows/crows_loop"), POIs, 2, new Vector2(0, 0), true, false, false, 128, false);
-        crows = new AudioEngine.Sequence(crowsstart, crowsloop, null);
+        crows = new Sequence(crowsstart, crowsloop, null);
         //generator
         generatorstart = new ClipContainer(Resources.LoadAll("Sounds/World/Generator/generator_start"), WorldInteractions, 1, new Vector2(0, 0), false, false, false, 11, false);
         generatorloop = new ClipContainer(Resources.LoadAll("Sounds/World/Generator/generator_loop"), WorldInteractions, 6, new Vector2(0, 0), true, false, false, 10, false);
-        generator = new AudioEngine.Sequence(generatorstart, generatorloop, null);
+        generator = new Sequence(generatorstart, generatorloop, null);
     }
         }

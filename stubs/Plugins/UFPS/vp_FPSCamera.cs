@@ -1,0 +1,79 @@
+// Stand-in for UFPS's vp_FPSCamera (UFPS asset, with the game's additions): the right stick turns the player (yaw) and the camera (pitch).
+using System;
+using System.Reflection;
+using UnityEngine;
+
+public class vp_FPSCamera : MonoBehaviour
+{
+	public Vector2 MouseSensitivity = new Vector2(3f, 3f);
+	public float TurnSpeed = 40f;
+	public float PitchMin = -80f;
+	public float PitchMax = 80f;
+
+	Vector2 quakeMagnitude;
+	float quakeTime;
+
+	static FieldInfo invertedField;
+	static bool invertedLooked;
+
+	Transform Body
+	{
+		get { return transform.parent != null ? transform.parent : transform; }
+	}
+
+	public Vector2 Angle
+	{
+		get
+		{
+			float pitch = transform.localEulerAngles.x;
+			return new Vector2(Body.eulerAngles.y, pitch > 180f ? pitch - 360f : pitch);
+		}
+	}
+
+	public void SetAngle(float yaw, float pitch)
+	{
+		pitch = Mathf.Clamp(pitch, PitchMin, PitchMax);
+		if (Body == transform)
+		{
+			transform.localEulerAngles = new Vector3(pitch, yaw, 0f);
+			return;
+		}
+		Body.rotation = Quaternion.Euler(0f, yaw, 0f);
+		transform.localRotation = Quaternion.Euler(pitch, 0f, 0f);
+	}
+
+	public void DoEarthQuake(float x, float y, float duration, float fadeIn, float fadeOut)
+	{
+		quakeMagnitude = new Vector2(x, y);
+		quakeTime = duration;
+	}
+
+	public void StopEarthQuake()
+	{
+		quakeTime = 0f;
+	}
+
+	static bool Inverted()
+	{
+		if (!invertedLooked)
+		{
+			invertedLooked = true;
+			Type manager = Type.GetType("GameManager, Assembly-CSharp");
+			invertedField = manager != null ? manager.GetField("MouseInverted") : null;
+		}
+		return invertedField != null && (bool)invertedField.GetValue(null);
+	}
+
+	void Update()
+	{
+		if (quakeTime > 0f)
+			quakeTime -= Time.deltaTime;
+		Vector2 stick = vp_FPSPlayer.Stick(false);
+		if (stick == Vector2.zero)
+			return;
+		float step = TurnSpeed * Time.deltaTime;
+		Vector2 angle = Angle;
+		float pitchStep = stick.y * MouseSensitivity.y * step;
+		SetAngle(angle.x + stick.x * MouseSensitivity.x * step, angle.y + (Inverted() ? pitchStep : -pitchStep));
+	}
+}

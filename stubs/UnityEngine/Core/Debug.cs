@@ -1,0 +1,37 @@
+// Stand-in for Unity's Debug (UnityEngine): each log is one line on standard output; drawing does nothing.
+using System;
+
+namespace UnityEngine
+{
+	public static class Debug
+	{
+		public static bool isDebugBuild { get { return false; } }
+
+		public static void Log(object message)
+		{
+			Console.WriteLine(message == null ? "Null" : message.ToString());
+		}
+
+		public static void LogWarning(object message)
+		{
+			Log("Warning: " + message);
+		}
+
+		public static void LogError(object message)
+		{
+			Log("Error: " + message);
+		}
+
+		public static void DrawLine(Vector3 start, Vector3 end, Color color = default(Color), float duration = 0f)
+		{
+		}
+
+		public static void DrawRay(Vector3 start, Vector3 dir, Color color = default(Color), float duration = 0f)
+		{
+		}
+
+		public static void Break()
+		{
+		}
+	}
+}

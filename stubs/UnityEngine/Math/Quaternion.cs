@@ -1,0 +1,311 @@
+// Stand-in for Unity's Quaternion (UnityEngine): rotations; Euler order Z, then X, then Y.
+using System;
+
+namespace UnityEngine
+{
+	public struct Quaternion
+	{
+		public float x;
+		public float y;
+		public float z;
+		public float w;
+
+		public Quaternion(float x, float y, float z, float w)
+		{
+			this.x = x;
+			this.y = y;
+			this.z = z;
+			this.w = w;
+		}
+
+		public float this[int i]
+		{
+			get { return i == 0 ? x : i == 1 ? y : i == 2 ? z : i == 3 ? w : throw new IndexOutOfRangeException(); }
+			set { if (i == 0) x = value; else if (i == 1) y = value; else if (i == 2) z = value; else if (i == 3) w = value; else throw new IndexOutOfRangeException(); }
+		}
+
+		public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
+
+		public void Set(float x, float y, float z, float w)
+		{
+			this = new Quaternion(x, y, z, w);
+		}
+
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				Quaternion q = Normalize(this);
+				float m12 = 2f * (q.y * q.z - q.w * q.x);
+				float sp = Mathf.Clamp(-m12, -1f, 1f);
+				float pitch = (float)Math.Asin(sp);
+				float yaw;
+				float roll;
+				if (Math.Abs(sp) < 0.99999f)
+				{
+					yaw = (float)Math.Atan2(2f * (q.x * q.z + q.w * q.y), 1f - 2f * (q.x * q.x + q.y * q.y));
+					roll = (float)Math.Atan2(2f * (q.x * q.y + q.w * q.z), 1f - 2f * (q.x * q.x + q.z * q.z));
+				}
+				else
+				{
+					yaw = (float)Math.Atan2(-2f * (q.x * q.z - q.w * q.y), 1f - 2f * (q.y * q.y + q.z * q.z));
+					roll = 0f;
+				}
+				return new Vector3(Wrap360(pitch * Mathf.Rad2Deg), Wrap360(yaw * Mathf.Rad2Deg), Wrap360(roll * Mathf.Rad2Deg));
+			}
+			set
+			{
+				this = Euler(value);
+			}
+		}
+
+		static float Wrap360(float a)
+		{
+			a = Mathf.Repeat(a, 360f);
+			return a >= 359.9999f ? 0f : a;
+		}
+
+		public static Quaternion AngleAxis(float angle, Vector3 axis)
+		{
+			axis = axis.normalized;
+			if (axis.sqrMagnitude == 0f)
+			{
+				return identity;
+			}
+			double h = angle * Mathf.Deg2Rad * 0.5;
+			float s = (float)Math.Sin(h);
+			return new Quaternion(axis.x * s, axis.y * s, axis.z * s, (float)Math.Cos(h));
+		}
+
+		public void ToAngleAxis(out float angle, out Vector3 axis)
+		{
+			Quaternion q = Normalize(this);
+			if (q.w < 0f)
+			{
+				q = new Quaternion(-q.x, -q.y, -q.z, -q.w);
+			}
+			angle = 2f * (float)Math.Acos(Mathf.Clamp(q.w, -1f, 1f)) * Mathf.Rad2Deg;
+			axis = new Vector3(q.x, q.y, q.z).normalized;
+			if (axis.sqrMagnitude == 0f)
+			{
+				axis = Vector3.right;
+			}
+		}
+
+		public static Quaternion Euler(float x, float y, float z)
+		{
+			return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
+		}
+
+		public static Quaternion Euler(Vector3 euler)
+		{
+			return Euler(euler.x, euler.y, euler.z);
+		}
+
+		public static Quaternion LookRotation(Vector3 forward)
+		{
+			return LookRotation(forward, Vector3.up);
+		}
+
+		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
+		{
+			Vector3 f = forward.normalized;
+			if (f.sqrMagnitude == 0f)
+			{
+				return identity;
+			}
+			Vector3 r = Vector3.Cross(upwards, f);
+			if (r.sqrMagnitude < 1E-10f)
+			{
+				return FromToRotation(Vector3.forward, f);
+			}
+			r = r.normalized;
+			Vector3 u = Vector3.Cross(f, r);
+			return FromBasis(r, u, f);
+		}
+
+		internal static Quaternion FromBasis(Vector3 r, Vector3 u, Vector3 f)
+		{
+			float m00 = r.x, m01 = u.x, m02 = f.x;
+			float m10 = r.y, m11 = u.y, m12 = f.y;
+			float m20 = r.z, m21 = u.z, m22 = f.z;
+			float tr = m00 + m11 + m22;
+			Quaternion q;
+			if (tr > 0f)
+			{
+				float s = (float)Math.Sqrt(tr + 1f) * 2f;
+				q = new Quaternion((m21 - m12) / s, (m02 - m20) / s, (m10 - m01) / s, 0.25f * s);
+			}
+			else if (m00 > m11 && m00 > m22)
+			{
+				float s = (float)Math.Sqrt(1f + m00 - m11 - m22) * 2f;
+				q = new Quaternion(0.25f * s, (m01 + m10) / s, (m02 + m20) / s, (m21 - m12) / s);
+			}
+			else if (m11 > m22)
+			{
+				float s = (float)Math.Sqrt(1f + m11 - m00 - m22) * 2f;
+				q = new Quaternion((m01 + m10) / s, 0.25f * s, (m12 + m21) / s, (m02 - m20) / s);
+			}
+			else
+			{
+				float s = (float)Math.Sqrt(1f + m22 - m00 - m11) * 2f;
+				q = new Quaternion((m02 + m20) / s, (m12 + m21) / s, 0.25f * s, (m10 - m01) / s);
+			}
+			return Normalize(q);
+		}
+
+		public void SetLookRotation(Vector3 view)
+		{
+			this = LookRotation(view);
+		}
+
+		public void SetLookRotation(Vector3 view, Vector3 up)
+		{
+			this = LookRotation(view, up);
+		}
+
+		public static Quaternion FromToRotation(Vector3 fromDirection, Vector3 toDirection)
+		{
+			Vector3 a = fromDirection.normalized;
+			Vector3 b = toDirection.normalized;
+			if (a.sqrMagnitude == 0f || b.sqrMagnitude == 0f)
+			{
+				return identity;
+			}
+			float d = Vector3.Dot(a, b);
+			if (d < -0.999999f)
+			{
+				Vector3 axis = Vector3.Cross(Vector3.right, a);
+				if (axis.sqrMagnitude < 1E-06f)
+				{
+					axis = Vector3.Cross(Vector3.up, a);
+				}
+				return AngleAxis(180f, axis);
+			}
+			Vector3 c = Vector3.Cross(a, b);
+			return Normalize(new Quaternion(c.x, c.y, c.z, 1f + d));
+		}
+
+		public void SetFromToRotation(Vector3 fromDirection, Vector3 toDirection)
+		{
+			this = FromToRotation(fromDirection, toDirection);
+		}
+
+		public static float Dot(Quaternion a, Quaternion b)
+		{
+			return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
+		}
+
+		public static float Angle(Quaternion a, Quaternion b)
+		{
+			float d = Math.Min(Math.Abs(Dot(Normalize(a), Normalize(b))), 1f);
+			return d > 0.999999f ? 0f : (float)Math.Acos(d) * 2f * Mathf.Rad2Deg;
+		}
+
+		public static Quaternion Inverse(Quaternion q)
+		{
+			float n = Dot(q, q);
+			if (n == 0f)
+			{
+				return identity;
+			}
+			return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
+		}
+
+		static Quaternion Normalize(Quaternion q)
+		{
+			float n = (float)Math.Sqrt(Dot(q, q));
+			if (n < 1E-10f)
+			{
+				return identity;
+			}
+			return new Quaternion(q.x / n, q.y / n, q.z / n, q.w / n);
+		}
+
+		public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
+		{
+			t = Mathf.Clamp01(t);
+			if (Dot(a, b) < 0f)
+			{
+				b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
+			}
+			return Normalize(new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
+		}
+
+		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
+		{
+			t = Mathf.Clamp01(t);
+			a = Normalize(a);
+			b = Normalize(b);
+			float d = Dot(a, b);
+			if (d < 0f)
+			{
+				b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
+				d = -d;
+			}
+			if (d > 0.9995f)
+			{
+				return Lerp(a, b, t);
+			}
+			double th = Math.Acos(d);
+			double s = Math.Sin(th);
+			float wa = (float)(Math.Sin((1 - t) * th) / s);
+			float wb = (float)(Math.Sin(t * th) / s);
+			return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
+		}
+
+		public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
+		{
+			float angle = Angle(from, to);
+			if (angle == 0f)
+			{
+				return to;
+			}
+			return Slerp(from, to, Math.Min(1f, maxDegreesDelta / angle));
+		}
+
+		public static Quaternion operator *(Quaternion a, Quaternion b)
+		{
+			return new Quaternion(
+				a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
+				a.w * b.y + a.y * b.w + a.z * b.x - a.x * b.z,
+				a.w * b.z + a.z * b.w + a.x * b.y - a.y * b.x,
+				a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
+		}
+
+		public static Vector3 operator *(Quaternion q, Vector3 v)
+		{
+			float x2 = q.x * 2f, y2 = q.y * 2f, z2 = q.z * 2f;
+			float xx = q.x * x2, yy = q.y * y2, zz = q.z * z2;
+			float xy = q.x * y2, xz = q.x * z2, yz = q.y * z2;
+			float wx = q.w * x2, wy = q.w * y2, wz = q.w * z2;
+			return new Vector3(
+				(1f - (yy + zz)) * v.x + (xy - wz) * v.y + (xz + wy) * v.z,
+				(xy + wz) * v.x + (1f - (xx + zz)) * v.y + (yz - wx) * v.z,
+				(xz - wy) * v.x + (yz + wx) * v.y + (1f - (xx + yy)) * v.z);
+		}
+
+		public static bool operator ==(Quaternion a, Quaternion b) { return Dot(a, b) > 0.999999f; }
+		public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
+
+		public override bool Equals(object other)
+		{
+			if (!(other is Quaternion))
+			{
+				return false;
+			}
+			Quaternion q = (Quaternion)other;
+			return x.Equals(q.x) && y.Equals(q.y) && z.Equals(q.z) && w.Equals(q.w);
+		}
+
+		public override int GetHashCode()
+		{
+			return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1);
+		}
+
+		public override string ToString()
+		{
+			return string.Format("({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
+		}
+	}
+}

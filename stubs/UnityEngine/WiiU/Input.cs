@@ -1,0 +1,71 @@
+// Stand-in for Unity's Input (UnityEngine): no keyboard or mouse here; the GamePad is the one joystick.
+namespace UnityEngine
+{
+	public static class Input
+	{
+		public static bool anyKey
+		{
+			get { return false; }
+		}
+
+		public static Vector3 mousePosition
+		{
+			get { return Vector3.zero; }
+		}
+
+		public static bool GetKey(string name)
+		{
+			return false;
+		}
+
+		public static bool GetKeyDown(string name)
+		{
+			return false;
+		}
+
+		public static float GetAxis(string axis)
+		{
+			return 0f;
+		}
+
+		public static float GetAxisRaw(string axis)
+		{
+			return 0f;
+		}
+
+		public static bool GetButton(string button)
+		{
+			return false;
+		}
+
+		public static bool GetButtonDown(string button)
+		{
+			return false;
+		}
+
+		public static bool GetButtonUp(string button)
+		{
+			return false;
+		}
+
+		public static bool GetMouseButton(int button)
+		{
+			return false;
+		}
+
+		public static bool GetMouseButtonDown(int button)
+		{
+			return false;
+		}
+
+		public static bool GetMouseButtonUp(int button)
+		{
+			return false;
+		}
+
+		public static string[] GetJoystickNames()
+		{
+			return WiiUInput.GetGamePadError() == WiiUGamePadError.NotConnected ? new string[0] : new string[] { "Wii U GamePad" };
+		}
+	}
+}
