@@ -17,8 +17,16 @@ public static class Program
 		while (!Engine.Quitting && (line = input.ReadLine()) != null)
 		{
 			string[] a = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			if (a.Length > 0 && !a[0].StartsWith("#"))
+			if (a.Length == 0 || a[0].StartsWith("#"))
+				continue;
+			try
+			{
 				Command(a);
+			}
+			catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException)
+			{
+				Console.WriteLine("bad command: " + line);
+			}
 		}
 		PlayerPrefs.Save();
 		return 0;

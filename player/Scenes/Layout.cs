@@ -27,16 +27,11 @@ public static class Layout
 		return go.AddComponent<T>();
 	}
 
-	public static Material Mat()
-	{
-		return new Material(Shader.Find("Diffuse"));
-	}
-
 	// Anything drawn: a MeshRenderer with a material.
 	public static GameObject Shown(string name, GameObject parent, params Type[] types)
 	{
 		GameObject go = Obj(name, parent, typeof(MeshRenderer));
-		go.renderer.material = Mat();
+		go.renderer.material = new Material(Shader.Find("Diffuse"));
 		foreach (Type t in types)
 			go.AddComponent(t);
 		return go;
@@ -97,12 +92,5 @@ public static class Layout
 	public static GamePadMenuControl Pad(GameObject go, menu_base[] items, menu_base[] tabs = null, optionsmenu_base[] options = null)
 	{
 		return Pad<GamePadMenuControl>(go, items, tabs, options);
-	}
-
-	// The persistent "Loader" (Setup makes it in scene 0); a scene entered without it makes its own.
-	public static void EnsureLoader()
-	{
-		if (GameObject.Find("Loader") == null)
-			UnityEngine.Object.Instantiate(Resources.Load("Prefabs/Loader", typeof(GameObject))).name = "Loader";
 	}
 }

@@ -18,7 +18,7 @@ public class LoadingScreen : MonoBehaviour
 	[System.NonSerialized]
 	public float alphaFadeValue;
 
-	//True while a load runs; clearing it mid-fade drops the pending load and leaves the screen up.
+	//True while a load is pending; clearing it mid-fade drops the load and leaves the screen up.
 	[System.NonSerialized]
 	public bool loading;
 
@@ -32,7 +32,7 @@ public class LoadingScreen : MonoBehaviour
 
 	public void Load(int index, loadScreens loadScreen = loadScreens.DEFAULT, bool fadeVolume = true, float fadeSpeed = 0.01f, float delay = 0, bool showTip = true, string customTip = "")
 	{
-		//Only one load at a time.
+		//One pending load at a time (a new scene may load on while it fades in).
 		if(loading)
 			return;
 
@@ -74,6 +74,7 @@ public class LoadingScreen : MonoBehaviour
 		}
 
 		Application.LoadLevel(index);
+		loading = false;
 		yield return null;
 
 		//Fade the new scene in.
@@ -88,7 +89,6 @@ public class LoadingScreen : MonoBehaviour
 		}
 
 		tip = string.Empty;
-		loading = false;
 		GameManager.loading = false;
 	}
 
