@@ -10,6 +10,7 @@ public static class Layout
 		OpeningScenes.Register();
 		StartScenes.Register();
 		MainMenuScene.Register();
+		KateScene.Register();
 		// The gameplay levels (4-8, 10-15) register here as their issues add them.
 	}
 

@@ -28,9 +28,8 @@ public static class MainMenuScene
 
 	static void MainMenu()
 	{
-		GameObject intro = Obj("Intro", null, typeof(AudioSource), typeof(menu_manager), typeof(TentacleSpinGUI), typeof(GamePadMouseSwitcher));
+		GameObject intro = Obj("Intro", null, typeof(AudioSource), typeof(menu_manager), typeof(TentacleSpinGUI));
 		intro.GetComponent<menu_manager>().flashlight = intro.audio;
-		Pad(intro, new menu_base[0]).disableControls = true;	// only B: back to the main menu from any page
 		Camera cam = Obj("GUICam", null, typeof(Camera), typeof(GammaCorrectionEffect)).camera;
 		foreach (string name in new[] { "Tentacle1", "Tentacle2", "Tentacle3", "Twirl1", "Twirl2", "Twirl3" })
 			Obj(name, null);

@@ -24,7 +24,7 @@ public class inventory_player_flashlight : BaseScript {
 			rVolumeLight.enabled = false;
 		}
 		
-		light.intensity = BoolToInt(bFlashlightIsOn);
+		light.intensity *= BoolToInt(bFlashlightIsOn);
 		
 		Invoke("Delay", 0.2f);
 	}
@@ -174,7 +174,7 @@ public class inventory_player_flashlight : BaseScript {
 		{			
 			ToggleFlashlight();
 			fBatteryLife = 0f;
-			CancelInvoke();
+			CancelInvoke("DrainLife");
 		}
 	}
 		

@@ -160,7 +160,7 @@ public class GamePadMenuControl : MonoBehaviour
 			//its possible we have no paths enabled
 			if(inf>=MenuOptions.Count) { return; }
 			//loop it if were at the end of the list
-			if(m_idx<=0) m_idx = MenuOptions.Count-1;
+			if(m_idx<0) m_idx = MenuOptions.Count-1;
 		}
 
         //disable the last selected index if we are going as far as saying that isnt neccisary
@@ -191,7 +191,7 @@ public class GamePadMenuControl : MonoBehaviour
 			//its possible we have no paths enabled
 			if(inf>=MenuOptions.Count) { return; }
 			//loop it if were at the end of the list
-			if(m_idx>=MenuOptions.Count-1) m_idx = 0;
+			if(m_idx>MenuOptions.Count-1) m_idx = 0;
 		}
 
 		//disable the last selected index if we are going as far as saying that isnt neccisary

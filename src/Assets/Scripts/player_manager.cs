@@ -61,6 +61,7 @@ public class controls_player_manager : BaseScript
 			}
 			if(!view.lost && !paused)
 			{
+				if ((int)Time.time != (int)(Time.time - Time.deltaTime)) GameManager.AddTime();
 				if (input_manager.FlashlightKeyDown() && playerHasControl)
 				{
 					flashlight.ToggleFlashlight();

@@ -389,9 +389,10 @@ namespace UnityEngine
 			}
 		}
 
+		// Only to scripts enabled and active as the pass begins: one enabled during it waits for the next frame.
 		static void Broadcast(Func<Messages, MethodInfo> message)
 		{
-			foreach (MonoBehaviour mb in scripts.ToArray())
+			foreach (MonoBehaviour mb in scripts.FindAll(s => s.on && !s.destroyed && s.go.activeInHierarchy))
 			{
 				MethodInfo m = message(mb.msgs);
 				if (m != null && mb.started && mb.on && !mb.destroyed && mb.go.activeInHierarchy)
