@@ -112,12 +112,13 @@ public static class Program
 		}
 		foreach (string text in Engine.GuiTexts)
 			Console.WriteLine("gui: " + text);
+		Console.WriteLine("motor: " + (Engine.PadMotorOn ? string.Join(" ", Engine.PadMotorPattern) : "off"));
 	}
 
-	// Stands in for the developer console: calls that public method of DebugScript.DebugConsole.
+	// Stands in for the developer console: calls that public method (or option setter) of DebugScript.DebugConsole.
 	static void DevConsole(string name, string arg)
 	{
-		MethodInfo m = typeof(DebugScript).GetMethods().FirstOrDefault(x => x.Name == name);
+		MethodInfo m = typeof(DebugScript).GetMethods().FirstOrDefault(x => x.Name == name || x.Name == "set_" + name);
 		if (m == null)
 		{
 			Console.WriteLine("console: no command " + name);

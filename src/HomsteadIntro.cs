@@ -51,7 +51,7 @@ public class HomsteadIntro : MonoBehaviour {
 	{
 		float startTime = Time.time;
 		float value = starting;
-		while(value != ending)
+		while(!Mathf.Approximately(value, ending))
 		{
 			value = Mathf.Lerp(starting,ending,((Time.time - startTime) / time));
 			Game.audioEngine.homesteadopeningmusic.Volume(value);

@@ -27,6 +27,7 @@ public class LoseScriptForest : LoseScript {
 				Game.view.minrange = 18;
 				Game.view.maxrange = 20;
 				Game.view.caught = false;
+				Game.view.Sanity = 100;
 				if(Application.loadedLevel == 12) {
 					GameManager.UpdateTimes ();
 					this.gamegui.InitializeGUI ("plans", 3, GUIManager.displayanimations.FADEOUT);
@@ -61,7 +62,7 @@ public class LoseScriptForest : LoseScript {
 					break;
 				}
 			} while(this.RanPath(rand));
-			this.spawnedLocations[this.pathsRun] = rand;
+			this.spawnedLocations[this.pathsRun] = rand+1;
 			this.pathsRun++;
 			Game.player.transform.position = this.endSpawn[rand].transform.position;
 			Game.camscript.SetAngle(this.endSpawn[rand].transform.localEulerAngles.y, Game.camscript.Angle.y);
@@ -86,7 +87,7 @@ public class LoseScriptForest : LoseScript {
 
 	bool RanPath(int i) {
 		foreach(int location in this.spawnedLocations) {
-			if(i==location) {
+			if(i+1==location) {
 				return true;
 			}
 		}

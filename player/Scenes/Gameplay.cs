@@ -31,6 +31,8 @@ public static class Gameplay
 		foreach (string line in new[] { "lower_center_2", "lower_center", "lower_left", "lower_right", "middle_center", "middle_left",
 			"middle_right", "upper_center", "upper_left", "upper_right" })
 			Text(line, text);
+		foreach (Camera hud in new[] { text.camera, GameObject.Find("GUICam").camera, GameObject.Find("GUICrossCam").camera, GameObject.Find("GUIPauseCam").camera })
+			hud.cullingMask = 1 << 5;	// the HUD cameras draw the UI layer, not the world (Renderer.isVisible)
 
 		GameObject youLose = Obj("YouLose", null, typeof(Camera), lose ?? typeof(LoseScript), typeof(NoiseEffect), typeof(Fisheye));
 		Obj("Spotlight", youLose, typeof(Light));

@@ -10,7 +10,14 @@ public static class Layout
 		OpeningScenes.Register();
 		StartScenes.Register();
 		MainMenuScene.Register();
+		IntroScene.Register();
 		KateScene.Register();
+		HubScene.Register();
+		CharlieScene.Register();
+		HomesteadScene.Register();
+		FacilityScene.Register();
+		MountainsScene.Register();
+		ForestScenes.Register();
 		// The gameplay levels (4-8, 10-15) register here as their issues add them.
 	}
 

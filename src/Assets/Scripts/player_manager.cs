@@ -15,6 +15,7 @@ public class controls_player_manager : BaseScript
 	private menu_manager menuManager;
 	
 	private bool guicamtoggle = true;
+	private float playtime;
 	
 	private bool debugPause = false;
 	
@@ -61,7 +62,7 @@ public class controls_player_manager : BaseScript
 			}
 			if(!view.lost && !paused)
 			{
-				if ((int)Time.time != (int)(Time.time - Time.deltaTime)) GameManager.AddTime();
+				if ((playtime += Time.deltaTime) >= 1f) { playtime--; GameManager.AddTime(); }
 				if (input_manager.FlashlightKeyDown() && playerHasControl)
 				{
 					flashlight.ToggleFlashlight();

@@ -206,7 +206,7 @@ public class ChaserV2 : AIBaseScript
 
                     counter = 0;
                 }
-                else if (!aiCanSeePlayer && chasing && counter < Mathf.Lerp(minChaseTime * 2, maxChaseTime * 2, view.progress / view.necessaryprogress))
+                else if (!aiCanSeePlayer && chasing && counter < Mathf.Lerp(minChaseTime * 2, maxChaseTime * 2, view.progress * 1f / view.necessaryprogress))
                 {
                     counter++;
                 }

@@ -355,6 +355,21 @@ namespace UnityEngine
 					SendTouches();
 				}
 			}
+			// A Rigidbody carried by its transform into a CharacterController touches it while their boxes meet.
+			foreach (Collider c in Engine.Live<Collider>())
+			{
+				if (c.Usable && !c.isTrigger && c.attachedRigidbody != null && !c.attachedRigidbody.isKinematic)
+				{
+					foreach (CharacterController cc in Engine.Live<CharacterController>())
+					{
+						if (cc != c && cc.Usable && cc.detectCollisions && !ignored.Contains((cc, c)) && cc.bounds.Intersects(c.bounds))
+						{
+							pendingTouches.Add((cc, c, Vector3.zero));
+						}
+					}
+				}
+			}
+			SendTouches();
 			List<(Collider, Collider)> lost = new List<(Collider, Collider)>();
 			foreach (KeyValuePair<(Collider, Collider), int> pair in contacts)
 			{

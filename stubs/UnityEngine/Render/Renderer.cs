@@ -7,9 +7,30 @@ namespace UnityEngine
 		Material[] mats = new Material[0];
 		int owner;
 
+		// Drawn by some camera: enabled, active, and its box in the view of an enabled camera that draws its layer.
 		public bool isVisible
 		{
-			get { return enabled && gameObject.activeInHierarchy; }
+			get
+			{
+				if (!enabled || !gameObject.activeInHierarchy)
+					return false;
+				foreach (Camera cam in Engine.Live<Camera>())
+					if (cam.enabled && (cam.cullingMask & (1 << gameObject.layer)) != 0 && InView(cam, bounds))
+						return true;
+				return false;
+			}
+		}
+
+		static bool InView(Camera cam, Bounds b)
+		{
+			for (int i = 0; i < 9; i++)
+			{
+				Vector3 corner = i == 8 ? b.center : b.center + Vector3.Scale(b.extents, new Vector3((i & 1) * 2 - 1, (i & 2) - 1, (i & 4) / 2 - 1));
+				Vector3 v = cam.WorldToViewportPoint(corner);
+				if (v.z > cam.nearClipPlane && v.z < cam.farClipPlane && v.x >= 0f && v.x <= 1f && v.y >= 0f && v.y <= 1f)
+					return true;
+			}
+			return false;
 		}
 
 		// The art's size is unknown: a unit box at the object, scaled with it.

@@ -30,7 +30,7 @@ namespace UnityEngine
 		{
 			try
 			{
-				string dir = Path.GetDirectoryName(WiiUPlayerPrefsHelper.FilePath);
+				string dir = Path.GetDirectoryName(Path.GetFullPath(PlayerPrefs.FilePath));
 				size = new DriveInfo(OperatingSystem.IsWindows() ? Path.GetPathRoot(dir) : dir).AvailableFreeSpace;
 				return WiiUSave.FSStatus.OK;
 			}
@@ -64,18 +64,9 @@ namespace UnityEngine
 
 	public static class WiiUPlayerPrefsHelper
 	{
-		internal static string FilePath
-		{
-			get
-			{
-				string path = Environment.GetEnvironmentVariable("PLAYERPREFS_PATH");
-				return Path.GetFullPath(string.IsNullOrEmpty(path) ? "PlayerPrefs.txt" : path);
-			}
-		}
-
 		public static byte[] rawData
 		{
-			get { return File.Exists(FilePath) ? File.ReadAllBytes(FilePath) : new byte[0]; }
+			get { return File.Exists(PlayerPrefs.FilePath) ? File.ReadAllBytes(PlayerPrefs.FilePath) : new byte[0]; }
 		}
 	}
 }

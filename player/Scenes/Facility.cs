@@ -1,0 +1,128 @@
+// Scene 6 (the facility): the shared gameplay objects with FacilityAudio, the generator template cloned onto its spawn
+// points, the doors, the lights, the elevator and the chaser (ChaserV2) whose pounce clips send the AIAnimationEvents.
+// The player wakes at (0, 1, 0) facing +z: the elevator button 2 m ahead, the spawn points every 4 m to the right
+// (x 4..32) and two to the left (x -4, -8), the pre-placed gas canister at x -12; the elevator rides 20 m up to the exit.
+using UnityEngine;
+using static Layout;
+
+public static class FacilityScene
+{
+	static GameObject canister;
+
+	public static void Register()
+	{
+		Engine.RegisterScene(6, Facility);
+		canister = Canister("GasCanister");
+		Engine.RegisterResource("Facility/GasCanister", canister);
+		ChaserClips();
+	}
+
+	// The clips the chasers play (ChaserV2, ChaserAnimation, ChaserFinal), with the events of the pounce and the steps.
+	static void ChaserClips()
+	{
+		foreach (string clip in new[] { "idle", "idle2", "walk", "sprint", "stun_loop", "pounce_attack_loop" })
+			Engine.RegisterClipLength(clip, 1f, true);
+		Engine.RegisterClipLength("scan", 3f);
+		Engine.RegisterClipLength("stun_start", 1.03f);
+		Engine.RegisterClipLength("pounce_start", 1.5f);
+		foreach (string clip in new[] { "walk", "sprint" })
+			foreach (float t in new[] { 0.25f, 0.75f })
+				Engine.RegisterAnimationEvent(clip, t, "Footstep");
+		Engine.RegisterAnimationEvent("pounce_start", 0.1f, "SwivelPlayer");
+		Engine.RegisterAnimationEvent("pounce_start", 0.4f, "Footstep");
+		Engine.RegisterAnimationEvent("pounce_start", 0.8f, "SyncPlayer");
+		Engine.RegisterAnimationEvent("pounce_start", 1.4f, "AttackPlayer");
+		Engine.RegisterAnimationEvent("pounce_attack_loop", 0.3f, "Punch");
+		Engine.RegisterAnimationEvent("pounce_attack_loop", 0.8f, "RunAway");
+	}
+
+	static GameObject Canister(string name)
+	{
+		GameObject can = Item<interaction_player_canister>(name, null).gameObject;
+		can.tag = "GasCanister";
+		return can;
+	}
+
+	static GameObject At(GameObject go, float x, float y, float z)
+	{
+		go.transform.position = new Vector3(x, y, z);
+		return go;
+	}
+
+	static void Facility()
+	{
+		Gameplay.Build(typeof(FacilityAudio));
+		GameObject cam = GameObject.Find("FPS/Main Camera");
+		cam.GetComponent<PlayerScript>().timeshurt = 2;
+		Obj("DummyFPS", null);
+		Obj("Teleport", null).transform.position = new Vector3(0f, 1f, -2f);
+		Add<camera_effects_tween>("Light Settings", GameObject.Find("Game Logic"));
+		At(Obj("PlayerSpawn", null, typeof(PlayerSpawn)), 0f, 0.5f, 0f).tag = "PlayerSpawn";
+
+		// The generator template (out of the way) and the spawn points its clones take.
+		interaction_player_switch generator = Shown("Generator", null, typeof(BoxCollider)).AddComponent<interaction_player_switch>();
+		generator.tag = "Switch";
+		generator.transform.position = new Vector3(0f, 1f, -100f);
+		((BoxCollider)generator.collider).size = new Vector3(2f, 2f, 1f);
+		generator.gascanister = canister;
+		Obj("mainlight", generator.gameObject, typeof(Light));
+		Obj("Lamp", GameObject.Find("Generator/mainlight"), typeof(Light));
+		GameObject piece = Obj("generatorpiece", generator.gameObject);
+		for (int i = 0; i < 8; i++)
+			Obj("Panel Light", piece, typeof(Light));
+		foreach (float x in new[] { 4f, 8f, 12f, 16f, 20f, 24f, 28f, 32f, -4f, -8f })
+			At(Obj("Spawn", null), x, 1f, 2f).tag = "Spawn";
+		At(Canister("GasCanister"), -12f, 1f, 2f);
+		for (int i = 0; i < 8; i++)
+			At(Obj("GasCanSpawn", null), -40f - 4f * i, 1f, 20f).tag = "GasCanSpawn";
+
+		GameObject facility = Obj("Facility", null);
+		generator.consolelight = Obj("Console Light", facility, typeof(Light)).light;
+		Obj("Closing Door", facility, typeof(ClosingDoor)).GetComponent<ClosingDoor>().closedDegrees = 90f;
+		for (int i = 0; i < 2; i++)
+			Obj("Sliding Door", facility, typeof(SlidingDoors));
+		Obj("Triggers", null, typeof(LightsOn)).GetComponent<LightsOn>().exceptions =
+			new[] { GameObject.Find("Sun").light, GameObject.Find("FPS/Main Camera/Player Flashlight").light };
+		Obj("LightManager", null, typeof(LightManager)).GetComponent<LightManager>().excludeFromSystem = new Light[0];
+		GameObject.Find("LightManager").GetComponent<LightManager>().enabled = false;
+
+		// The elevator: its lights, its button ahead of the player, and the way out at the top.
+		ElevatorScript elevator = Add<ElevatorScript>("Elevator", null);
+		elevator.elevatorTop = 20f;
+		elevator.speed = 3f;
+		GameObject lights = Obj("ElevatorLights", null);
+		for (int i = 0; i < 8; i++)
+			Obj("Elevator Light", lights, typeof(Light));
+		At(Item<interaction_player_elevator>("Elevator Button", null).gameObject, 0f, 1.8f, 2f);
+		BoxCollider exit = At(Obj("Exit", null, typeof(FactoryTransitionScript)), 0f, 21f, 3f).AddComponent<BoxCollider>();
+		exit.isTrigger = true;
+		exit.size = new Vector3(4f, 4f, 1f);
+
+		Chaser();
+		Slender();
+	}
+
+	// The chaser, far behind the player, patrolling around its pathing centre on the player's floor.
+	static void Chaser()
+	{
+		GameObject chaser = At(Obj("Chaser", null, typeof(NavMeshAgent), typeof(CharacterController), typeof(GenericNavmeshAgentController),
+			typeof(ChaserAnimation), typeof(ChaserV2)), 16f, 1f, -150f);
+		GameObject mesh = Shown("ChaserMesh", chaser, typeof(Animation), typeof(AIAnimationEvents));
+		Obj("Chaser_Rig:Head_Joint", Obj("Chaser_Rig:Neck_Joint", mesh)).transform.localPosition = new Vector3(0f, 1.7f, 0f);
+		ChaserV2 ai = chaser.GetComponent<ChaserV2>();
+		ai.pathingCenter = At(Obj("Pathing Center", null), 16f, 1f, -150f).transform;
+		ai.bottomFloorHeight = 0f;
+		GameObject nodes = Obj("Pathing Nodes", null, typeof(CleanUpNodes));
+		At(Shown("Node", nodes), 16f, 1f, -45f);
+	}
+
+	// Slender (summoned while the chaser patrols) and the probe he tests his moves with.
+	internal static void Slender()
+	{
+		GameObject slender = At(Obj("SlenderMan", null, typeof(CharacterController), typeof(SlenderMan)), 0f, 1f, -500f);
+		Shown("Distortion", slender);
+		Obj("Body", Obj("Slender", slender, typeof(Animation)), typeof(SkinnedMeshRenderer)).renderer.material = new Material(Shader.Find("Diffuse"));
+		Obj("TentacleController", slender);
+		Shown("Testing Object", null, typeof(NavMeshAgent), typeof(GenericNavmeshAgentController), typeof(TestingObject));
+	}
+}

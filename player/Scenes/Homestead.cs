@@ -1,0 +1,132 @@
+// Scene 14 (the homestead): the shared gameplay objects with HomesteadAudio, then the level's own: the environment tweens,
+// the silo generator, the gas canister, the gate key and padlock, the field with its Charlie, the church, the house and
+// its chase, the ending. The player starts at (0,1,10) facing +z: ahead (z 13) from left to right the generator, the
+// canister, the key and the padlock; the field beyond them; the church, the house and the ending to the left (-x).
+using UnityEngine;
+using static Layout;
+
+public static class HomesteadScene
+{
+	public static void Register()
+	{
+		Engine.RegisterScene(14, Homestead);
+		Engine.RegisterRootMotion("Running", new Vector3(0f, 0f, 7f));	// Charlie's run (the field and the house)
+		Engine.RegisterClipLength("Running", 0.8f, true);
+	}
+
+	static GameObject At(string name, float x, float y, float z, GameObject parent = null, params System.Type[] types)
+	{
+		GameObject go = Obj(name, parent, types);
+		go.transform.position = new Vector3(x, y, z);
+		return go;
+	}
+
+	static T Clickable<T>(string name, float x) where T : Component
+	{
+		T item = Item<T>(name, null);
+		item.transform.position = new Vector3(x, 1.8f, 13f);
+		return item;
+	}
+
+	// A trigger volume on layer 2 with its script, 2 m deep across the way to the left.
+	static T Trigger<T>(string name, float x) where T : Component
+	{
+		GameObject go = At(name, x, 1f, 10f, null, typeof(BoxCollider), typeof(T));
+		go.layer = 2;
+		go.collider.isTrigger = true;
+		((BoxCollider)go.collider).size = new Vector3(2f, 4f, 6f);
+		return go.GetComponent<T>();
+	}
+
+	static camera_effects_tween Tween(string name, float x, float z, float activation, bool enabled)
+	{
+		camera_effects_tween tween = At(name, x, 1f, z, null, typeof(camera_effects_tween)).GetComponent<camera_effects_tween>();
+		tween.activationDistance = activation;
+		tween.fullyActivatedDistance = activation / 4f;
+		tween.blendedFog = true;
+		tween.enabled = enabled;
+		return tween;
+	}
+
+	static GameObject Charlie(string name, float x, float z, params System.Type[] types)
+	{
+		GameObject charlie = At(name, x, 0f, z, null, types);
+		Obj("Charlie Mesh", charlie, typeof(SkinnedMeshRenderer));
+		return charlie;
+	}
+
+	static void Homestead()
+	{
+		Gameplay.Build(typeof(HomesteadAudio));
+		GameObject.Find("FPS").transform.position = new Vector3(0f, 1f, 10f);
+		Obj("SlenderMan", null, typeof(SlenderMan)).GetComponent<SlenderMan>().enabled = false;
+
+		GameObject field = Charlie("FieldCharlie", 0f, 35f, typeof(Rigidbody), typeof(Animator), typeof(NavMeshAgent), typeof(GenericPathingController), typeof(CharlieFieldAI));
+		field.rigidbody.isKinematic = true;
+		CharlieFieldAI fieldAI = field.GetComponent<CharlieFieldAI>();
+		fieldAI.ScaryImages = new Texture[] { new Texture2D(2, 2) };
+		fieldAI.restTime = new Vector2(3f, 6f);
+		fieldAI.dashTime = new Vector2(2f, 3f);
+		fieldAI.retreatPoint = At("Field Retreat", 0f, 0f, 60f).transform;
+		FieldRegion region = At("FieldRegion", 0f, 1f, 30f, null, typeof(BoxCollider), typeof(FieldRegion)).GetComponent<FieldRegion>();
+		region.gameObject.layer = 2;
+		region.collider.isTrigger = true;
+		((BoxCollider)region.collider).size = new Vector3(20f, 4f, 16f);
+		region.charlie = fieldAI;
+		region.cellarGenerators = new interaction_player_homesteadgeneratorcellar[0];
+		region.runbysToDisable = new GameObject[0];
+
+		camera_effects_tween ending = Tween("Environment", 200f, 200f, 10f, true);
+		ending.endingDensity = 0.05f;
+		ChangeEnvironment env = ending.gameObject.AddComponent<ChangeEnvironment>();
+		ending.gameObject.AddComponent<SetCharlieRange>();
+		env.siloTweenToActivate = Tween("Silo Tween", -3f, 18f, 10f, false);
+		env.cellarRegion = Tween("Cellar Tween", 50f, 50f, 10f, true);
+		env.fieldTweenToActivate = Tween("Field Tween", 0f, 30f, 20f, false);
+		env.lenseFlareToDeactivate = Obj("Sun Flare", null);
+		env.fieldAiPostGasCanRestTime = new Vector2(4f, 8f);
+		env.fieldAiPostGasCanRangeToPlayer = new Vector2(30f, 60f);
+		env.fieldAiPostKeyRestTime = new Vector2(2f, 5f);
+		env.fieldAiPostKeyRangeToPlayer = new Vector2(15f, 30f);
+
+		interaction_player_homesteadgenerator generator = Clickable<interaction_player_homesteadgenerator>("SiloGenerator", -3f);
+		generator.lights = new Light[0];
+		generator.lightsToSpawnIn = new GameObject[0];
+		generator.doorsToOpen = new GameObject[] { At("SiloDoor", -3f, 1f, 16f, null, typeof(BoxCollider)) };
+		generator.siloMonster = At("SiloMonster", -3f, 1f, 20f, null, typeof(AudioSource)).audio;
+		Clickable<interaction_player_canister>("Gas Canister", 0f);
+		Clickable<interaction_player_gatekey>("GateKey", 3f);
+		interaction_player_padlock padlock = Clickable<interaction_player_padlock>("Padlock", 6f);
+		padlock.rightGateToOpen = At("Gate Right", 7f, 1f, 14f);
+		padlock.leftGateToOpen = At("Gate Left", 5f, 1f, 14f);
+
+		GameObject house = Charlie("HouseCharlie", -9f, 20f, typeof(BoxCollider), typeof(Animator), typeof(NavMeshAgent), typeof(GenericPathingController), typeof(CharlieChase));
+		house.GetComponent<CharlieChase>().ScaryImages = new Texture[] { new Texture2D(2, 2), new Texture2D(2, 2) };
+		GameObject chase = Trigger<StartCharlieHouseChase>("HouseChaseTrigger", -22f).gameObject;
+		StartCharlieHouseChase start = chase.GetComponent<StartCharlieHouseChase>();
+		start.actor = house;
+		start.spawn = At("Charlie House Spawn", -22f, 0f, 25f);
+		start.destination = At("Charlie House Destination", -22f, 0f, 10f).transform;
+		chase.SetActive(false);
+		HomeSteadSlamDoor2 slam = Trigger<HomeSteadSlamDoor2>("CloseChurchDoorExit", -9f);
+		slam.door = At("ChurchDoor", -9f, 1f, 14f);
+		slam.charlieSetInactive = house;
+		slam.houseChaseTriggerToSetActive = chase;
+		EnterHomesteadHouse enter = Trigger<EnterHomesteadHouse>("Enter House", -14f);
+		enter.churchDoor = slam.door;
+		enter.churchDoorTrigger = slam;
+		Trigger<EnterAttic>("Enter Attic", -18f);
+
+		EndingSequence end = Trigger<EndingSequence>("EndingTrigger", -30f);
+		end.charlie = house;
+		end.cameraDropLocation = At("Camera Drop", -31f, 0.2f, 10f).transform;
+		end.cameraPickupLocation = At("Camera Pickup", -31f, 1.8f, 10f).transform;
+		end.playerRunLocation = At("Player Run Location", -35f, 1f, 10f).transform;
+		end.playerRunTarget = At("Player Run Target", -60f, 1f, 10f).transform;
+		end.CR = At("CR", -35f, 1f, 12f);
+		end.CR.SetActive(false);
+		At("Player Start Running", -35f, 0f, 10f);
+		At("Teleport", 0f, 1f, 18f);
+		At("Teleport3", -20f, 1f, 10f);
+	}
+}

@@ -1,0 +1,45 @@
+// Scene 15 (the flashback hub): the shared gameplay objects with FlashbackAudio, the TV and its camera, Kate's tape, the
+// "Matheson Farm" note (cb_39), the teddy bear, the metal door that closes behind the player and the points where the
+// player comes back after levels 7, 13 and 14. The player starts at the origin looking down +z: the tape ahead, the TV
+// to the right, the note to the left, the bear behind.
+using UnityEngine;
+using static Layout;
+
+public static class HubScene
+{
+	public static void Register()
+	{
+		Engine.RegisterScene(15, Hub);
+	}
+
+	static GameObject At(GameObject go, float x, float z, float yaw = 0f)
+	{
+		go.transform.position = new Vector3(x, 1.8f, z);
+		go.transform.eulerAngles = new Vector3(0f, yaw, 0f);
+		return go;
+	}
+
+	static void Hub()
+	{
+		Gameplay.Build(typeof(FlashbackAudio));
+		BoxCollider ground = Obj("Terrain", null).AddComponent<BoxCollider>();
+		ground.center = new Vector3(0f, -0.1f, 0f);
+		ground.size = new Vector3(100f, 0.2f, 100f);
+		Obj("TVCam", null, typeof(Camera)).camera.enabled = false;
+		At(Item<interaction_player_tv>("TV", null).gameObject, 3f, 0f);
+		At(Item<interaction_player_vhstape>("VHS Tape", Obj("KateItems", null)).gameObject, 0f, 3f);
+		interaction_player_homesteadreadable note = Item<interaction_player_homesteadreadable>("cb_39", null);
+		note.readingMaterial = new Texture2D(2, 2);
+		At(note.gameObject, -3f, 0f);
+		At(Item<interaction_player_bear>("teddybroken", null).gameObject, 0f, -3f);
+
+		At(Shown("MetalWall_Door_Close", null), 0f, -8f, 90f);
+		At(Shown("MetalWall_Door_Closed", null), 0f, -6f);
+		At(Obj("KateHomesteadLevelCompletePoint", null), -5f, 5f, 270f);
+		At(Obj("CharlieLevelCompletePoint", null), 5f, 5f, 90f);
+		Obj("TweenLightElevator", null, typeof(camera_effects_tween));
+		BoxCollider music = At(Obj("ExploreMusic", null, typeof(PlayExploreMusic)), 0f, 8f).AddComponent<BoxCollider>();
+		music.isTrigger = true;
+		music.size = new Vector3(20f, 4f, 1f);
+	}
+}

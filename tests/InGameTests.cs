@@ -1,0 +1,235 @@
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+// In a level (7, loaded by the developer console's LoadScene; about 7 s of fades): its test-only SmokeDetector 5 m ahead,
+// note cb_01 2 m to the right and "Terrain" behind. The GamePad menus take input 4 frames after a move.
+public class InGameTests
+{
+	static readonly string[] Kate = { "console LoadScene 7", "wait 8" };
+	const string Escape = "GUITextCam/lower_center: Not even a bug in this game will save you from me";
+
+	static string Play(string prefs, params string[] commands)
+	{
+		return PlayerRun.Run(prefs, Kate.Concat(commands).ToArray());
+	}
+
+	static string Save(string lines)
+	{
+		string prefs = PlayerRun.NewPrefs();
+		File.WriteAllText(prefs, lines);
+		return prefs;
+	}
+
+	static string[] Shows(string output)
+	{
+		return Regex.Split(output, @"^level \d+$", RegexOptions.Multiline).Skip(1).ToArray();
+	}
+
+	[Fact]
+	public void CrouchingIsSlowAndRunningReachesTheTriggerAhead()
+	{
+		string[] shows = Shows(Play(PlayerRun.NewPrefs(), "hold B", "stick L 0 1", "wait 1.5", "show",
+			"release B", "hold ZL", "wait 0.4", "stick L 0 0", "show"));
+		Assert.DoesNotContain(Escape, shows[0]);
+		Assert.Contains(Escape, shows[1]);
+	}
+
+	[Fact]
+	public void OnHardcoreTheBatteryRunsDownAndTheDeadFlashlightSaysSo()
+	{
+		string output = Play(Save("i\tDifficulty\t2\n"), "press Y", "wait 201", "press Y", "wait 0.5", "show");
+		Assert.Contains("GUITextCam/lower_center: Your flashlight is dead", output);
+	}
+
+	[Fact]
+	public void TheNoteTurnedToOpensOnRClosesOnBAndIsSavedAndCounted()
+	{
+		string prefs = Save(string.Concat(Enumerable.Range(0, 13).Where(i => i != 1).Select(i => "i\tcb_" + i.ToString("00") + "\t1\n")));
+		string output = Play(prefs, "stick R 1 0", "wait 0.75", "stick R 0 0", "press R", "wait 0.5",
+			"press Plus", "wait 0.5", "show", "press B", "wait 1", "press Plus", "wait 0.5", "show");
+		string[] shows = Shows(output);
+		Assert.DoesNotContain("Main Menu/Return", shows[0]);	// no pause while reading
+		Assert.Contains("Main Menu/Return", shows[1]);
+		Assert.Contains("i\tcb_01\t1\n", File.ReadAllText(prefs));
+		Assert.Contains("Achievement unlocked: COLLECTOR_ACHIEVEMENT_1", output);
+	}
+
+	// Options and Scrapbook come back to the pause page on B; Main Menu's No stays paused; Exit's Yes ends the player.
+	[Fact]
+	public void ThePausePagesComeBackOnBAndExitAsksThenQuits()
+	{
+		string[] shows = Shows(Play(PlayerRun.NewPrefs(), "press Plus", "wait 0.3", "show", "press Down", "wait 0.2", "press A", "wait 0.3", "show",
+			"press B", "wait 0.3", "press Down", "wait 0.2", "press A", "wait 0.3", "show", "press B", "wait 0.3", "show",
+			"press Down", "wait 0.2", "press A", "wait 0.3", "show", "press Right", "wait 0.2", "press A", "wait 0.3",
+			"press Down", "wait 0.2", "press A", "wait 0.3", "show", "press Right", "wait 0.2", "press A", "wait 0.3", "show"));
+		Assert.Equal(6, shows.Length);
+		Assert.Contains("Main Menu/Return", shows[0]);
+		Assert.DoesNotContain("Main Menu/Return", shows[1]);	// Options
+		Assert.Contains("Scrapbook Menu/Info", shows[2]);
+		Assert.Contains("Main Menu/Return", shows[3]);
+		Assert.Contains("gui: Are you sure you want to exit to the main menu?", shows[4]);
+		Assert.Contains("Main Menu/Return", shows[5]);
+		Assert.Contains("gui: Are you sure you want to quit?", shows[5]);	// after one No, the next popup starts on No
+	}
+
+	[Fact]
+	public void ReturnAndBResumeAndMainMenuYesLoadsTheMainMenu()
+	{
+		string output = Play(PlayerRun.NewPrefs(), "press Plus", "wait 0.3", "press A", "wait 0.3", "show", "press Plus", "wait 0.3", "press B",
+			"wait 0.3", "show", "press Plus", "wait 0.3", "press Up", "wait 0.2", "press Up", "wait 0.2", "press A", "wait 0.3", "press A", "wait 8");
+		string[] shows = Shows(output);
+		Assert.DoesNotContain("Main Menu/Return", shows[0]);
+		Assert.DoesNotContain("Main Menu/Return", shows[1]);
+		Assert.Matches(@"level 3 loaded\s*$", output);
+	}
+
+	// Behind the spawn DontLeaveHouse takes Sanity: Plus only glitches and counts, until Sanity 0 loses; then Plus quits to the main menu.
+	[Fact]
+	public void BelowFullSanityPlusCountsAFailedPauseAndAtZeroThePlayerLoses()
+	{
+		string prefs = PlayerRun.NewPrefs();
+		string output = Play(prefs, "stick L 0 -1", "wait 0.6", "stick L 0 0", "press Plus", "wait 0.2", "press Plus", "wait 0.2", "show",
+			"wait 10", "show", "press Plus", "wait 8");
+		string[] shows = Shows(output);
+		Assert.DoesNotContain("Main Menu/Return", shows[0]);
+		Assert.Contains("YouLose/RetryMenu/Retry", shows[1]);
+		Assert.Matches(@"level 3 loaded\s*$", output);
+		Assert.Contains("i\tFailedPauseEasy\t2\n", File.ReadAllText(prefs));
+	}
+
+	[Fact]
+	public void TheSmokeDetectorKillsAndRetryReloadsTheLevelAndQuitLoadsTheMainMenu()
+	{
+		string output = Play(PlayerRun.NewPrefs(), "stick L 0 1", "wait 1.5", "stick L 0 0", "wait 10", "show", "press A", "wait 8", "show",
+			"stick L 0 1", "wait 1.5", "stick L 0 0", "wait 10", "press Down", "wait 0.2", "press A", "wait 8");
+		string[] shows = Shows(output);
+		Assert.Contains(Escape, shows[0]);
+		Assert.Contains("YouLose/RetryMenu/Quit", shows[0]);
+		Assert.DoesNotContain("YouLose/RetryMenu", shows[1]);
+		Assert.Matches(@"ESCAPED_ACHIEVEMENT_1\s+level 7\s[\s\S]*level 7 loaded\s+level 7\s[\s\S]*level 3 loaded\s*$", output);
+	}
+
+	// The rules, in the tests' own world: a level loaded behind a one-frame fade, GamePad presses of one frame.
+	static void Load(int level)
+	{
+		World.Boot();
+		UnityEngine.Object.FindObjectOfType<LoadingScreen>().Load(level, LoadingScreen.loadScreens.BLACK, false, 1f);
+		World.Frames(20);
+	}
+
+	static void Press(WiiUGamePadButton button)
+	{
+		Engine.SetPadButton(button, true);
+		World.Frames(1);
+		Engine.SetPadButton(button, false);
+		World.Frames(1);
+	}
+
+	[Fact]
+	public void PlusPausesOnlyAtFullSanityInAPausableLevel()
+	{
+		Load(7);
+		SaveManager.SetInt("Difficulty", 0);
+		int failed = SaveManager.GetInt("FailedPauseEasy");
+		Game.view.Sanity = 50f;
+		Press(WiiUGamePadButton.Plus);
+		Assert.False(Game.controls.isPaused());
+		Assert.Equal(failed + 1, SaveManager.GetInt("FailedPauseEasy"));
+
+		Game.controls.pauseable = false;
+		Game.view.Sanity = 50f;
+		Press(WiiUGamePadButton.Plus);
+		Assert.Equal(failed + 1, SaveManager.GetInt("FailedPauseEasy"));
+
+		Game.controls.pauseable = true;
+		Game.view.Sanity = 100f;
+		ObjectiveManager.objective = ObjectiveManager.objectives.EXPLORE;
+		Press(WiiUGamePadButton.Plus);
+		Assert.True(Game.controls.isPaused());
+		Assert.Equal(0.0001f, Time.timeScale);
+		Assert.True(AudioListener.pause);
+		Assert.Equal("CURRENT GOAL \nExplore the area", GameObject.Find("GUITextCam/upper_left").GetComponent<TextMesh>().text);
+		Press(WiiUGamePadButton.Plus);
+		Assert.False(Game.controls.isPaused());
+		Assert.Equal(1f, Time.timeScale);
+		ObjectiveManager.objective = ObjectiveManager.objectives.NOTHING;
+	}
+
+	[Fact]
+	public void FailedPausesCountByDifficultyAndUnlockAtTenAndFifty()
+	{
+		World.Boot();
+		SaveManager.SetInt("Difficulty", 2);
+		SaveManager.SetInt("FailedPauseHard", 8);
+		SaveManager.SetInt("PAUSE_ACHIEVEMENT_1", 0);
+		SaveManager.SetInt("PAUSE_ACHIEVEMENT_2", 0);
+		GameManager.AddFailedPause();
+		Assert.Equal(0, SaveManager.GetInt("PAUSE_ACHIEVEMENT_1"));
+		GameManager.AddFailedPause();
+		Assert.Equal(1, SaveManager.GetInt("PAUSE_ACHIEVEMENT_1"));
+		SaveManager.SetInt("FailedPauseHard", 49);
+		GameManager.AddFailedPause();
+		Assert.Equal(50, SaveManager.GetInt("FailedPauseHard"));
+		Assert.Equal(1, SaveManager.GetInt("PAUSE_ACHIEVEMENT_2"));
+		SaveManager.SetInt("Difficulty", 0);
+	}
+
+	// A checkpoint leaves retry at n (Retry makes it 1); the reload puts the player at "Teleport<n>" ("Teleport" for 1), then retry is 0.
+	[Fact]
+	public void ARetryStartsAtItsCheckpointsTeleport()
+	{
+		Engine.RegisterScene(16, () =>
+		{
+			Gameplay.Build(typeof(FlashbackAudio));
+			Layout.Obj("Teleport", null).transform.position = new Vector3(-10f, 1f, 0f);
+			GameObject second = Layout.Obj("Teleport2", null);
+			second.transform.position = new Vector3(10f, 1f, 20f);
+			second.transform.eulerAngles = new Vector3(0f, 90f, 0f);
+		});
+		GameManager.retry = 2;
+		Load(16);
+		Assert.Equal(new Vector3(10f, 1f, 20f), Game.player.transform.position);
+		Assert.Equal(90f, Game.player.transform.eulerAngles.y, 3);
+		Assert.Equal(0, GameManager.retry);
+	}
+
+	[Fact]
+	public void EachSecondOfUnpausedPlayCountsToTheLevelsTime()
+	{
+		Load(7);
+		int seconds = GameManager.seconds[7];
+		for (int i = 0; i < 30 && GameManager.seconds[7] == seconds; i++)
+			World.Frames(1);
+		World.Frames(75);
+		Assert.Equal(seconds + 3, GameManager.seconds[7]);
+		Press(WiiUGamePadButton.Plus);
+		World.Frames(300);
+		Assert.Equal(seconds + 3, GameManager.seconds[7]);
+		Press(WiiUGamePadButton.Plus);
+		World.Frames(30);
+		Assert.Equal(seconds + 4, GameManager.seconds[7]);
+	}
+
+	// The first visit's message fades in to half, holds 4 s and fades out; a touch hides the HUD (GUICam), Minus shows it.
+	[Fact]
+	public void MessagesFadeInAndOutAndTouchOrMinusTogglesTheHud()
+	{
+		World.Boot();
+		SaveManager.SetInt("7", 0);
+		Load(7);
+		TextMesh message = GameObject.Find("GUITextCam/upper_center").GetComponent<TextMesh>();
+		Assert.Equal("Progress saved in the scene selection menu.", message.text);
+		World.Frames(45);
+		Assert.Equal(0.5f, message.renderer.material.color.a, 3);
+		World.Frames(150);
+		Assert.Equal(0f, message.renderer.material.color.a, 3);
+		Engine.TouchPad();
+		World.Frames(2);
+		Assert.False(Game.guicam.camera.enabled);
+		Press(WiiUGamePadButton.Minus);
+		Assert.True(Game.guicam.camera.enabled);
+	}
+}
