@@ -4,12 +4,13 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// In a level (7, loaded by the developer console's LoadScene; about 7 s of fades): its test-only SmokeDetector 5 m ahead,
-// note cb_01 2 m to the right and "Terrain" behind. The GamePad menus take input 4 frames after a move.
+// In level 7, loaded by the developer console's LoadScene (about 7 s of fades and the storm cutscene): the yard ("Terrain",
+// DontLeaveHouse: Sanity -1 a step) 4 m behind; in the hub (15, from the stage menu) the note cb_39 to the left. The GamePad menus take input
+// 4 frames after a move.
 public class InGameTests
 {
-	static readonly string[] Kate = { "console LoadScene 7", "wait 8" };
-	const string Escape = "GUITextCam/lower_center: Not even a bug in this game will save you from me";
+	static readonly string[] Kate = { "console LoadScene 7", "wait 12" };
+	const string Lost = "YouLose/RetryMenu/Retry";
 
 	static string Play(string prefs, params string[] commands)
 	{
@@ -29,31 +30,32 @@ public class InGameTests
 	}
 
 	[Fact]
-	public void CrouchingIsSlowAndRunningReachesTheTriggerAhead()
+	public void CrouchingIsSlowAndRunningReachesTheYardBehind()
 	{
-		string[] shows = Shows(Play(PlayerRun.NewPrefs(), "hold B", "stick L 0 1", "wait 1.5", "show",
-			"release B", "hold ZL", "wait 0.4", "stick L 0 0", "show"));
-		Assert.DoesNotContain(Escape, shows[0]);
-		Assert.Contains(Escape, shows[1]);
+		string[] shows = Shows(Play(PlayerRun.NewPrefs(), "hold B", "stick L 0 -1", "wait 1.5", "stick L 0 0", "wait 10", "show",
+			"release B", "hold ZL", "stick L 0 -1", "wait 0.4", "stick L 0 0", "wait 10", "show"));
+		Assert.DoesNotContain(Lost, shows[0]);
+		Assert.Contains(Lost, shows[1]);
 	}
 
 	[Fact]
 	public void OnHardcoreTheBatteryRunsDownAndTheDeadFlashlightSaysSo()
 	{
-		string output = Play(Save("i\tDifficulty\t2\n"), "press Y", "wait 201", "press Y", "wait 0.5", "show");
+		string output = Play(Save("i\tDifficulty\t2\n"), "wait 201", "press Y", "wait 0.5", "show");	// on since the cutscene
 		Assert.Contains("GUITextCam/lower_center: Your flashlight is dead", output);
 	}
 
 	[Fact]
 	public void TheNoteTurnedToOpensOnRClosesOnBAndIsSavedAndCounted()
 	{
-		string prefs = Save(string.Concat(Enumerable.Range(0, 13).Where(i => i != 1).Select(i => "i\tcb_" + i.ToString("00") + "\t1\n")));
-		string output = Play(prefs, "stick R 1 0", "wait 0.75", "stick R 0 0", "press R", "wait 0.5",
+		string prefs = Save("i\tFirstPlay\t0\ni\t15\t1\n" + string.Concat(Enumerable.Range(0, 13).Select(i => "i\tcb_" + i.ToString("00") + "\t1\n")));
+		string output = PlayerRun.Run(prefs, "wait 1", "press A", "wait 8", "press A", "wait 16", "press Down", "wait 0.3", "press A", "wait 1",
+			"press A", "wait 8", "stick R -1 0", "wait 0.7", "stick R 0 0", "press R", "wait 0.5",
 			"press Plus", "wait 0.5", "show", "press B", "wait 1", "press Plus", "wait 0.5", "show");
 		string[] shows = Shows(output);
 		Assert.DoesNotContain("Main Menu/Return", shows[0]);	// no pause while reading
 		Assert.Contains("Main Menu/Return", shows[1]);
-		Assert.Contains("i\tcb_01\t1\n", File.ReadAllText(prefs));
+		Assert.Contains("i\tcb_39\t1\n", File.ReadAllText(prefs));
 		Assert.Contains("Achievement unlocked: COLLECTOR_ACHIEVEMENT_1", output);
 	}
 
@@ -91,7 +93,7 @@ public class InGameTests
 	public void BelowFullSanityPlusCountsAFailedPauseAndAtZeroThePlayerLoses()
 	{
 		string prefs = PlayerRun.NewPrefs();
-		string output = Play(prefs, "stick L 0 -1", "wait 0.6", "stick L 0 0", "press Plus", "wait 0.2", "press Plus", "wait 0.2", "show",
+		string output = Play(prefs, "stick L 0 -1", "wait 1.4", "stick L 0 0", "press Plus", "wait 0.2", "press Plus", "wait 0.2", "show",
 			"wait 10", "show", "press Plus", "wait 8");
 		string[] shows = Shows(output);
 		Assert.DoesNotContain("Main Menu/Return", shows[0]);
@@ -101,15 +103,14 @@ public class InGameTests
 	}
 
 	[Fact]
-	public void TheSmokeDetectorKillsAndRetryReloadsTheLevelAndQuitLoadsTheMainMenu()
+	public void OutsideThePlayerLosesAndRetryReloadsTheLevelAndQuitLoadsTheMainMenu()
 	{
-		string output = Play(PlayerRun.NewPrefs(), "stick L 0 1", "wait 1.5", "stick L 0 0", "wait 10", "show", "press A", "wait 8", "show",
-			"stick L 0 1", "wait 1.5", "stick L 0 0", "wait 10", "press Down", "wait 0.2", "press A", "wait 8");
+		string output = Play(PlayerRun.NewPrefs(), "stick L 0 -1", "wait 1.5", "stick L 0 0", "wait 10", "show", "press A", "wait 12", "show",
+			"stick L 0 -1", "wait 1.5", "stick L 0 0", "wait 10", "press Down", "wait 0.2", "press A", "wait 8");
 		string[] shows = Shows(output);
-		Assert.Contains(Escape, shows[0]);
 		Assert.Contains("YouLose/RetryMenu/Quit", shows[0]);
 		Assert.DoesNotContain("YouLose/RetryMenu", shows[1]);
-		Assert.Matches(@"ESCAPED_ACHIEVEMENT_1\s+level 7\s[\s\S]*level 7 loaded\s+level 7\s[\s\S]*level 3 loaded\s*$", output);
+		Assert.Matches(@"level 7 loaded\s+level 7\s[\s\S]*level 7 loaded\s+level 7\s[\s\S]*level 3 loaded\s*$", output);
 	}
 
 	// The rules, in the tests' own world: a level loaded behind a one-frame fade, GamePad presses of one frame.
@@ -131,7 +132,7 @@ public class InGameTests
 	[Fact]
 	public void PlusPausesOnlyAtFullSanityInAPausableLevel()
 	{
-		Load(7);
+		Load(15);
 		SaveManager.SetInt("Difficulty", 0);
 		int failed = SaveManager.GetInt("FailedPauseEasy");
 		Game.view.Sanity = 50f;
@@ -199,18 +200,18 @@ public class InGameTests
 	[Fact]
 	public void EachSecondOfUnpausedPlayCountsToTheLevelsTime()
 	{
-		Load(7);
-		int seconds = GameManager.seconds[7];
-		for (int i = 0; i < 30 && GameManager.seconds[7] == seconds; i++)
+		Load(15);
+		int seconds = GameManager.seconds[15];
+		for (int i = 0; i < 30 && GameManager.seconds[15] == seconds; i++)
 			World.Frames(1);
 		World.Frames(75);
-		Assert.Equal(seconds + 3, GameManager.seconds[7]);
+		Assert.Equal(seconds + 3, GameManager.seconds[15]);
 		Press(WiiUGamePadButton.Plus);
 		World.Frames(300);
-		Assert.Equal(seconds + 3, GameManager.seconds[7]);
+		Assert.Equal(seconds + 3, GameManager.seconds[15]);
 		Press(WiiUGamePadButton.Plus);
 		World.Frames(30);
-		Assert.Equal(seconds + 4, GameManager.seconds[7]);
+		Assert.Equal(seconds + 4, GameManager.seconds[15]);
 	}
 
 	// The first visit's message fades in to half, holds 4 s and fades out; a touch hides the HUD (GUICam), Minus shows it.
@@ -218,8 +219,8 @@ public class InGameTests
 	public void MessagesFadeInAndOutAndTouchOrMinusTogglesTheHud()
 	{
 		World.Boot();
-		SaveManager.SetInt("7", 0);
-		Load(7);
+		SaveManager.SetInt("15", 0);
+		Load(15);
 		TextMesh message = GameObject.Find("GUITextCam/upper_center").GetComponent<TextMesh>();
 		Assert.Equal("Progress saved in the scene selection menu.", message.text);
 		World.Frames(45);

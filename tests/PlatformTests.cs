@@ -5,8 +5,8 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// The Wii U platform jobs and the developer console. Level 7 is reached from the stage menu (save key "7"); its
-// test-only SmokeDetector lies 5 m ahead and its "Terrain" (DontLeaveHouse, Sanity -1 a step) behind.
+// The Wii U platform jobs and the developer console. Level 7 is reached from the stage menu (save key "7"); after its storm
+// cutscene the yard ("Terrain": DontLeaveHouse, Sanity -1 a step) lies 4 m behind the player.
 public class PlatformTests
 {
 	static readonly string[] Menu = { "wait 1", "press A", "wait 8", "press A", "wait 16" };
@@ -28,8 +28,8 @@ public class PlatformTests
 	public void ADisconnectedGamePadHoldsThePlayerUntilAIsPressedAfterReconnecting()
 	{
 		string[] shows = Shows(PlayerRun.Run(Save("i\t7\t1\n"), Kate.Concat(new[] { "disconnect", "wait 0.5", "reconnect",
-			"stick L 0 1", "wait 3", "show", "press A", "wait 3", "show" }).ToArray()));
-		const string escape = "lower_center: Not even a bug";
+			"stick L 0 -1", "wait 3", "show", "press A", "wait 12", "show" }).ToArray()));
+		const string escape = "YouLose/RetryMenu/Retry";
 		Assert.Contains("gui: Your Wii U GamePad has disconnected! Please re-connect and press the A button\ngui: OK\n", shows[0]);
 		Assert.DoesNotContain(escape, shows[0]);
 		Assert.Contains(escape, shows[1]);
@@ -92,7 +92,7 @@ public class PlatformTests
 		string prefs = Save("");
 		string output = PlayerRun.Run(prefs, Menu.Concat(new[] { "console UnlockScenes", "console ToggleDebug", "console UnlockScenes", "wait 10",
 			"press Down", "wait 0.3", "press A", "wait 1", "press Down", "wait 0.3", "press Down", "wait 0.3", "press Down", "wait 0.3", "press A", "wait 10",
-			"console God true", "stick L 0 -1", "wait 1", "stick L 0 0", "wait 5", "press Plus", "wait 0.5", "show" }).ToArray());
+			"console God true", "stick L 0 -1", "wait 1.5", "stick L 0 0", "wait 5", "press Plus", "wait 0.5", "show" }).ToArray());
 		Assert.Matches(@"Debug is not enabled[\s\S]*Debug:All Scenes Unlocked\s+level 3 loaded\s+level 7 loaded\s+Debug:God Mode: True", output);
 		Assert.Contains("Main Menu/Return", Shows(output)[0]);
 		string saved = File.ReadAllText(prefs);

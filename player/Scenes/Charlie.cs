@@ -33,9 +33,9 @@ public static class CharlieScene
 	static interaction_player_trinket Trinket(string name, Vector3 position)
 	{
 		interaction_player_trinket trinket = Item<interaction_player_trinket>(name, null);
-		trinket.transform.position = position;
 		Obj("Twinkle Light", trinket.gameObject, typeof(Light));
 		Obj("Twinkle Particles", trinket.gameObject, typeof(ParticleEmitter));
+		trinket.transform.position = position;
 		return trinket;
 	}
 
@@ -68,12 +68,13 @@ public static class CharlieScene
 		for (int i = 0; i < 4; i++)
 		{
 			Vector3 around = Quaternion.Euler(0f, 90f * i, 0f) * Vector3.forward * 9f;
-			GameObject tentacle = At("T" + (i + 1), Ahead * 8f + around + Vector3.up, init.Tentacles, typeof(BoxCollider), typeof(Rigidbody), typeof(comehither), typeof(TentacleGotchaCharlie));
+			GameObject tentacle = Obj("T" + (i + 1), init.Tentacles, typeof(BoxCollider), typeof(Rigidbody), typeof(comehither), typeof(TentacleGotchaCharlie));
 			tentacle.rigidbody.useGravity = false;
 			tentacle.GetComponent<comehither>().speed = 1f;
 			oscillator sway = Obj("Tentacle", tentacle, typeof(AudioSource), typeof(oscillator)).GetComponent<oscillator>();
 			sway.amplitude = 0.015f;
 			sway.invert = i % 2 == 1;
+			tentacle.transform.position = Ahead * 8f + around + Vector3.up;
 		}
 		init.Tentacles.SetActive(false);
 	}

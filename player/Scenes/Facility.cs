@@ -1,7 +1,7 @@
 // Scene 6 (the facility): the shared gameplay objects with FacilityAudio, the generator template cloned onto its spawn
 // points, the doors, the lights, the elevator and the chaser (ChaserV2) whose pounce clips send the AIAnimationEvents.
 // The player wakes at (0, 1, 0) facing +z: the elevator button 2 m ahead, the spawn points every 4 m to the right
-// (x 4..32) and two to the left (x -4, -8), the pre-placed gas canister at x -12; the elevator rides 20 m up to the exit.
+// (x 4..32) and two to the left (x -4, -8), the pre-placed gas canister at x -12; the elevator rides up to the exit.
 using UnityEngine;
 using static Layout;
 
@@ -17,23 +17,19 @@ public static class FacilityScene
 		ChaserClips();
 	}
 
-	// The clips the chasers play (ChaserV2, ChaserAnimation, ChaserFinal), with the events of the pounce and the steps.
+	// The chasers' pounce (ChaserV2, ChaserFinal): its run-up sends the events that take hold of the player, the attack's
+	// loop punches and lets go (RunAway; the chaser's other clips send nothing the scripts need).
 	static void ChaserClips()
 	{
-		foreach (string clip in new[] { "idle", "idle2", "walk", "sprint", "stun_loop", "pounce_attack_loop" })
-			Engine.RegisterClipLength(clip, 1f, true);
-		Engine.RegisterClipLength("scan", 3f);
-		Engine.RegisterClipLength("stun_start", 1.03f);
 		Engine.RegisterClipLength("pounce_start", 1.5f);
-		foreach (string clip in new[] { "walk", "sprint" })
-			foreach (float t in new[] { 0.25f, 0.75f })
-				Engine.RegisterAnimationEvent(clip, t, "Footstep");
+		Engine.RegisterClipLength("pounce_attack_loop", 2f, true);
 		Engine.RegisterAnimationEvent("pounce_start", 0.1f, "SwivelPlayer");
 		Engine.RegisterAnimationEvent("pounce_start", 0.4f, "Footstep");
 		Engine.RegisterAnimationEvent("pounce_start", 0.8f, "SyncPlayer");
 		Engine.RegisterAnimationEvent("pounce_start", 1.4f, "AttackPlayer");
-		Engine.RegisterAnimationEvent("pounce_attack_loop", 0.3f, "Punch");
-		Engine.RegisterAnimationEvent("pounce_attack_loop", 0.8f, "RunAway");
+		foreach (float t in new[] { 0.5f, 1.2f })
+			Engine.RegisterAnimationEvent("pounce_attack_loop", t, "Punch");
+		Engine.RegisterAnimationEvent("pounce_attack_loop", 1.9f, "RunAway");
 	}
 
 	static GameObject Canister(string name)
@@ -43,7 +39,7 @@ public static class FacilityScene
 		return can;
 	}
 
-	static GameObject At(GameObject go, float x, float y, float z)
+	internal static GameObject At(GameObject go, float x, float y, float z)
 	{
 		go.transform.position = new Vector3(x, y, z);
 		return go;
@@ -87,14 +83,12 @@ public static class FacilityScene
 		GameObject.Find("LightManager").GetComponent<LightManager>().enabled = false;
 
 		// The elevator: its lights, its button ahead of the player, and the way out at the top.
-		ElevatorScript elevator = Add<ElevatorScript>("Elevator", null);
-		elevator.elevatorTop = 20f;
-		elevator.speed = 3f;
+		Add<ElevatorScript>("Elevator", null);
 		GameObject lights = Obj("ElevatorLights", null);
 		for (int i = 0; i < 8; i++)
 			Obj("Elevator Light", lights, typeof(Light));
 		At(Item<interaction_player_elevator>("Elevator Button", null).gameObject, 0f, 1.8f, 2f);
-		BoxCollider exit = At(Obj("Exit", null, typeof(FactoryTransitionScript)), 0f, 21f, 3f).AddComponent<BoxCollider>();
+		BoxCollider exit = At(Obj("Exit", null, typeof(FactoryTransitionScript)), 0f, 226.5f, 3f).AddComponent<BoxCollider>();
 		exit.isTrigger = true;
 		exit.size = new Vector3(4f, 4f, 1f);
 
@@ -113,7 +107,7 @@ public static class FacilityScene
 		ai.pathingCenter = At(Obj("Pathing Center", null), 16f, 1f, -150f).transform;
 		ai.bottomFloorHeight = 0f;
 		GameObject nodes = Obj("Pathing Nodes", null, typeof(CleanUpNodes));
-		At(Shown("Node", nodes), 16f, 1f, -45f);
+		At(Shown("Node", nodes), 16f, 1f, 20f);
 	}
 
 	// Slender (summoned while the chaser patrols) and the probe he tests his moves with.

@@ -1,8 +1,8 @@
 // Scenes 5 (the forest's eight pages) and 12 (Genesis): the shared gameplay objects with ForestAudio and LoseScriptForest, the
 // ground ("Terrain", Slender's gameplayTerrain, enclosing the origin where his probe waits out of sight), Slender with his probe,
 // and the pages: in 5 the landmarks (prefabs "Prefabs/ForestLandmarks/Large" and "/Small") spawned at one clearing 2 m ahead of
-// both "PlayerSpawn" points, each holding a page ("Prefabs/ForestPages") at eye height; in 12 eight "Finish" points 61 m apart
-// on the line ahead of the player.
+// both "PlayerSpawn" points, each holding a page ("Prefabs/ForestPages") at eye height, and two "EndSpawn" points of the escape;
+// in 12 eight "Finish" points 61 m apart on the line ahead of the player.
 using UnityEngine;
 using static Layout;
 
@@ -78,7 +78,8 @@ public static class ForestScenes
 
 	static void Genesis()
 	{
-		Level(typeof(OriginalSlenderMan));
+		SlenderMan slender = Level(typeof(OriginalSlenderMan));
+		slender.maxz = 620f;
 		Obj("PageSpawn", null, typeof(PageSpawn));
 		GameObject.Find("FPS").transform.position = new Vector3(300f, Ground + 1f, 170f);
 		for (int i = 0; i < 8; i++)
@@ -90,7 +91,7 @@ public static class ForestScenes
 	}
 
 	// What both levels share: the gameplay objects, the ground, and Slender (of that type) with his probe, far from the player.
-	static void Level(System.Type slenderType)
+	static SlenderMan Level(System.Type slenderType)
 	{
 		Gameplay.Build(typeof(ForestAudio), typeof(LoseScriptForest));
 		GameObject.Find("YouLose").GetComponent<LoseScriptForest>().loadText = new Texture2D(2, 2);
@@ -103,16 +104,20 @@ public static class ForestScenes
 		box.size = new Vector3(800f, 2f * Ground, 800f);
 
 		GameObject slender = Obj("SlenderMan", null, typeof(CharacterController));
-		slender.transform.position = new Vector3(460f, Ground, 252f);
 		slender.GetComponent<CharacterController>().center = Vector3.up;
-		Obj("Slender", slender, typeof(Animation), typeof(SkinnedMeshRenderer)).renderer.material = new Material(Shader.Find("Diffuse"));
+		GameObject model = Obj("Slender", slender, typeof(Animation), typeof(SkinnedMeshRenderer));
+		model.renderer.material = new Material(Shader.Find("Diffuse"));
+		model.transform.localPosition = Vector3.up;
+		model.transform.localScale = new Vector3(0.5f, 2f, 0.5f);
 		Shown("Distortion", slender);
 		Obj("TentacleController", slender);
+		slender.transform.position = new Vector3(460f, Ground, 252f);
 		SlenderMan ai = (SlenderMan)slender.AddComponent(slenderType);
 		ai.gameplayTerrain = ground.GetComponent<Terrain>();
 		ai.hiddenMask = 1 << GroundLayer;
 		ai.transmat = new Material(Shader.Find("Transparent/Diffuse"));
 
 		Shown("Testing Object", null, typeof(NavMeshAgent), typeof(GenericNavmeshAgentController), typeof(TestingObject));
+		return ai;
 	}
 }

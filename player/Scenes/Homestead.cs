@@ -50,8 +50,9 @@ public static class HomesteadScene
 
 	static GameObject Charlie(string name, float x, float z, params System.Type[] types)
 	{
-		GameObject charlie = At(name, x, 0f, z, null, types);
+		GameObject charlie = Obj(name, null, types);
 		Obj("Charlie Mesh", charlie, typeof(SkinnedMeshRenderer));
+		charlie.transform.position = new Vector3(x, 0f, z);
 		return charlie;
 	}
 
@@ -59,7 +60,7 @@ public static class HomesteadScene
 	{
 		Gameplay.Build(typeof(HomesteadAudio));
 		GameObject.Find("FPS").transform.position = new Vector3(0f, 1f, 10f);
-		Obj("SlenderMan", null, typeof(SlenderMan)).GetComponent<SlenderMan>().enabled = false;
+		Obj("SlenderMan", null, typeof(SlenderMan)).GetComponent<SlenderMan>().enabled = false;	// read by the church door; he never comes here
 
 		GameObject field = Charlie("FieldCharlie", 0f, 35f, typeof(Rigidbody), typeof(Animator), typeof(NavMeshAgent), typeof(GenericPathingController), typeof(CharlieFieldAI));
 		field.rigidbody.isKinematic = true;
@@ -121,7 +122,6 @@ public static class HomesteadScene
 		end.charlie = house;
 		end.cameraDropLocation = At("Camera Drop", -31f, 0.2f, 10f).transform;
 		end.cameraPickupLocation = At("Camera Pickup", -31f, 1.8f, 10f).transform;
-		end.playerRunLocation = At("Player Run Location", -35f, 1f, 10f).transform;
 		end.playerRunTarget = At("Player Run Target", -60f, 1f, 10f).transform;
 		end.CR = At("CR", -35f, 1f, 12f);
 		end.CR.SetActive(false);

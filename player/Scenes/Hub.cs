@@ -35,7 +35,7 @@ public static class HubScene
 
 		At(Shown("MetalWall_Door_Close", null), 0f, -8f, 90f);
 		At(Shown("MetalWall_Door_Closed", null), 0f, -6f);
-		At(Obj("KateHomesteadLevelCompletePoint", null), -5f, 5f, 270f);
+		At(Obj("KateHomesteadLevelCompletePoint", null), 0f, 1.5f, 180f);
 		At(Obj("CharlieLevelCompletePoint", null), 5f, 5f, 90f);
 		Obj("TweenLightElevator", null, typeof(camera_effects_tween));
 		BoxCollider music = At(Obj("ExploreMusic", null, typeof(PlayExploreMusic)), 0f, 8f).AddComponent<BoxCollider>();

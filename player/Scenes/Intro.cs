@@ -1,6 +1,8 @@
-// Scene 4 (the intro): the shared gameplay objects with IntroAudio, the opening movie, the road with the credits to Kate's
-// house, its rooms (key, Kate's locked door, switch and lamps, phone, piano), the yard (page, back gate, Charlie) and the
-// closing note with the second movie. The player starts at the origin looking down +z; the house spans z 40-60.
+// Scene 4 (the intro): the shared gameplay objects with IntroAudio, the opening movie, the road to Kate's house with the
+// credits and the playground, the house (key, Kate's locked door, switch and lamps, phone, piano, page), the yard beyond
+// the back gate (Charlie) and the closing note with the second movie. The player starts at the origin looking down +z:
+// the house spans z 40-60; in it the key is to the right of where the player stops (z 44), the switch to the left, Kate's
+// door ahead (z 48) and beyond it the page (z 52) with the phone to the left and the piano to the right (z 49).
 using UnityEngine;
 using static Layout;
 
@@ -11,24 +13,24 @@ public static class IntroScene
 		Engine.RegisterScene(4, Intro);
 	}
 
-	static GameObject At(GameObject go, float x, float y, float z)
+	static GameObject At(GameObject go, float x, float z, float y = 1.8f)
 	{
 		go.transform.position = new Vector3(x, y, z);
 		return go;
 	}
 
-	static BoxCollider Trigger(string name, float z, float depth, params System.Type[] types)
+	static GameObject Trigger(string name, float z, float depth, System.Type type)
 	{
-		BoxCollider box = At(Obj(name, null, types), 0f, 1f, z).AddComponent<BoxCollider>();
+		BoxCollider box = At(Obj(name, null, type), 0f, z, 1f).AddComponent<BoxCollider>();
 		box.isTrigger = true;
 		box.size = new Vector3(20f, 4f, depth);
-		return box;
+		return box.gameObject;
 	}
 
-	static Video Movie(GameObject go, float seconds, bool loadNext)
+	static Video Movie(GameObject go, bool loadNext)
 	{
 		Video video = go.AddComponent<Video>();
-		video.video = new MovieTexture { duration = seconds };
+		video.video = new MovieTexture { duration = 20f };
 		video.loadNext = loadNext;
 		return video;
 	}
@@ -38,18 +40,19 @@ public static class IntroScene
 		Gameplay.Build(typeof(IntroAudio));
 		GameObject.Find("Game Logic").AddComponent<DoorStates>();
 		GameObject.Find("FPS/AmbientSounds").GetComponent<AmbientScript>().enabled = false;
-		Movie(Obj("Video", null), 20f, false);
+		Movie(Obj("Video", null), false);
 		Obj("Sunshine", null, typeof(Sunshine));
-		BoxCollider ground = At(Obj("Terrain", null), 0f, -0.1f, 50f).AddComponent<BoxCollider>();
+		BoxCollider ground = At(Obj("Terrain", null), 0f, 50f, -0.1f).AddComponent<BoxCollider>();
 		ground.size = new Vector3(100f, 0.2f, 200f);
 
-		// The road: the car, the credits along it, the stingers.
-		GameObject car = At(Shown("Car", null), 3f, 1f, 0f);
-		Credits credits = At(Obj("Credits", null), 0f, 1f, 30f).AddComponent<Credits>();
+		// The road: the car, the credits and a stinger, the swing set and the slide.
+		GameObject car = At(Shown("Car", null), 3f, 0f, 1f);
+		Credits credits = At(Obj("Credits", null), 0f, 30f).AddComponent<Credits>();
 		credits.activationDistance = 25f;
 		credits.triggerMusic = true;
-		At(Obj("IntroStinger", null, typeof(IntroStinger)), 0f, 1.8f, 30f);
-		At(Shown("Scrapbook", null, typeof(ScrapbookStinger)), 0f, 1.8f, 55f);
+		At(Obj("IntroStinger", null, typeof(IntroStinger)), 0f, 30f);
+		Trigger("POI_swingset", 15f, 1f, typeof(POI_swingset));
+		Trigger("POI_slide", 25f, 1f, typeof(POI_slide));
 
 		// The house: entering it once hides the car and the fallen tree, raises the fence and sinks the trees.
 		HouseInterior house = Trigger("HouseInterior", 50f, 20f, typeof(HouseInterior)).GetComponent<HouseInterior>();
@@ -58,42 +61,46 @@ public static class IntroScene
 		house.fence = Shown("Fence", null);
 		house.fence.SetActive(false);
 		house.trees = Obj("Trees", null);
-		At(Item<interaction_player_key>("Key", null).gameObject, 3f, 1.8f, 44f);
+		At(Item<interaction_player_key>("Key", null).gameObject, 3f, 44f);
+		At(Shown("Scrapbook", null, typeof(ScrapbookStinger)), 0f, 55f);
 
-		GameObject gate = At(Shown("Back Gate", null), 0f, 1f, 70f);
+		GameObject gate = At(Shown("Back Gate", null), 0f, 70f, 1f);
 		interaction_player_clickdoorkatesroom door = Item<interaction_player_clickdoorkatesroom>("Kate's Door", null);
-		At(door.gameObject, -1f, 1f, 48f).GetComponent<BoxCollider>().center = new Vector3(1f, 0f, 0f);
+		At(door.gameObject, -1f, 48f, 1f).GetComponent<BoxCollider>().center = new Vector3(1f, 0f, 0f);
 		door.GetComponent<BoxCollider>().size = new Vector3(2f, 2f, 0.1f);
 		door.rigidbody.isKinematic = true;
 		door.bIsLocked = true;
 		door.gate = gate.transform;
 
-		interaction_player_intropage page = Item<interaction_player_intropage>("Intro Page", null);
-		At(page.gameObject, 0f, 1.8f, 52f);
-		page.gate = gate;
-		GameObject charlie = At(Shown("Charlie", null), 0f, 1f, 80f);
-		charlie.SetActive(false);
-		CharlieSpawner spawner = Trigger("CharlieSpawner", 75f, 2f, typeof(CharlieSpawner)).GetComponent<CharlieSpawner>();
-		spawner.charlie = charlie;
-		spawner.page = page;
-
-		// Beside the path: the switch and its lamps (left), the phone (left) and the piano (right) past the door.
-		interaction_player_introswitch lights = Item<interaction_player_introswitch>("Switch", null);
-		At(lights.gameObject, -3f, 1.8f, 44f);
+		interaction_player_introswitch lights = At(Item<interaction_player_introswitch>("Switch", null).gameObject, -3f, 44f)
+			.GetComponent<interaction_player_introswitch>();
 		lights.lights = new GameObject[2];
 		for (int i = 0; i < 2; i++)
 		{
-			lights.lights[i] = At(Shown("Lamp " + i, null), 0f, 3f, 42f + 4f * i);
+			lights.lights[i] = At(Shown("Lamp " + i, null), 0f, 42f + 4f * i, 3f);
 			Obj("Bulb", Obj("V-Light 1", lights.lights[i]), typeof(Light));
 		}
-		At(Item<interaction_player_phonebase>("Phone", null).gameObject, -3f, 1.8f, 49f);
-		At(Item<interaction_player_piano>("Piano", null).gameObject, 3f, 1.8f, 49f);
+		At(Item<interaction_player_phonebase>("Phone", null).gameObject, -3f, 49f);
+		At(Item<interaction_player_piano>("Piano", null).gameObject, 3f, 49f);
+		interaction_player_intropage page = At(Item<interaction_player_intropage>("Intro Page", null).gameObject, 0f, 52f)
+			.GetComponent<interaction_player_intropage>();
+		page.gate = gate;
 
-		// The closing note beyond the gate: its page, then the second movie, then level 5.
-		IntroTransitionScript note = Item<IntroTransitionScript>("Note", null);
-		At(note.gameObject, 0f, 1.8f, 90f);
+		// The yard beyond the gate: crossing the spawner's line lets Charlie out (at his spawn, ahead); then the note.
+		GameObject charlie = At(Shown("Charlie", null, typeof(BoxCollider), typeof(IntroCharlie)), 0f, 82f, 1f);
+		charlie.collider.isTrigger = true;
+		charlie.GetComponent<IntroCharlie>().ScaryImages = new Texture[] { new Texture2D(2, 2) };
+		charlie.SetActive(false);
+		At(Obj("Spawn", Obj("Charlie Spawns", null)), 0f, 82f, 1f);
+		CharlieSpawner spawner = Trigger("CharlieSpawner", 75f, 1f, typeof(CharlieSpawner)).GetComponent<CharlieSpawner>();
+		spawner.charlie = charlie;
+		spawner.page = page;
+		Trigger("POI_charlie", 77f, 1f, typeof(POI_charlie));
+
+		// The closing note: its page, then the second movie, then level 5.
+		IntroTransitionScript note = At(Item<IntroTransitionScript>("Intro Note", null).gameObject, 0f, 90f).GetComponent<IntroTransitionScript>();
 		note.readingMaterial = new Texture2D(2, 2);
-		Video outro = Movie(note.gameObject, 20f, true);
+		Video outro = Movie(note.gameObject, true);
 		outro.holdblack = 1f;
 		outro.enabled = false;
 	}

@@ -18,6 +18,7 @@ public static class Layout
 		FacilityScene.Register();
 		MountainsScene.Register();
 		ForestScenes.Register();
+		HauntedScenes.Register();
 		// The gameplay levels (4-8, 10-15) register here as their issues add them.
 	}
 

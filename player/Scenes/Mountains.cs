@@ -5,18 +5,13 @@
 // chokes and the fire wall stand off the way. Slender waits far off, in the area his inspector bounds allow.
 using UnityEngine;
 using static Layout;
+using static FacilityScene;
 
 public static class MountainsScene
 {
 	public static void Register()
 	{
 		Engine.RegisterScene(8, Mountains);
-	}
-
-	static GameObject At(GameObject go, float x, float y, float z)
-	{
-		go.transform.position = new Vector3(x, y, z);
-		return go;
 	}
 
 	// A trigger box of the given width across the way (4 m high, 1 m deep), sized by its scale.
@@ -74,7 +69,7 @@ public static class MountainsScene
 		GameObject trees = Trigger("Tree Collapse", 0f, 20f, 6f, typeof(CollapseTrees));
 		foreach (float x in new[] { -4f, 4f })
 			Solid("Tree", trees, x, 4f, 20f);
-		Obj("Fire Small", trees);
+		At(Obj("Fire Small", trees), 2f, 0f, 20f);
 
 		// The maze: each choke is closed (destroyed) on some of its paths; the open ones keep their fires off.
 		GameObject maze = Obj("Maze", null, typeof(MazeScript));
@@ -131,7 +126,7 @@ public static class MountainsScene
 		final.distcheck = kate.transform;
 		At(Obj("CameraEndHere", null), 0f, 3f, 44f);
 
-		FacilityScene.Slender();
+		Slender();
 		At(GameObject.Find("SlenderMan"), 300f, 1f, 300f);
 	}
 }

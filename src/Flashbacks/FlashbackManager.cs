@@ -9,7 +9,7 @@ public static class FlashbackManager
     public static void Clear()
     {
         if(Application.loadedLevel != 14 && Application.loadedLevel != 7
-		    && Application.loadedLevel != 15)
+		    && Application.loadedLevel != 15 && Application.loadedLevel != 13)
         {
             homesteadLevelCompleted = false;
             kateLevelCompleted = false;

@@ -1,0 +1,168 @@
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+// Levels 6 (facility) and 8 (mountains), loaded from the stage menu with their save key set. In 6 the player wakes at
+// x 0 facing the elevator button; the generators stand every 4 m to the right; the chaser comes from behind. In 8 the
+// way out runs straight ahead: rocks z 4, markers z 8-16, trees z 20, building z 30, dark room z 34, notebooks z 38
+// (x 0, 3), Kate z 48.
+public class FacilityTests
+{
+	static readonly string[] Strafe = { "stick L 1 0", "wait 1.1", "stick L 0 0", "wait 0.2" };
+	static readonly string[] Pause = { "wait 1", "press Plus", "wait 0.5", "show", "press Plus", "wait 0.5" };
+
+	static string Play(int level, string save, params string[] commands)
+	{
+		string prefs = PlayerRun.NewPrefs();
+		File.WriteAllText(prefs, "i\tFirstPlay\t0\ni\t" + level + "\t1\n" + save);
+		string[] menu = { "wait 1", "press A", "wait 8", "press A", "wait 16", "press Down", "wait 0.3", "press A", "wait 1", "press A", "wait 8" };
+		return PlayerRun.Run(prefs, menu.Concat(commands).ToArray()) + File.ReadAllText(prefs);
+	}
+
+	static string[] Shows(string output)
+	{
+		return Regex.Split(output, @"^level \d+$", RegexOptions.Multiline).Skip(1).ToArray();
+	}
+
+	static string[] Generators(int count)
+	{
+		return Enumerable.Repeat(Strafe.Append("press R"), count).SelectMany(c => c).ToArray();
+	}
+
+	[Fact]
+	public void AfterTheWakeUpEachGeneratorCountsAndAllEightPowerTheElevatorOut()
+	{
+		string output = Play(6, "", new[] { "wait 2", "press R", "wait 0.5", "show", "wait 7", "press R", "wait 0.5", "show" }.Concat(Generators(1)).Concat(Pause)
+			.Concat(Generators(7)).Concat(Pause).Concat(new[] { "hold ZL", "stick L -1 0", "wait 4.5", "stick L 0 0", "release ZL",
+			"wait 0.5", "press R", "wait 12", "stick L 0 1", "wait 2", "stick L 0 0", "wait 8" }).ToArray());
+		string[] shows = Shows(output);
+		Assert.DoesNotContain("unpowered", shows[0]);	// no control while waking up
+		Assert.Contains("GUITextCam/lower_center: The elevator is unpowered.", shows[1]);
+		Assert.Equal(10, Regex.Matches(shows[1], "^Generator\\(Clone\\)$", RegexOptions.Multiline).Count);
+		Assert.Contains("CURRENT GOAL \nActivate 7 generators to \npower", shows[2]);
+		Assert.Contains("CURRENT GOAL \nEscape using the elevator", shows[3]);
+		Assert.Contains("level 15 loaded", output);
+	}
+
+	[Fact]
+	public void TheFlashlightStunsTheChaserItsPounceKillsAtLastAndRetryStartsAtTheCheckpoint()
+	{
+		string output = Play(6, "", new[] { "wait 9" }.Concat(Generators(4)).Concat(new[] { "stick R 1 0", "wait 1.47", "stick R 0 0",
+			"press Y", "wait 22", "show", "press Y", "wait 75", "show", "press A", "wait 8" }).Concat(Pause).ToArray());
+		string[] shows = Shows(output);
+		Assert.Contains("lower_center: Hold the ZR button to focus your flashlight and blind your foe", shows[0]);
+		Assert.DoesNotContain("RetryMenu", shows[0]);
+		Assert.Contains("YouLose/RetryMenu/Retry", shows[1]);
+		Assert.Contains("CURRENT GOAL \nExplore the area", shows[2]);
+	}
+
+	[Fact]
+	public void TheMountainsFireEscapeTheNotebooksAndTheEndingThenTheCreditsAndTheMenu()
+	{
+		string output = Play(8, "", "stick L 0 1", "wait 2.5", "stick L 0 0", "press Y", "wait 0.5", "show", "press Plus", "wait 0.5",
+			"show", "press Plus", "stick L 0 1", "wait 7.5", "stick L 0 0", "wait 3", "press Y", "wait 0.5", "show",
+			"press R", "wait 0.5", "press B", "wait 1", "stick L 1 0", "wait 0.8", "stick L 0 0", "wait 0.3", "press R", "wait 0.5",
+			"press B", "wait 1", "show", "stick L -1 0", "wait 0.8", "stick L 0 0", "stick L 0 1", "wait 3.7", "stick L 0 0", "wait 40");
+		string[] shows = Shows(output);
+		Assert.Contains("\nBarricade\n", shows[0]);
+		Assert.DoesNotContain("\nTV\n", shows[0]);
+		Assert.Contains("lower_center: Your flashlight won't do you any good here", shows[0]);
+		Assert.Contains("CURRENT GOAL \nFind a way out of the forest fire", shows[1]);
+		Assert.Contains("lower_center: Your flashlight is dead", shows[2]);
+		Assert.DoesNotContain("\nKate\n", shows[2]);
+		Assert.Contains("\nKate\n", shows[3]);
+		Assert.DoesNotContain("Stair Collision", shows[3]);
+		Assert.Matches(@"Achievement unlocked: FIREPROOF_ACHIEVEMENT_1[\s\S]*level 9 loaded[\s\S]*level 3 loaded", output);
+		Assert.Contains("moving forward", output);
+		foreach (string key in new[] { "BurntNotebook", "CRFinal", "FIREPROOF_ACHIEVEMENT_1" })
+			Assert.Contains("i\t" + key + "\t1\n", output);
+		Assert.Matches(@"i\tMountainsTimeEasy\t[1-9]", output);
+	}
+
+	[Fact]
+	public void TheFallenTreesBurnUntilTheRetryWhichStartsAtTheFireCheckpoint()
+	{
+		string output = Play(8, "", new[] { "stick L 0 1", "wait 6.3", "stick L 0 0", "stick L 0 -1", "wait 0.6", "stick L 0 0", "wait 2",
+			"press Plus", "wait 12", "show", "press A", "wait 8" }.Concat(Pause).ToArray());
+		string[] shows = Shows(output);
+		Assert.Contains("YouLose/RetryMenu/Retry", shows[0]);
+		Assert.Contains("\nStorage Building\n", shows[0]);
+		Assert.DoesNotContain("\nStorage Building\n", shows[1]);
+		Assert.Contains("CURRENT GOAL \nFind a way out of the forest fire", shows[1]);
+		Assert.Contains("i\tFailedPauseEasy\t1\n", output);
+	}
+
+	// The rules, on the game's classes in this process.
+	static void Level(int level, int difficulty)
+	{
+		World.Boot();
+		SaveManager.SetInt("Difficulty", difficulty);
+		GameManager.retry = 0;
+		Application.LoadLevel(level);
+		World.Frames(10);
+	}
+
+	static string LowerCenter()
+	{
+		return GameObject.Find("GUITextCam/lower_center").GetComponent<TextMesh>().text;
+	}
+
+	[Fact]
+	public void EasySpawnsTwoGeneratorsMoreAndHardcoreOneGasCanisterAGenerator()
+	{
+		foreach ((int difficulty, int generators, int canisters) in new[] { (0, 10, 0), (1, 8, 0), (2, 8, 8) })
+		{
+			Level(6, difficulty);
+			Assert.Equal(1, SaveManager.GetInt("6"));
+			Assert.Equal(generators, Object.FindObjectsOfType<interaction_player_switch>().Count(s => s.name == "Generator(Clone)"));
+			Assert.Equal(canisters, Object.FindObjectsOfType<interaction_player_canister>().Length);
+		}
+	}
+
+	[Fact]
+	public void OnHardcoreAGeneratorStartsOnlyWithAGasCanisterWhichItUsesUp()
+	{
+		Level(6, 2);
+		interaction_player_switch generator = GameObject.Find("Generator(Clone)").GetComponent<interaction_player_switch>();
+		generator.PlayerClicked();
+		Assert.Equal("You must first pickup a gas canister", LowerCenter());
+		Assert.Equal(0, Game.view.progress);
+		GameObject.Find("GasCanister").GetComponent<interaction_player_canister>().PlayerClicked();
+		Assert.Equal(1, inventory_player_manager.HasHowMany("Gas Canister"));
+		generator.PlayerClicked();
+		Assert.Equal("Gas canister removed from your inventory", LowerCenter());
+		Assert.Equal(1, Game.view.progress);
+		Assert.Equal(0, inventory_player_manager.HasHowMany("Gas Canister"));
+	}
+
+	[Fact]
+	public void TheElevatorStartsOnceOnlyAndOnlyWithEveryGeneratorOn()
+	{
+		Level(6, 1);
+		ElevatorScript elevator = GameObject.Find("Elevator").GetComponent<ElevatorScript>();
+		Game.view.progress = 7;
+		Assert.False(elevator.StartElevator());
+		Assert.Equal("The elevator is unpowered.", LowerCenter());
+		Game.view.progress = 8;
+		Assert.True(elevator.StartElevator());
+		Assert.False(elevator.StartElevator());
+	}
+
+	[Fact]
+	public void FireBurnsItsDamageEachFixedStepAndFourTimesThatOnHardcore()
+	{
+		foreach ((int difficulty, float damage) in new[] { (1, 0.5f), (2, 2f) })
+		{
+			Level(8, difficulty);
+			Assert.Equal(1, SaveManager.GetInt("8"));
+			Game.player.transform.position = GameObject.Find("FireVolumeLarge").transform.position + new Vector3(0f, 0f, 0.3f);
+			World.Frames(1);
+			float sanity = Game.view.Sanity;
+			World.Frames(30);
+			Assert.Equal(1, GameManager.timesBurned);
+			Assert.InRange(sanity - Game.view.Sanity, 49 * damage, 51 * damage);	// a second: 50 fixed steps
+		}
+	}
+}
