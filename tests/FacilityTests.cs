@@ -8,16 +8,19 @@ using Xunit;
 // x 0 facing the elevator button; the generators stand every 4 m to the right; the chaser comes from behind. In 8 the
 // way out runs straight ahead: rocks z 4, markers z 8-16, trees z 20, building z 30, dark room z 34, notebooks z 38
 // (x 0, 3), Kate z 48.
-public class FacilityTests
+public class FacilityTests : System.IDisposable
 {
+	bool inWorld;
+
 	static readonly string[] Strafe = { "stick L 1 0", "wait 1.1", "stick L 0 0", "wait 0.2" };
 	static readonly string[] Pause = { "wait 1", "press Plus", "wait 0.5", "show", "press Plus", "wait 0.5" };
 
-	static string Play(int level, string save, params string[] commands)
+	static string Play(int level, params string[] commands)
 	{
 		string prefs = PlayerRun.NewPrefs();
-		File.WriteAllText(prefs, "i\tFirstPlay\t0\ni\t" + level + "\t1\n" + save);
-		string[] menu = { "wait 1", "press A", "wait 8", "press A", "wait 16", "press Down", "wait 0.3", "press A", "wait 1", "press A", "wait 8" };
+		File.WriteAllText(prefs, "i\tFirstPlay\t0\ni\t" + level + "\t1\n");
+		string[] menu = { "wait 1", "press A", "wait 8", "press A", "wait 16", "press Down", "wait 0.3", "press A", "wait 1", "press A",
+			"wait 8" };
 		return PlayerRun.Run(prefs, menu.Concat(commands).ToArray()) + File.ReadAllText(prefs);
 	}
 
@@ -34,9 +37,10 @@ public class FacilityTests
 	[Fact]
 	public void AfterTheWakeUpEachGeneratorCountsAndAllEightPowerTheElevatorOut()
 	{
-		string output = Play(6, "", new[] { "wait 2", "press R", "wait 0.5", "show", "wait 7", "press R", "wait 0.5", "show" }.Concat(Generators(1)).Concat(Pause)
-			.Concat(Generators(7)).Concat(Pause).Concat(new[] { "hold ZL", "stick L -1 0", "wait 4.5", "stick L 0 0", "release ZL",
-			"wait 0.5", "press R", "wait 12", "stick L 0 1", "wait 2", "stick L 0 0", "wait 8" }).ToArray());
+		string output = Play(6, new[] { "wait 2", "press R", "wait 0.5", "show", "wait 7", "press R", "wait 0.5", "show" }
+			.Concat(Generators(1)).Concat(Pause).Concat(Generators(7)).Concat(Pause).Concat(new[] { "hold ZL", "stick L -1 0",
+			"wait 4.5", "stick L 0 0", "release ZL", "wait 0.5", "press R", "wait 12", "stick L 0 1", "wait 2", "stick L 0 0", "wait 8" })
+			.ToArray());
 		string[] shows = Shows(output);
 		Assert.DoesNotContain("unpowered", shows[0]);	// no control while waking up
 		Assert.Contains("GUITextCam/lower_center: The elevator is unpowered.", shows[1]);
@@ -49,7 +53,7 @@ public class FacilityTests
 	[Fact]
 	public void TheFlashlightStunsTheChaserItsPounceKillsAtLastAndRetryStartsAtTheCheckpoint()
 	{
-		string output = Play(6, "", new[] { "wait 9" }.Concat(Generators(4)).Concat(new[] { "stick R 1 0", "wait 1.47", "stick R 0 0",
+		string output = Play(6, new[] { "wait 9" }.Concat(Generators(4)).Concat(new[] { "stick R 1 0", "wait 1.47", "stick R 0 0",
 			"press Y", "wait 22", "show", "press Y", "wait 75", "show", "press A", "wait 8" }).Concat(Pause).ToArray());
 		string[] shows = Shows(output);
 		Assert.Contains("lower_center: Hold the ZR button to focus your flashlight and blind your foe", shows[0]);
@@ -61,13 +65,14 @@ public class FacilityTests
 	[Fact]
 	public void TheMountainsFireEscapeTheNotebooksAndTheEndingThenTheCreditsAndTheMenu()
 	{
-		string output = Play(8, "", "stick L 0 1", "wait 2.5", "stick L 0 0", "press Y", "wait 0.5", "show", "press Plus", "wait 0.5",
+		string output = Play(8, "stick L 0 1", "wait 2.5", "stick L 0 0", "press Y", "wait 0.5", "show", "press Plus", "wait 0.5",
 			"show", "press Plus", "stick L 0 1", "wait 7.5", "stick L 0 0", "wait 3", "press Y", "wait 0.5", "show",
 			"press R", "wait 0.5", "press B", "wait 1", "stick L 1 0", "wait 0.8", "stick L 0 0", "wait 0.3", "press R", "wait 0.5",
 			"press B", "wait 1", "show", "stick L -1 0", "wait 0.8", "stick L 0 0", "stick L 0 1", "wait 3.7", "stick L 0 0", "wait 40");
 		string[] shows = Shows(output);
 		Assert.Contains("\nBarricade\n", shows[0]);
 		Assert.DoesNotContain("\nTV\n", shows[0]);
+		Assert.Single(Regex.Matches(shows[0], @"^Maze/Choke \d$", RegexOptions.Multiline));	// the other closes this path
 		Assert.Contains("lower_center: Your flashlight won't do you any good here", shows[0]);
 		Assert.Contains("CURRENT GOAL \nFind a way out of the forest fire", shows[1]);
 		Assert.Contains("lower_center: Your flashlight is dead", shows[2]);
@@ -84,24 +89,32 @@ public class FacilityTests
 	[Fact]
 	public void TheFallenTreesBurnUntilTheRetryWhichStartsAtTheFireCheckpoint()
 	{
-		string output = Play(8, "", new[] { "stick L 0 1", "wait 6.3", "stick L 0 0", "stick L 0 -1", "wait 0.6", "stick L 0 0", "wait 2",
-			"press Plus", "wait 12", "show", "press A", "wait 8" }.Concat(Pause).ToArray());
+		string output = Play(8, new[] { "stick L 0 1", "wait 6.3", "stick L 0 0", "stick L 0 -1", "wait 0.6", "stick L 0 0",
+			"wait 2", "press Plus", "wait 12", "show", "press A", "wait 8" }.Concat(Pause).ToArray());
 		string[] shows = Shows(output);
 		Assert.Contains("YouLose/RetryMenu/Retry", shows[0]);
+		Assert.DoesNotContain("Tree Collapse", shows[0]);	// the fire that took the last of the player's sanity goes out
 		Assert.Contains("\nStorage Building\n", shows[0]);
 		Assert.DoesNotContain("\nStorage Building\n", shows[1]);
 		Assert.Contains("CURRENT GOAL \nFind a way out of the forest fire", shows[1]);
 		Assert.Contains("i\tFailedPauseEasy\t1\n", output);
 	}
 
-	// The rules, on the game's classes in this process.
-	static void Level(int level, int difficulty)
+	// The rules, on the game's classes in this process (left on the default difficulty for the other tests).
+	void Level(int level, int difficulty)
 	{
 		World.Boot();
+		inWorld = true;
 		SaveManager.SetInt("Difficulty", difficulty);
 		GameManager.retry = 0;
 		Application.LoadLevel(level);
 		World.Frames(10);
+	}
+
+	public void Dispose()
+	{
+		if (inWorld)
+			SaveManager.SetInt("Difficulty", 0);
 	}
 
 	static string LowerCenter()
@@ -135,6 +148,10 @@ public class FacilityTests
 		Assert.Equal("Gas canister removed from your inventory", LowerCenter());
 		Assert.Equal(1, Game.view.progress);
 		Assert.Equal(0, inventory_player_manager.HasHowMany("Gas Canister"));
+		World.Frames(90);	// the first shuts the closing door, lights the console and opens the sliding doors
+		Assert.Equal(90f, GameObject.Find("Facility/Closing Door").transform.localEulerAngles.y, 3);
+		Assert.True(generator.consolelight.enabled);
+		Assert.Equal(-6.5f, GameObject.Find("Facility/Sliding Door").transform.localPosition.x, 3);
 	}
 
 	[Fact]

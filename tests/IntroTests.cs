@@ -4,8 +4,9 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// Levels 4 (from the main menu's Start on a first run), 15 and 7 (from the stage menu, their save key set). The stick
-// turns 4 degrees a frame: "stick R 1 0" and "wait 0.7" make 88 degrees. Each load fades about 7 s.
+// Levels 4 (from the main menu's Start on a first run), 15 and 7 (from the stage menu, their save key set; the level is
+// loaded about 3.5 s after the tile's A, and the hub is faded in 3 s later). The stick turns 4 degrees a frame: "stick R 1 0"
+// and "wait 0.7" make 88 degrees.
 public class IntroTests
 {
 	static readonly string[] Intro = { "wait 1", "press A", "wait 8", "press A", "wait 8", "press B", "wait 8", "press A", "wait 8" };
@@ -76,7 +77,7 @@ public class IntroTests
 		Assert.Contains("lower_center: The VCR needs a tape to play.\n", shows[0]);
 		Assert.Contains("lower_center: Picked up an oddly labelled tape.\n", shows[1]);
 		Assert.Matches(@"level 15 loaded\s[\s\S]*level 7 loaded\s*$", output);
-		Assert.Contains("i\t15\t1\n", File.ReadAllText(prefs));
+		Assert.Contains("i\t7\t1\n", File.ReadAllText(prefs));
 	}
 
 	[Fact]
@@ -104,9 +105,9 @@ public class IntroTests
 	public void AfterKatesStormClosingTheHouseSendsThePlayerToHerRoomAndBackToTheHub()
 	{
 		string[] turn = { "stick R 1 0", "wait 0.47", "stick R 0 0", "press R", "wait 2.5" };
-		string output = Stage(7, out _, Seq("press Plus", "wait 0.3", "show", "wait 7", "show", "stick R 1 0", "wait 0.47", "stick R 0 0",
+		string output = Stage(7, out string prefs, Seq("press Plus", "wait 0.3", "show", "wait 7", "show", "stick R 1 0", "wait 0.47", "stick R 0 0",
 			Enumerable.Repeat("press R", 7).ToArray(), "stick R -1 0", "wait 0.73", "stick R 0 0", "press R", "wait 2.5", turn, turn, turn, turn,
-			turn, "wait 3", "show", "stick R 1 0", "wait 0.73", "stick R 0 0", "stick L 0 1", "wait 2", "stick L 0 0", "wait 16", "show"));
+			turn, "wait 4", "show", "stick R 1 0", "wait 0.73", "stick R 0 0", "stick L 0 1", "wait 2", "stick L 0 0", "wait 16", "show"));
 		string[] shows = Shows(output);
 		Assert.DoesNotContain("Main Menu/Return", shows[0]);
 		Assert.Contains("upper_center: Secure the house by closing\nall open windows and doors.\n", shows[1]);
@@ -114,6 +115,7 @@ public class IntroTests
 		Assert.Contains("upper_center: Hide in your room\n", shows[2]);
 		Assert.Matches(@"level 15 loaded\s+level 15\s", output);
 		Assert.DoesNotContain("KateItems/VHS Tape", shows[3]);
+		Assert.Contains("i\t15\t1\n", File.ReadAllText(prefs));
 	}
 
 	static void Load(int level)

@@ -1,7 +1,7 @@
 // Scene 6 (the facility): the shared gameplay objects with FacilityAudio, the generator template cloned onto its spawn
 // points, the doors, the lights, the elevator and the chaser (ChaserV2) whose pounce clips send the AIAnimationEvents.
 // The player wakes at (0, 1, 0) facing +z: the elevator button 2 m ahead, the spawn points every 4 m to the right
-// (x 4..32) and two to the left (x -4, -8), the pre-placed gas canister at x -12; the elevator rides up to the exit.
+// (x 4..32) and two to the left (x -4, -8), the pre-placed gas canister at x -12.
 using UnityEngine;
 using static Layout;
 
@@ -48,8 +48,7 @@ public static class FacilityScene
 	static void Facility()
 	{
 		Gameplay.Build(typeof(FacilityAudio));
-		GameObject cam = GameObject.Find("FPS/Main Camera");
-		cam.GetComponent<PlayerScript>().timeshurt = 2;
+		GameObject.Find("FPS/Main Camera").GetComponent<PlayerScript>().timeshurt = 2;	// inspector only: above 1 a pounce may kill
 		Obj("DummyFPS", null);
 		Obj("Teleport", null).transform.position = new Vector3(0f, 1f, -2f);
 		Add<camera_effects_tween>("Light Settings", GameObject.Find("Game Logic"));
@@ -79,10 +78,11 @@ public static class FacilityScene
 			Obj("Sliding Door", facility, typeof(SlidingDoors));
 		Obj("Triggers", null, typeof(LightsOn)).GetComponent<LightsOn>().exceptions =
 			new[] { GameObject.Find("Sun").light, GameObject.Find("FPS/Main Camera/Player Flashlight").light };
-		Obj("LightManager", null, typeof(LightManager)).GetComponent<LightManager>().excludeFromSystem = new Light[0];
-		GameObject.Find("LightManager").GetComponent<LightManager>().enabled = false;
+		LightManager manager = Add<LightManager>("LightManager", null);
+		manager.excludeFromSystem = new Light[0];
+		manager.enabled = false;
 
-		// The elevator: its lights, its button ahead of the player, and the way out at the top.
+		// The elevator (its script's own height and speed): its lights, its button ahead of the player, the way out at the top.
 		Add<ElevatorScript>("Elevator", null);
 		GameObject lights = Obj("ElevatorLights", null);
 		for (int i = 0; i < 8; i++)
@@ -96,13 +96,13 @@ public static class FacilityScene
 		Slender();
 	}
 
-	// The chaser, far behind the player, patrolling around its pathing centre on the player's floor.
+	// The chaser, far behind the player, patrolling around its pathing centre on the player's floor; it runs away to the
+	// one path node, behind the player's start, and comes back past the player.
 	static void Chaser()
 	{
-		GameObject chaser = At(Obj("Chaser", null, typeof(NavMeshAgent), typeof(CharacterController), typeof(GenericNavmeshAgentController),
-			typeof(ChaserAnimation), typeof(ChaserV2)), 16f, 1f, -150f);
-		GameObject mesh = Shown("ChaserMesh", chaser, typeof(Animation), typeof(AIAnimationEvents));
-		Obj("Chaser_Rig:Head_Joint", Obj("Chaser_Rig:Neck_Joint", mesh)).transform.localPosition = new Vector3(0f, 1.7f, 0f);
+		GameObject chaser = At(Obj("Chaser", null, typeof(NavMeshAgent), typeof(CharacterController),
+			typeof(GenericNavmeshAgentController), typeof(ChaserAnimation), typeof(ChaserV2)), 16f, 1f, -150f);
+		ChaserMesh(chaser);
 		ChaserV2 ai = chaser.GetComponent<ChaserV2>();
 		ai.pathingCenter = At(Obj("Pathing Center", null), 16f, 1f, -150f).transform;
 		ai.bottomFloorHeight = 0f;
@@ -110,12 +110,21 @@ public static class FacilityScene
 		At(Shown("Node", nodes), 16f, 1f, 20f);
 	}
 
+	// The chaser's model, whose clips send the AIAnimationEvents, and the head the player's camera is held to.
+	internal static AIAnimationEvents ChaserMesh(GameObject chaser)
+	{
+		GameObject mesh = Shown("ChaserMesh", chaser, typeof(Animation), typeof(AIAnimationEvents));
+		Obj("Chaser_Rig:Head_Joint", Obj("Chaser_Rig:Neck_Joint", mesh)).transform.localPosition = new Vector3(0f, 1.7f, 0f);
+		return mesh.GetComponent<AIAnimationEvents>();
+	}
+
 	// Slender (summoned while the chaser patrols) and the probe he tests his moves with.
 	internal static void Slender()
 	{
 		GameObject slender = At(Obj("SlenderMan", null, typeof(CharacterController), typeof(SlenderMan)), 0f, 1f, -500f);
 		Shown("Distortion", slender);
-		Obj("Body", Obj("Slender", slender, typeof(Animation)), typeof(SkinnedMeshRenderer)).renderer.material = new Material(Shader.Find("Diffuse"));
+		GameObject body = Obj("Body", Obj("Slender", slender, typeof(Animation)), typeof(SkinnedMeshRenderer));
+		body.renderer.material = new Material(Shader.Find("Diffuse"));
 		Obj("TentacleController", slender);
 		Shown("Testing Object", null, typeof(NavMeshAgent), typeof(GenericNavmeshAgentController), typeof(TestingObject));
 	}

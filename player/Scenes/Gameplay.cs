@@ -13,14 +13,15 @@ public static class Gameplay
 		Obj("Game Logic", null, typeof(Game));	// first: level scripts read Game's statics in Awake
 		GameObject fps = Obj("FPS", null, typeof(CharacterController), typeof(vp_FPSController), typeof(vp_FPSPlayer));
 		fps.layer = PlayerLayer;
-		fps.transform.position = Vector3.up;
 		GameObject cam = Obj("Main Camera", fps, typeof(Camera), typeof(AudioListener), typeof(vp_FPSCamera), typeof(GammaCorrectionEffect),
 			typeof(AntialiasingAsPostEffect), typeof(PlayerScript));
-		cam.transform.localPosition = new Vector3(0f, 0.8f, 0f);
 		cam.AddComponent<interaction_player_control>().mask = ~(1 << PlayerLayer);
 		Obj("WeaponCamera", cam, typeof(Camera), typeof(GammaCorrectionEffect));
 		Obj("Player Flashlight", cam, typeof(Light), typeof(inventory_player_flashlight));
 		Obj("AmbientSounds", fps, typeof(AmbientScript));
+		// Placed after its children are made, so that they sit at the eye.
+		cam.transform.localPosition = new Vector3(0f, 0.8f, 0f);
+		fps.transform.position = Vector3.up;
 
 		// Before the menu pages: menu_manager's Update must come first, or B in a sub-page also ends the pause.
 		Obj("Intro", null, typeof(IntroScript), typeof(controls_player_manager), typeof(menu_manager), audio, typeof(Glitch), typeof(DenserFog));

@@ -68,7 +68,7 @@ public static class HauntedScenes
 		Obj("Slender", slender, typeof(Animation), typeof(SkinnedMeshRenderer)).renderer.material = new Material(Shader.Find("Diffuse"));
 		Shown("Distortion", slender);
 		Obj("TentacleController", slender);
-		slender.AddComponent<CreepySlender>().transmat = new Material(Shader.Find("Transparent/Diffuse"));
+		slender.AddComponent<CreepySlender>();
 		Obj("Testing Object", null, typeof(TestingObject));
 		Obj("CreepyPasta", null, typeof(CreepyPasta)).GetComponent<CreepyPasta>().alternateskybox = new Material(Shader.Find("RenderFX/Skybox"));
 
@@ -79,7 +79,7 @@ public static class HauntedScenes
 		At(Obj("Slender Spawn", room), 1.5f, 0f, -25f);
 		room.GetComponent<CreepyLockInRoom>().doors = new[] { Door("Room Door", -27f) };
 
-		Obj("Point", Obj("Fire Emitter Medium", null, typeof(FirePoints)));
+		Obj("Fire Emitter Medium", null, typeof(FirePoints));
 		At(Obj("DeathZone", null), 20f, 1f, 0f);
 		At(Obj("DeathCam", null), 0f, 10f, -10f).transform.eulerAngles = new Vector3(60f, 0f, 0f);
 		At(Obj("Teleport", null), 0f, 1f, 0f, 180f);

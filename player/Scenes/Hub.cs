@@ -1,7 +1,8 @@
 // Scene 15 (the flashback hub): the shared gameplay objects with FlashbackAudio, the TV and its camera, Kate's tape, the
 // "Matheson Farm" note (cb_39), the teddy bear, the metal door that closes behind the player and the points where the
 // player comes back after levels 7, 13 and 14. The player starts at the origin looking down +z: the tape ahead, the TV
-// to the right, the note to the left, the bear behind.
+// to the right, the note to the left, the bear behind (faced from the point of return after 7 and 14), the explore music's
+// trigger 8 m ahead.
 using UnityEngine;
 using static Layout;
 
@@ -12,9 +13,9 @@ public static class HubScene
 		Engine.RegisterScene(15, Hub);
 	}
 
-	static GameObject At(GameObject go, float x, float z, float yaw = 0f)
+	static GameObject At(GameObject go, float x, float z, float yaw = 0f, float y = 1.8f)
 	{
-		go.transform.position = new Vector3(x, 1.8f, z);
+		go.transform.position = new Vector3(x, y, z);
 		go.transform.eulerAngles = new Vector3(0f, yaw, 0f);
 		return go;
 	}
@@ -25,7 +26,7 @@ public static class HubScene
 		BoxCollider ground = Obj("Terrain", null).AddComponent<BoxCollider>();
 		ground.center = new Vector3(0f, -0.1f, 0f);
 		ground.size = new Vector3(100f, 0.2f, 100f);
-		Obj("TVCam", null, typeof(Camera)).camera.enabled = false;
+		Obj("TVCam", null, typeof(Camera));
 		At(Item<interaction_player_tv>("TV", null).gameObject, 3f, 0f);
 		At(Item<interaction_player_vhstape>("VHS Tape", Obj("KateItems", null)).gameObject, 0f, 3f);
 		interaction_player_homesteadreadable note = Item<interaction_player_homesteadreadable>("cb_39", null);
@@ -35,10 +36,11 @@ public static class HubScene
 
 		At(Shown("MetalWall_Door_Close", null), 0f, -8f, 90f);
 		At(Shown("MetalWall_Door_Closed", null), 0f, -6f);
-		At(Obj("KateHomesteadLevelCompletePoint", null), 0f, 1.5f, 180f);
-		At(Obj("CharlieLevelCompletePoint", null), 5f, 5f, 90f);
+		At(Obj("KateHomesteadLevelCompletePoint", null), 0f, 1.5f, 180f, 1f);
+		At(Obj("CharlieLevelCompletePoint", null), 5f, 5f, 90f, 1f);
 		Obj("TweenLightElevator", null, typeof(camera_effects_tween));
 		BoxCollider music = At(Obj("ExploreMusic", null, typeof(PlayExploreMusic)), 0f, 8f).AddComponent<BoxCollider>();
+		music.gameObject.layer = 2;
 		music.isTrigger = true;
 		music.size = new Vector3(20f, 4f, 1f);
 	}

@@ -19,9 +19,11 @@ public static class IntroScene
 		return go;
 	}
 
+	// A trigger volume across the way, on the Ignore Raycast layer.
 	static GameObject Trigger(string name, float z, float depth, System.Type type)
 	{
 		BoxCollider box = At(Obj(name, null, type), 0f, z, 1f).AddComponent<BoxCollider>();
+		box.gameObject.layer = 2;
 		box.isTrigger = true;
 		box.size = new Vector3(20f, 4f, depth);
 		return box.gameObject;
@@ -45,12 +47,12 @@ public static class IntroScene
 		BoxCollider ground = At(Obj("Terrain", null), 0f, 50f, -0.1f).AddComponent<BoxCollider>();
 		ground.size = new Vector3(100f, 0.2f, 200f);
 
-		// The road: the car, the credits and a stinger, the swing set and the slide.
+		// The road: the car, the credits, the swing set and the slide; a stinger beside the house (35 m reach).
 		GameObject car = At(Shown("Car", null), 3f, 0f, 1f);
 		Credits credits = At(Obj("Credits", null), 0f, 30f).AddComponent<Credits>();
 		credits.activationDistance = 25f;
 		credits.triggerMusic = true;
-		At(Obj("IntroStinger", null, typeof(IntroStinger)), 0f, 30f);
+		At(Obj("IntroStinger", null, typeof(IntroStinger)), -10f, 40f);
 		Trigger("POI_swingset", 15f, 1f, typeof(POI_swingset));
 		Trigger("POI_slide", 25f, 1f, typeof(POI_slide));
 

@@ -1,8 +1,8 @@
-// Scene 7 (Kate's house): the shared gameplay objects with FlashbackAudio, then the storm cutscene (Kate_Sequence, the
-// girl's camera and its path, the light), the house and the yard. After the cutscene the player stands at the
-// "Transition" spot at the origin looking down +z, with the three exterior doors and the three windows 3 m around
-// (bearings 30, 90, ... 330: door, window, door, window, door, the special window); gaps ahead (to Kate's room, with
-// the radio, the piano and the phone) and behind (to the yard, "Terrain").
+// Scene 7 (Kate's house): the shared gameplay objects with FlashbackAudio, then the storm cutscene (Kate_Sequence, whose
+// "idle" clip sends GrabCam, the girl's camera and its path, the light), the house, Slender and the yard. After the cutscene
+// the player stands at the "Transition" spot at the origin looking down +z, the exterior doors and the windows 3 m around
+// (bearings 30, 90, ... 330: door, window, door, window, door, the special window), the radio, the piano and the phone
+// 1.8 m around (60, 120, 240); the way ahead leads to Kate's room, the way behind to the yard ("Terrain", from z -4).
 using UnityEngine;
 using static Layout;
 
@@ -20,11 +20,9 @@ public static class KateScene
 		return go;
 	}
 
-	static BoxCollider Ground(string name, float z, float depth)
+	static void Ground(string name, float z, float depth)
 	{
-		BoxCollider box = At(Obj(name, null), 0f, -0.1f, z).AddComponent<BoxCollider>();
-		box.size = new Vector3(40f, 0.2f, depth);
-		return box;
+		At(Obj(name, null), 0f, -0.1f, z).AddComponent<BoxCollider>().size = new Vector3(40f, 0.2f, depth);
 	}
 
 	// An item at that bearing (degrees from +z) and distance from the origin.
@@ -89,6 +87,7 @@ public static class KateScene
 
 		// Kate's room, ahead: the trigger at its door lets Slender in at the node outside.
 		BoxCollider room = At(Obj("Kate's Room", null, typeof(FlashbackTransitionScript)), 0f, 1f, 5.5f).AddComponent<BoxCollider>();
+		room.gameObject.layer = 2;
 		room.isTrigger = true;
 		room.size = new Vector3(2f, 4f, 1f);
 		FlashbackTransitionScript transition = room.GetComponent<FlashbackTransitionScript>();

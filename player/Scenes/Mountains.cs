@@ -14,7 +14,8 @@ public static class MountainsScene
 		Engine.RegisterScene(8, Mountains);
 	}
 
-	// A trigger box of the given width across the way (4 m high, 1 m deep), sized by its scale.
+	// A trigger box of the given width across the way (4 m high, 1 m deep), sized by its scale (as the box CollapseTrees
+	// puts in its place).
 	static GameObject Trigger(string name, float x, float z, float width, params System.Type[] types)
 	{
 		GameObject go = At(Obj(name, null, types), x, 1f, z);
@@ -32,7 +33,7 @@ public static class MountainsScene
 	{
 		Gameplay.Build(typeof(MountainsAudio));
 		GameObject cam = GameObject.Find("FPS/Main Camera");
-		cam.GetComponent<PlayerScript>().necessaryprogress = 3;
+		cam.GetComponent<PlayerScript>().necessaryprogress = 3;	// the markers
 		Shown("V-Light", cam);
 		Shown("PlayerViewDistortion", cam).SetActive(false);
 		GameObject guicam = GameObject.Find("GUICam");
@@ -45,7 +46,7 @@ public static class MountainsScene
 		GameObject ground = At(Obj("Terrain", null, typeof(BoxCollider)), 0f, -0.5f, 20f);
 		ground.transform.localScale = new Vector3(60f, 1f, 80f);
 
-		// The fire: the emitters' points, the rocks that fall behind the player, the big fire volume beside the start.
+		// The fire: the emitters' points, the rocks that close the way back (Barricade), the big fire volume beside the start.
 		foreach (string size in new[] { "Large", "Medium", "Small" })
 			At(Obj("Point", Obj("Fire Emitter " + size, null, typeof(EffectTrackerBehaviour), typeof(FirePoints))), -10f, 0f, 10f);
 		CollapseRocks rocks = Trigger("Rock Collapse", 0f, 4f, 6f, typeof(CollapseRocks)).GetComponent<CollapseRocks>();
@@ -86,7 +87,8 @@ public static class MountainsScene
 		At(Obj("Firewall RightEndPoint", wall), 20f, 1f, 20f);
 
 		// The building: its door slams behind the player, then the flashlight dies in the next room.
-		EnterBuilding building = Trigger("Enter Building", 0f, 30f, 6f, typeof(camera_effects_tween), typeof(EnterBuilding)).GetComponent<EnterBuilding>();
+		EnterBuilding building = Trigger("Enter Building", 0f, 30f, 6f, typeof(camera_effects_tween), typeof(EnterBuilding))
+			.GetComponent<EnterBuilding>();
 		building.fakeBackground = Obj("Fake Background", null);
 		building.dust = Obj("Dust", null);
 		building.hinge = At(Obj("Building Door Hinge", null), 3f, 1f, 29f);
@@ -110,17 +112,14 @@ public static class MountainsScene
 		burnt.kate = cr.kate = kate;
 		burnt.charlie = cr.charlie = charlie;
 		burnt.stairCollision = cr.stairCollision = stairs;
-		Trigger("End", 0f, 42f, 6f, typeof(End)).GetComponent<End>().door = At(Item<interaction_player_clickdoor>("End Door", null).gameObject, 3f, 1f, 41f);
+		Trigger("End", 0f, 42f, 6f, typeof(End)).GetComponent<End>().door =
+			At(Item<interaction_player_clickdoor>("End Door", null).gameObject, 3f, 1f, 41f);
 
 		GameObject chaser = At(Obj("ChaserFinal", null, typeof(NavMeshAgent), typeof(CharacterController), typeof(MoveWithAnimation),
 			typeof(ChaserFinal)), 0f, 1f, 52f);
-		chaser.transform.rotation = Quaternion.Euler(0f, 180f, 0f);
-		chaser.GetComponent<MoveWithAnimation>().speed = 5f;
-		GameObject mesh = Obj("ChaserMesh", chaser, typeof(Animation), typeof(SkinnedMeshRenderer), typeof(AIAnimationEvents));
-		Obj("Chaser_Rig:Head_Joint", Obj("Chaser_Rig:Neck_Joint", mesh)).transform.localPosition = new Vector3(0f, 1.7f, 0f);
 		GameObject lauren = At(Obj("Lauren Dead", null, typeof(Animator)), 2f, 0f, 50f);
 		lauren.SetActive(false);
-		mesh.GetComponent<AIAnimationEvents>().laurendead = lauren;
+		ChaserMesh(chaser).laurendead = lauren;
 		KateFinal final = kate.GetComponent<KateFinal>();
 		final.Chaser = chaser.GetComponent<ChaserFinal>();
 		final.distcheck = kate.transform;
