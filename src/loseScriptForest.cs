@@ -27,7 +27,6 @@ public class LoseScriptForest : LoseScript {
 				Game.view.minrange = 18;
 				Game.view.maxrange = 20;
 				Game.view.caught = false;
-				Game.view.Sanity = 100;
 				if(Application.loadedLevel == 12) {
 					GameManager.UpdateTimes ();
 					this.gamegui.InitializeGUI ("plans", 3, GUIManager.displayanimations.FADEOUT);

@@ -82,7 +82,7 @@ public class interaction_player_page : interaction_player_object
         inventory_player_manager.AddItem(psItem);
     }
 
-    private void EnableSlender() { if (view.progress < 2) slender.isEnabled(true); }
+    private void EnableSlender() { slender.isEnabled(true); }
   
     private void FinalAppearance()
     {
