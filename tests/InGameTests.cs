@@ -178,6 +178,21 @@ public class InGameTests
 		SaveManager.SetInt("Difficulty", 0);
 	}
 
+	// A SmokeDetector trigger (a scene's kill volume) shows its line when the player walks in, and he loses 3 s later.
+	[Fact]
+	public void ASmokeDetectorLosesThePlayerThreeSecondsAfterItsLine()
+	{
+		Load(15);
+		BoxCollider smoke = Layout.Obj("SmokeDetector", null, typeof(SmokeDetector)).AddComponent<BoxCollider>();
+		smoke.isTrigger = true;
+		smoke.transform.position = Game.player.transform.position;
+		World.Frames(30);
+		Assert.Equal("Not even a bug in this game will save you from me", GameObject.Find("GUITextCam/lower_center").GetComponent<TextMesh>().text);
+		Assert.False(Game.view.lost);
+		World.Frames(75);
+		Assert.True(Game.view.lost);
+	}
+
 	// A checkpoint leaves retry at n (Retry makes it 1); the reload puts the player at "Teleport<n>" ("Teleport" for 1), then retry is 0.
 	[Fact]
 	public void ARetryStartsAtItsCheckpointsTeleport()

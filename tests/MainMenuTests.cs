@@ -81,13 +81,13 @@ public class MainMenuTests
 	}
 
 	[Fact]
-	public void ExtrasTurnTheCollectedNotesThenShowTheStatsByDifficultyAndBLeaves()
+	public void ExtrasTurnTheCollectedNotesThenShowTheStatsByDifficultyAndTheLeaderboardAndBLeaves()
 	{
 		string output = PlayerRun.Run(Save("cb_01", 1, "cb_05", 1, "CompletedGame", 1, "DifficultyCompleted", 2, "IntroTimeEasy", 125,
 			"FailedPauseEasy", 3, "IntroTime", 4000), LaterRun.Concat(new[] { "press Down", "wait 0.3", "press Down", "wait 0.3",
 			"press Down", "wait 0.3", "press A", "wait 1", "show", "press Right", "wait 1", "press A", "wait 1", "press Left", "wait 1", "show",
 			"press A", "wait 1", "press Left", "wait 1", "show", "press R", "wait 1", "show", "press Right", "wait 0.3", "show",
-			"press B", "wait 1", "show" }).ToArray());
+			"press A", "wait 1", "show", "press B", "wait 1", "press B", "wait 1", "show" }).ToArray());
 		string[] shows = Shows(output);
 		Assert.Contains("Info: FOUND ITEM 1 OF 50\nScrapbook Menu/cb_01(Clone)\n", shows[0]);
 		Assert.Contains("Info: FOUND ITEM 2 OF 50\nScrapbook Menu/cb_05(Clone)\n", shows[1]);	// viewing it holds the arrows
@@ -96,7 +96,9 @@ public class MainMenuTests
 			Assert.Contains("Stats Menu/StatsView/" + line + "\n", shows[3]);
 		foreach (string line in new[] { "Difficulty Value: NORMAL", "IntroTime/Value: 1H 6M 40S", "FailedPause/Value: 0", "GameTime/Value: 1H 6M 40S" })
 			Assert.Contains("Stats Menu/StatsView/" + line + "\n", shows[4]);
-		Assert.Contains("Main Menu/Button - Extras", shows[5]);
+		Assert.Contains("Stats Menu/Leaderboard/ScrollableBox/Row(Clone)/Name: YOU\n", shows[5]);
+		Assert.DoesNotContain("StatsView", shows[5]);
+		Assert.Contains("Main Menu/Button - Extras", shows[6]);
 	}
 
 	[Fact]

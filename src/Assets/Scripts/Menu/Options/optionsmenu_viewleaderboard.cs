@@ -26,5 +26,8 @@ public class optionsmenu_viewleaderboard : optionsmenu_base
 
 	public override void OnMouseDown()
 	{
+		statsView.SetActive(false);
+		leaderboardView.SetActive(true);
+		leaderboardObject.ShowLeaderboard(leaderboard);
 	}
 }
