@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static PlayerRun;
 
 // Levels 6 (facility) and 8 (mountains), loaded from the stage menu with their save key set. In 6 the player wakes at
 // x 0 facing the elevator button; the generators stand every 4 m to the right; the chaser comes from behind. In 8 the
@@ -12,35 +13,15 @@ public class FacilityTests : System.IDisposable
 {
 	bool inWorld;
 
-	static readonly string[] Strafe = { "stick L 1 0", "wait 1.1", "stick L 0 0", "wait 0.2" };
+	static readonly string[] Generator = { "stick L 1 0", "wait 1.1", "stick L 0 0", "wait 0.2", "press R" };
 	static readonly string[] Pause = { "wait 1", "press Plus", "wait 0.5", "show", "press Plus", "wait 0.5" };
-
-	static string Play(int level, params string[] commands)
-	{
-		string prefs = PlayerRun.NewPrefs();
-		File.WriteAllText(prefs, "i\tFirstPlay\t0\ni\t" + level + "\t1\n");
-		string[] menu = { "wait 1", "press A", "wait 8", "press A", "wait 16", "press Down", "wait 0.3", "press A", "wait 1", "press A",
-			"wait 8" };
-		return PlayerRun.Run(prefs, menu.Concat(commands).ToArray()) + File.ReadAllText(prefs);
-	}
-
-	static string[] Shows(string output)
-	{
-		return Regex.Split(output, @"^level \d+$", RegexOptions.Multiline).Skip(1).ToArray();
-	}
-
-	static string[] Generators(int count)
-	{
-		return Enumerable.Repeat(Strafe.Append("press R"), count).SelectMany(c => c).ToArray();
-	}
 
 	[Fact]
 	public void AfterTheWakeUpEachGeneratorCountsAndAllEightPowerTheElevatorOut()
 	{
-		string output = Play(6, new[] { "wait 2", "press R", "wait 0.5", "show", "wait 7", "press R", "wait 0.5", "show" }
-			.Concat(Generators(1)).Concat(Pause).Concat(Generators(7)).Concat(Pause).Concat(new[] { "hold ZL", "stick L -1 0",
-			"wait 4.5", "stick L 0 0", "release ZL", "wait 0.5", "press R", "wait 12", "stick L 0 1", "wait 2", "stick L 0 0", "wait 8" })
-			.ToArray());
+		string output = Run(Save(6, 1), FirstStage, "wait 10", "press R", "wait 0.5", "show", "wait 7", "press R", "wait 0.5", "show", Generator,
+			Pause, Repeat(7, Generator), Pause, "hold ZL", "stick L -1 0", "wait 4.5", "stick L 0 0", "release ZL", "wait 0.5", "press R", "wait 12",
+			"stick L 0 1", "wait 2", "stick L 0 0", "wait 8");
 		string[] shows = Shows(output);
 		Assert.DoesNotContain("unpowered", shows[0]);	// no control while waking up
 		Assert.Contains("GUITextCam/lower_center: The elevator is unpowered.", shows[1]);
@@ -53,8 +34,8 @@ public class FacilityTests : System.IDisposable
 	[Fact]
 	public void TheFlashlightStunsTheChaserItsPounceKillsAtLastAndRetryStartsAtTheCheckpoint()
 	{
-		string output = Play(6, new[] { "wait 9" }.Concat(Generators(4)).Concat(new[] { "stick R 1 0", "wait 1.47", "stick R 0 0",
-			"press Y", "wait 22", "show", "press Y", "wait 75", "show", "press A", "wait 8" }).Concat(Pause).ToArray());
+		string output = Run(Save(6, 1), FirstStage, "wait 17", Repeat(4, Generator), "stick R 1 0", "wait 1.47", "stick R 0 0", "press Y",
+			"wait 22", "show", "press Y", "wait 75", "show", "press A", "wait 8", Pause);
 		string[] shows = Shows(output);
 		Assert.Contains("lower_center: Hold the ZR button to focus your flashlight and blind your foe", shows[0]);
 		Assert.DoesNotContain("RetryMenu", shows[0]);
@@ -65,7 +46,8 @@ public class FacilityTests : System.IDisposable
 	[Fact]
 	public void TheMountainsFireEscapeTheNotebooksAndTheEndingThenTheCreditsAndTheMenu()
 	{
-		string output = Play(8, "stick L 0 1", "wait 2.5", "stick L 0 0", "press Y", "wait 0.5", "show", "press Plus", "wait 0.5",
+		string prefs = Save(8, 1);
+		string output = Run(prefs, FirstStage, "wait 8", "stick L 0 1", "wait 2.5", "stick L 0 0", "press Y", "wait 0.5", "show", "press Plus", "wait 0.5",
 			"show", "press Plus", "stick L 0 1", "wait 7.5", "stick L 0 0", "wait 3", "press Y", "wait 0.5", "show",
 			"press R", "wait 0.5", "press B", "wait 1", "stick L 1 0", "wait 0.8", "stick L 0 0", "wait 0.3", "press R", "wait 0.5",
 			"press B", "wait 1", "show", "stick L -1 0", "wait 0.8", "stick L 0 0", "stick L 0 1", "wait 3.7", "stick L 0 0", "wait 40");
@@ -81,23 +63,24 @@ public class FacilityTests : System.IDisposable
 		Assert.DoesNotContain("Stair Collision", shows[3]);
 		Assert.Matches(@"Achievement unlocked: FIREPROOF_ACHIEVEMENT_1[\s\S]*level 9 loaded[\s\S]*level 3 loaded", output);
 		Assert.Contains("moving forward", output);
+		string saved = File.ReadAllText(prefs);
 		foreach (string key in new[] { "BurntNotebook", "CRFinal", "FIREPROOF_ACHIEVEMENT_1" })
-			Assert.Contains("i\t" + key + "\t1\n", output);
-		Assert.Matches(@"i\tMountainsTimeEasy\t[1-9]", output);
+			Assert.Contains("i\t" + key + "\t1\n", saved);
+		Assert.Matches(@"i\tMountainsTimeEasy\t[1-9]", saved);
 	}
 
 	[Fact]
 	public void TheFallenTreesBurnUntilTheRetryWhichStartsAtTheFireCheckpoint()
 	{
-		string output = Play(8, new[] { "stick L 0 1", "wait 6.3", "stick L 0 0", "stick L 0 -1", "wait 0.6", "stick L 0 0",
-			"wait 2", "press Plus", "wait 12", "show", "press A", "wait 8" }.Concat(Pause).ToArray());
-		string[] shows = Shows(output);
+		string prefs = Save(8, 1);
+		string[] shows = Shows(Run(prefs, FirstStage, "wait 8", "stick L 0 1", "wait 6.3", "stick L 0 0", "stick L 0 -1", "wait 0.6", "stick L 0 0",
+			"wait 2", "press Plus", "wait 12", "show", "press A", "wait 8", Pause));
 		Assert.Contains("YouLose/RetryMenu/Retry", shows[0]);
 		Assert.DoesNotContain("Tree Collapse", shows[0]);	// the fire that took the last of the player's sanity goes out
 		Assert.Contains("\nStorage Building\n", shows[0]);
 		Assert.DoesNotContain("\nStorage Building\n", shows[1]);
 		Assert.Contains("CURRENT GOAL \nFind a way out of the forest fire", shows[1]);
-		Assert.Contains("i\tFailedPauseEasy\t1\n", output);
+		Assert.Contains("i\tFailedPauseEasy\t1\n", File.ReadAllText(prefs));
 	}
 
 	// The rules, on the game's classes in this process (left on the default difficulty for the other tests).

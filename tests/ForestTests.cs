@@ -1,33 +1,13 @@
 using System.IO;
-using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static PlayerRun;
 
 // The forest (5) and Genesis (12), reached from the stage menu's first unlocked stage (each load fades about 8 s); Slender's rules
 // in the tests' own world, in the forest's layout: the player on the ground at y 10, the pages of the clearing 2 m ahead.
 public class ForestTests
 {
-	static readonly string[] Stage = { "wait 1", "press A", "wait 8", "press A", "wait 16", "press Down", "wait 0.3", "press A", "wait 1",
-		"press A", "wait 12" };
-
-	static string Save(params object[] keyValues)
-	{
-		string prefs = PlayerRun.NewPrefs();
-		File.WriteAllText(prefs, "i\tFirstPlay\t0\n" + string.Concat(keyValues.Chunk(2).Select(kv => "i\t" + kv[0] + "\t" + kv[1] + "\n")));
-		return prefs;
-	}
-
-	static string[] Play(string prefs, params string[] commands)
-	{
-		return Regex.Split(PlayerRun.Run(prefs, Stage.Concat(commands).ToArray()), @"^level \d+$", RegexOptions.Multiline).Skip(1).ToArray();
-	}
-
-	static string[] Repeat(int times, params string[] commands)
-	{
-		return Enumerable.Repeat(commands, times).SelectMany(c => c).ToArray();
-	}
-
 	static int Lines(string show, string pattern)
 	{
 		return Regex.Matches(show, "^" + pattern + "$", RegexOptions.Multiline).Count;
@@ -36,8 +16,8 @@ public class ForestTests
 	[Fact]
 	public void EachPageCountsAndAfterTheEighthSlenderTakesThePlayerWhoEscapesToTheFacility()
 	{
-		string[] shows = Play(Save(5, 1, "Difficulty", 1), new[] { "show", "press R", "wait 1", "show" }
-			.Concat(Repeat(7, "press R", "wait 1")).Concat(new[] { "show", "wait 30" }).ToArray());
+		string[] shows = Shows(Run(Save(5, 1, "Difficulty", 1), FirstStage, "wait 12", "show", "press R", "wait 1", "show",
+			Repeat(7, "press R", "wait 1"), "show", "wait 30"));
 		Assert.Equal(8, Lines(shows[0], @"Landmark_[LS]_\w+\(Clone\)/Page\d\(Clone\)"));
 		Assert.Contains("Landmark_L_InfoCentre(Clone)/", shows[0]);
 		Assert.Equal(1, Lines(shows[0], "Gate"));
@@ -51,8 +31,8 @@ public class ForestTests
 	[Fact]
 	public void SlenderTakesThePlayerBeforeTheLastPageAndRetryPlaysTheForestAgain()
 	{
-		string[] shows = Play(Save(5, 1, "Difficulty", 1), Repeat(7, "press R", "wait 1").Concat(new[] { "wait 40", "show", "press A",
-			"wait 12", "show" }).ToArray());
+		string[] shows = Shows(Run(Save(5, 1, "Difficulty", 1), FirstStage, "wait 12", Repeat(7, "press R", "wait 1"), "wait 40", "show",
+			"press A", "wait 12", "show"));
 		Assert.Contains("lower_center: 7 of 8 Pages Collected\n", shows[0]);
 		Assert.Contains("YouLose/RetryMenu/Retry\n", shows[0]);
 		Assert.Matches(@"\nlevel 5 loaded\s*$", shows[0]);
@@ -65,8 +45,8 @@ public class ForestTests
 	public void GenesisPagesLieAlongTheWayAndAfterTheEighthSlenderHasPlansForKateThenTheMenu()
 	{
 		string prefs = Save("CompletedGame", 1, "Difficulty", 2);
-		string[] shows = Play(prefs, new[] { "hold ZL", "stick L 0 1" }.Concat(Repeat(33, "wait 2", "press R"))
-			.Concat(new[] { "show", "wait 13", "show", "wait 10" }).ToArray());
+		string[] shows = Shows(Run(prefs, FirstStage, "wait 12", "hold ZL", "stick L 0 1", Repeat(33, "wait 2", "press R"), "show", "wait 13",
+			"show", "wait 10"));
 		Assert.Matches(@"lower_center: 8 of 8 Pages Collected\n[\s\S]*\nAchievement unlocked: RETRO_ACHIEVEMENT_1\n", shows[0]);
 		Assert.Matches(@"lower_center: I have plans for you, Kate.\n[\s\S]*\nlevel 3 loaded\s*$", shows[1]);
 		string saved = File.ReadAllText(prefs);
@@ -75,12 +55,10 @@ public class ForestTests
 		Assert.Matches(@"\ni\tGenesisTimeHard\t[1-9]\d*\n", saved);
 	}
 
-	// The forest in the tests' own world behind a one-frame fade, its flashlight raised.
+	// The forest in the tests' own world, its flashlight raised.
 	static SlenderMan Forest()
 	{
-		World.Boot();
-		Object.FindObjectOfType<LoadingScreen>().Load(5, LoadingScreen.loadScreens.BLACK, false, 1f);
-		World.Frames(60);
+		World.Load(5, 60);
 		return Game.slender;
 	}
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static PlayerRun;
 
 // The haunted mode. Its states are kept for the session only and its one way in is the intro's unlock, so one player run plays
 // it through: the unlock (debug on before it), then menu and house at each state, a loss in the house on the way, and the exit
@@ -13,17 +14,12 @@ public class HauntedTests
 	static readonly string[] Cycle = { "stick L 0 1", "wait 0.7", "stick L 0 -1", "wait 0.7" };
 	static readonly Lazy<string[]> Played = new Lazy<string[]>(Play);
 
-	static string[] Seq(params object[] parts)
-	{
-		return parts.SelectMany(p => p as string[] ?? new[] { (string)p }).ToArray();
-	}
-
 	static string[] Play()
 	{
-		string prefs = PlayerRun.NewPrefs();
-		string[] doorways = Enumerable.Repeat(Cycle, 13).SelectMany(c => c).ToArray();
-		string[] piano = Enumerable.Repeat(new[] { "press R", "wait 2.1" }, 6).SelectMany(c => c).ToArray();
-		string output = PlayerRun.Run(prefs, Seq(
+		string prefs = NewPrefs();
+		string[] doorways = Repeat(13, Cycle);
+		string[] piano = Repeat(6, "press R", "wait 2.1");
+		string output = Run(prefs,
 			// 2: intro: the swingset (z 15), the piano (right of Kate's door), Charlie's trigger beyond the back gate.
 			"console ToggleDebug", "console LoadScene 4", "wait 8", "press B", "wait 1", "stick L 0 1", "wait 4.3", "show", "wait 8.7", "stick L 1 0",
 			"wait 0.86", "stick L 0 1", "wait 1", "stick L 0 0", piano, "show", "stick L 1 0", "wait 0.6", "stick L 0 1", "wait 9", "stick L 0 0",
@@ -42,18 +38,13 @@ public class HauntedTests
 			// 9: menu at 2: Start. 10: house at 2: Plus, then the wait. 11: menu at 2: Exit.
 			"wait 4", "show", "press A", "wait 5",
 			"wait 4", "press Plus", "wait 25",
-			"wait 4", "press Down", "wait 0.2", "press A", "wait 6"));
+			"wait 4", "press Down", "wait 0.2", "press A", "wait 6");
 		return new[] { output, File.ReadAllText(prefs) };
 	}
 
 	static string Visit(int n)
 	{
 		return Regex.Split(Played.Value[0], @"^level \d+ loaded$", RegexOptions.Multiline)[n];
-	}
-
-	static string[] Shows(int visit)
-	{
-		return Regex.Split(Visit(visit), @"^level \d+$", RegexOptions.Multiline).Skip(1).ToArray();
 	}
 
 	static string Levels()
@@ -64,7 +55,7 @@ public class HauntedTests
 	[Fact]
 	public void TheSwingsetTheRarePianoNoteAndCharlieOpenTheHauntedMenuAndDebugStaysOff()
 	{
-		string[] shows = Shows(2);
+		string[] shows = Shows(Visit(2));
 		Assert.Contains("lower_center: I remember playing on this swingset with Kate when we were kids.\n", shows[0]);
 		Assert.Contains("lower_center: This sounds familiar\n", shows[1]);
 		Assert.Contains("upper_center: I should keep an eye out...\n", shows[2]);
@@ -78,7 +69,7 @@ public class HauntedTests
 	[Fact]
 	public void AtFirstThePosterIsLockedAndStartIsLostOnTheWayToTheHouse()
 	{
-		string[] shows = Shows(3);
+		string[] shows = Shows(Visit(3));
 		Assert.Contains("Stage Menu/Poster\n", shows[0]);
 		Assert.DoesNotContain("Main Menu/", shows[0]);
 		Assert.Contains("lower_center: I'm lost, can you find me?\n", shows[1]);
@@ -97,15 +88,15 @@ public class HauntedTests
 	[Fact]
 	public void ThirteenDoorwaysLeadToTheLockedRoomAndStaringAtSlenderThereWantsToPlayAGame()
 	{
-		Assert.Contains("lower_center: This door appears to be locked\n", Shows(4)[0]);
-		Assert.Contains("lower_center: I like you, I want to play a game.\n", Shows(6)[0]);
+		Assert.Contains("lower_center: This door appears to be locked\n", Shows(Visit(4))[0]);
+		Assert.Contains("lower_center: I like you, I want to play a game.\n", Shows(Visit(6))[0]);
 		Assert.StartsWith("0 4 10 11 10 11 10 ", Levels());
 	}
 
 	[Fact]
 	public void ThenTheMenusItemsAnswerAndTheFakeLoadWillFindYouInstead()
 	{
-		string[] shows = Shows(7);
+		string[] shows = Shows(Visit(7));
 		Assert.Contains("lower_center: I like it this way.\n", shows[0]);
 		Assert.Contains("lower_center: I will find you instead.\n", shows[1]);
 		Assert.StartsWith("0 4 10 11 10 11 10 11 ", Levels());
@@ -116,7 +107,7 @@ public class HauntedTests
 	[Fact]
 	public void TheLockedHouseFindsThePlayerAndTheSecondSlenderKillsHim()
 	{
-		string[] shows = Shows(8);
+		string[] shows = Shows(Visit(8));
 		Assert.Contains("lower_center: This door appears to be locked\n", shows[0]);
 		Assert.Contains("lower_center: I found you.\n", shows[1]);
 		Assert.Contains("lower_center: You are dead.\n", shows[2]);
@@ -127,7 +118,7 @@ public class HauntedTests
 	[Fact]
 	public void AfterDeathOnlyStartAndExitRemainAndExitLeavesTheMode()
 	{
-		string[] shows = Shows(9);
+		string[] shows = Shows(Visit(9));
 		Assert.Contains("Main Menu/Start\nMain Menu/Exit\n", shows[0]);
 		Assert.DoesNotContain("Main Menu/Options", shows[0]);
 		Assert.Equal("0 4 10 11 10 11 10 11 10 11 10 1", Levels());

@@ -1,8 +1,8 @@
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static PlayerRun;
 
 // In level 7, loaded by the developer console's LoadScene (about 7 s of fades and the storm cutscene): the yard ("Terrain",
 // DontLeaveHouse: Sanity -1 a step) 4 m behind; in the hub (15, from the stage menu) the note cb_39 to the left. The GamePad menus take input
@@ -12,27 +12,10 @@ public class InGameTests
 	static readonly string[] Kate = { "console LoadScene 7", "wait 12" };
 	const string Lost = "YouLose/RetryMenu/Retry";
 
-	static string Play(string prefs, params string[] commands)
-	{
-		return PlayerRun.Run(prefs, Kate.Concat(commands).ToArray());
-	}
-
-	static string Save(string lines)
-	{
-		string prefs = PlayerRun.NewPrefs();
-		File.WriteAllText(prefs, lines);
-		return prefs;
-	}
-
-	static string[] Shows(string output)
-	{
-		return Regex.Split(output, @"^level \d+$", RegexOptions.Multiline).Skip(1).ToArray();
-	}
-
 	[Fact]
 	public void CrouchingIsSlowAndRunningReachesTheYardBehind()
 	{
-		string[] shows = Shows(Play(PlayerRun.NewPrefs(), "hold B", "stick L 0 -1", "wait 1.5", "stick L 0 0", "wait 10", "show",
+		string[] shows = Shows(Run(NewPrefs(), Kate, "hold B", "stick L 0 -1", "wait 1.5", "stick L 0 0", "wait 10", "show",
 			"release B", "hold ZL", "stick L 0 -1", "wait 0.4", "stick L 0 0", "wait 10", "show"));
 		Assert.DoesNotContain(Lost, shows[0]);
 		Assert.Contains(Lost, shows[1]);
@@ -41,16 +24,15 @@ public class InGameTests
 	[Fact]
 	public void OnHardcoreTheBatteryRunsDownAndTheDeadFlashlightSaysSo()
 	{
-		string output = Play(Save("i\tDifficulty\t2\n"), "wait 201", "press Y", "wait 0.5", "show");	// on since the cutscene
+		string output = Run(Save("Difficulty", 2), Kate, "wait 201", "press Y", "wait 0.5", "show");	// on since the cutscene
 		Assert.Contains("GUITextCam/lower_center: Your flashlight is dead", output);
 	}
 
 	[Fact]
 	public void TheNoteTurnedToOpensOnRClosesOnBAndIsSavedAndCounted()
 	{
-		string prefs = Save("i\tFirstPlay\t0\ni\t15\t1\n" + string.Concat(Enumerable.Range(0, 13).Select(i => "i\tcb_" + i.ToString("00") + "\t1\n")));
-		string output = PlayerRun.Run(prefs, "wait 1", "press A", "wait 8", "press A", "wait 16", "press Down", "wait 0.3", "press A", "wait 1",
-			"press A", "wait 8", "stick R -1 0", "wait 0.7", "stick R 0 0", "press R", "wait 0.5",
+		string prefs = Save(Enumerable.Range(0, 13).SelectMany(i => new object[] { "cb_" + i.ToString("00"), 1 }).Append(15).Append(1).ToArray());
+		string output = Run(prefs, FirstStage, "wait 8", "stick R -1 0", "wait 0.7", "stick R 0 0", "press R", "wait 0.5",
 			"press Plus", "wait 0.5", "show", "press B", "wait 1", "press Plus", "wait 0.5", "show");
 		string[] shows = Shows(output);
 		Assert.DoesNotContain("Main Menu/Return", shows[0]);	// no pause while reading
@@ -63,7 +45,7 @@ public class InGameTests
 	[Fact]
 	public void ThePausePagesComeBackOnBAndExitAsksThenQuits()
 	{
-		string[] shows = Shows(Play(PlayerRun.NewPrefs(), "press Plus", "wait 0.3", "show", "press Down", "wait 0.2", "press A", "wait 0.3", "show",
+		string[] shows = Shows(Run(NewPrefs(), Kate, "press Plus", "wait 0.3", "show", "press Down", "wait 0.2", "press A", "wait 0.3", "show",
 			"press B", "wait 0.3", "press Down", "wait 0.2", "press A", "wait 0.3", "show", "press B", "wait 0.3", "show",
 			"press Down", "wait 0.2", "press A", "wait 0.3", "show", "press Right", "wait 0.2", "press A", "wait 0.3",
 			"press Down", "wait 0.2", "press A", "wait 0.3", "show", "press Right", "wait 0.2", "press A", "wait 0.3", "show"));
@@ -80,7 +62,7 @@ public class InGameTests
 	[Fact]
 	public void ReturnAndBResumeAndMainMenuYesLoadsTheMainMenu()
 	{
-		string output = Play(PlayerRun.NewPrefs(), "press Plus", "wait 0.3", "press A", "wait 0.3", "show", "press Plus", "wait 0.3", "press B",
+		string output = Run(NewPrefs(), Kate, "press Plus", "wait 0.3", "press A", "wait 0.3", "show", "press Plus", "wait 0.3", "press B",
 			"wait 0.3", "show", "press Plus", "wait 0.3", "press Up", "wait 0.2", "press Up", "wait 0.2", "press A", "wait 0.3", "press A", "wait 8");
 		string[] shows = Shows(output);
 		Assert.DoesNotContain("Main Menu/Return", shows[0]);
@@ -92,8 +74,8 @@ public class InGameTests
 	[Fact]
 	public void BelowFullSanityPlusCountsAFailedPauseAndAtZeroThePlayerLoses()
 	{
-		string prefs = PlayerRun.NewPrefs();
-		string output = Play(prefs, "stick L 0 -1", "wait 1.4", "stick L 0 0", "press Plus", "wait 0.2", "press Plus", "wait 0.2", "show",
+		string prefs = NewPrefs();
+		string output = Run(prefs, Kate, "stick L 0 -1", "wait 1.4", "stick L 0 0", "press Plus", "wait 0.2", "press Plus", "wait 0.2", "show",
 			"wait 10", "show", "press Plus", "wait 8");
 		string[] shows = Shows(output);
 		Assert.DoesNotContain("Main Menu/Return", shows[0]);
@@ -105,7 +87,7 @@ public class InGameTests
 	[Fact]
 	public void OutsideThePlayerLosesAndRetryReloadsTheLevelAndQuitLoadsTheMainMenu()
 	{
-		string output = Play(PlayerRun.NewPrefs(), "stick L 0 -1", "wait 1.5", "stick L 0 0", "wait 10", "show", "press A", "wait 12", "show",
+		string output = Run(NewPrefs(), Kate, "stick L 0 -1", "wait 1.5", "stick L 0 0", "wait 10", "show", "press A", "wait 12", "show",
 			"stick L 0 -1", "wait 1.5", "stick L 0 0", "wait 10", "press Down", "wait 0.2", "press A", "wait 8");
 		string[] shows = Shows(output);
 		Assert.Contains("YouLose/RetryMenu/Quit", shows[0]);
@@ -113,14 +95,7 @@ public class InGameTests
 		Assert.Matches(@"level 7 loaded\s+level 7\s[\s\S]*level 7 loaded\s+level 7\s[\s\S]*level 3 loaded\s*$", output);
 	}
 
-	// The rules, in the tests' own world: a level loaded behind a one-frame fade, GamePad presses of one frame.
-	static void Load(int level)
-	{
-		World.Boot();
-		UnityEngine.Object.FindObjectOfType<LoadingScreen>().Load(level, LoadingScreen.loadScreens.BLACK, false, 1f);
-		World.Frames(20);
-	}
-
+	// The rules, in the tests' own world: GamePad presses of one frame.
 	static void Press(WiiUGamePadButton button)
 	{
 		Engine.SetPadButton(button, true);
@@ -132,7 +107,7 @@ public class InGameTests
 	[Fact]
 	public void PlusPausesOnlyAtFullSanityInAPausableLevel()
 	{
-		Load(15);
+		World.Load(15, 20);
 		SaveManager.SetInt("Difficulty", 0);
 		int failed = SaveManager.GetInt("FailedPauseEasy");
 		Game.view.Sanity = 50f;
@@ -182,7 +157,7 @@ public class InGameTests
 	[Fact]
 	public void ASmokeDetectorLosesThePlayerThreeSecondsAfterItsLine()
 	{
-		Load(15);
+		World.Load(15, 20);
 		BoxCollider smoke = Layout.Obj("SmokeDetector", null, typeof(SmokeDetector)).AddComponent<BoxCollider>();
 		smoke.isTrigger = true;
 		smoke.transform.position = Game.player.transform.position;
@@ -206,7 +181,7 @@ public class InGameTests
 			second.transform.eulerAngles = new Vector3(0f, 90f, 0f);
 		});
 		GameManager.retry = 2;
-		Load(16);
+		World.Load(16, 20);
 		Assert.Equal(new Vector3(10f, 1f, 20f), Game.player.transform.position);
 		Assert.Equal(90f, Game.player.transform.eulerAngles.y, 3);
 		Assert.Equal(0, GameManager.retry);
@@ -215,7 +190,7 @@ public class InGameTests
 	[Fact]
 	public void EachSecondOfUnpausedPlayCountsToTheLevelsTime()
 	{
-		Load(15);
+		World.Load(15, 20);
 		int seconds = GameManager.seconds[15];
 		for (int i = 0; i < 30 && GameManager.seconds[15] == seconds; i++)
 			World.Frames(1);
@@ -235,7 +210,7 @@ public class InGameTests
 	{
 		World.Boot();
 		SaveManager.SetInt("15", 0);
-		Load(15);
+		World.Load(15, 20);
 		TextMesh message = GameObject.Find("GUITextCam/upper_center").GetComponent<TextMesh>();
 		Assert.Equal("Progress saved in the scene selection menu.", message.text);
 		World.Frames(45);

@@ -1,41 +1,22 @@
 using System.IO;
-using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static PlayerRun;
 
 // Levels 4 (from the main menu's Start on a first run), 15 and 7 (from the stage menu, their save key set; the level is
 // loaded about 3.5 s after the tile's A, and the hub is faded in 3 s later). The stick turns 4 degrees a frame: "stick R 1 0"
 // and "wait 0.7" make 88 degrees.
 public class IntroTests
 {
-	static readonly string[] Intro = { "wait 1", "press A", "wait 8", "press A", "wait 8", "press B", "wait 8", "press A", "wait 8" };
+	static readonly string[] Intro = Seq(FirstRun, "press A", "wait 8");
 	static readonly string[] Right = { "stick R 1 0", "wait 0.7", "stick R 0 0" }, Left = { "stick R -1 0", "wait 0.7", "stick R 0 0" };
-
-	static string Stage(int level, out string prefs, params string[] commands)
-	{
-		prefs = PlayerRun.NewPrefs();
-		File.WriteAllText(prefs, "i\tFirstPlay\t0\ni\t" + level + "\t1\n");
-		return PlayerRun.Run(prefs, new[] { "wait 1", "press A", "wait 8", "press A", "wait 16", "press Down", "wait 0.3", "press A", "wait 1",
-			"press A", "wait 5" }.Concat(commands).ToArray());
-	}
-
-	static string[] Shows(string output)
-	{
-		return Regex.Split(output, @"^level \d+$", RegexOptions.Multiline).Skip(1).ToArray();
-	}
-
-	static string[] Seq(params object[] parts)
-	{
-		return parts.SelectMany(p => p as string[] ?? new[] { (string)p }).ToArray();
-	}
 
 	[Fact]
 	public void TheIntroMovieSkipsOnBThenThePlayerWalksPastTheCreditsAndTheSlide()
 	{
-		string prefs = PlayerRun.NewPrefs();
-		string output = PlayerRun.Run(prefs, Seq(Intro, "wait 1", "press Plus", "wait 0.3", "show", "press B", "wait 6", "press Plus", "wait 0.3",
-			"show", "press Plus", "wait 0.3", "stick L 0 1", "wait 14", "stick L 0 0", "press Plus", "wait 0.3", "show"));
+		string prefs = NewPrefs();
+		string output = Run(prefs, Intro, "wait 1", "press Plus", "wait 0.3", "show", "press B", "wait 6", "press Plus", "wait 0.3",
+			"show", "press Plus", "wait 0.3", "stick L 0 1", "wait 14", "stick L 0 0", "press Plus", "wait 0.3", "show");
 		string[] shows = Shows(output);
 		Assert.DoesNotContain("Main Menu/Return", shows[0]);
 		Assert.Contains("upper_left: CURRENT GOAL \nGet to Kate's house\n", shows[1]);
@@ -52,11 +33,11 @@ public class IntroTests
 	[Fact]
 	public void TheKeyOpensKatesDoorThePageCallsToTheGateAndTheNoteEndsTheIntro()
 	{
-		string prefs = PlayerRun.NewPrefs();
-		string output = PlayerRun.Run(prefs, Seq(Intro, "press B", "wait 1", "stick L 0 1", "wait 12.5", "stick L 0 0", "press R", "wait 0.5", "show",
+		string prefs = NewPrefs();
+		string output = Run(prefs, Intro, "press B", "wait 1", "stick L 0 1", "wait 12.5", "stick L 0 0", "press R", "wait 0.5", "show",
 			Right, "press R", "wait 0.5", "show", Left, "press R", "wait 2.5", "show", "stick L 0 1", "wait 1.5", "stick L 0 0", "press R", "wait 7",
 			"press Plus", "wait 0.3", "show", "press Plus", "wait 0.3", "stick L 0 1", "wait 11", "stick L 0 0", "press R", "wait 0.5", "press B",
-			"wait 2.5", "press B", "wait 8"));
+			"wait 2.5", "press B", "wait 8");
 		string[] shows = Shows(output);
 		Assert.Contains("lower_center: This door needs a key\n", shows[0]);
 		Assert.Contains("lower_center: Picked up a key\n", shows[1]);
@@ -71,8 +52,9 @@ public class IntroTests
 	[Fact]
 	public void TheHubsTvAsksForATapeThenKatesTapeLoadsLevel7()
 	{
-		string output = Stage(15, out string prefs, Seq("wait 3", Right, "press R", "wait 0.5", "show", Left, "press R", "wait 0.5", "show", Right,
-			"press R", "wait 8"));
+		string prefs = Save(15, 1);
+		string output = Run(prefs, FirstStage, "wait 8", Right, "press R", "wait 0.5", "show", Left, "press R", "wait 0.5", "show", Right,
+			"press R", "wait 8");
 		string[] shows = Shows(output);
 		Assert.Contains("lower_center: The VCR needs a tape to play.\n", shows[0]);
 		Assert.Contains("lower_center: Picked up an oddly labelled tape.\n", shows[1]);
@@ -83,8 +65,9 @@ public class IntroTests
 	[Fact]
 	public void TheMathesonFarmNoteRefusesKatesTapeAndTheTvThenLoadsLevel14()
 	{
-		string output = Stage(15, out string prefs, Seq("wait 3", Left, "press R", "wait 0.5", "press B", "wait 1", "show", Right, "press R", "wait 0.5",
-			"show", Right, "press R", "wait 8"));
+		string prefs = Save(15, 1);
+		string output = Run(prefs, FirstStage, "wait 8", Left, "press R", "wait 0.5", "press B", "wait 1", "show", Right, "press R", "wait 0.5",
+			"show", Right, "press R", "wait 8");
 		string[] shows = Shows(output);
 		Assert.Contains("lower_center: Picked up a tape labelled \"Matheson Farm\"\n", shows[0]);
 		Assert.Contains("lower_center: You need to play the tape you picked up first.\n", shows[1]);
@@ -95,7 +78,7 @@ public class IntroTests
 	[Fact]
 	public void TheTeddyBearTakesControlAwayAndLoadsLevel13()
 	{
-		string output = Stage(15, out _, "wait 3", "stick R 1 0", "wait 1.43", "stick R 0 0", "press R", "wait 17");
+		string output = Run(Save(15, 1), FirstStage, "wait 8", "stick R 1 0", "wait 1.43", "stick R 0 0", "press R", "wait 17");
 		Assert.Contains("level 15 loaded\nlevel 13 loaded\n", output);
 	}
 
@@ -105,9 +88,10 @@ public class IntroTests
 	public void AfterKatesStormClosingTheHouseSendsThePlayerToHerRoomAndBackToTheHub()
 	{
 		string[] turn = { "stick R 1 0", "wait 0.47", "stick R 0 0", "press R", "wait 2.5" };
-		string output = Stage(7, out string prefs, Seq("press Plus", "wait 0.3", "show", "wait 7", "show", "stick R 1 0", "wait 0.47", "stick R 0 0",
-			Enumerable.Repeat("press R", 7).ToArray(), "stick R -1 0", "wait 0.73", "stick R 0 0", "press R", "wait 2.5", turn, turn, turn, turn,
-			turn, "wait 4", "show", "stick R 1 0", "wait 0.73", "stick R 0 0", "stick L 0 1", "wait 2", "stick L 0 0", "wait 16", "show"));
+		string prefs = Save(7, 1);
+		string output = Run(prefs, FirstStage, "wait 5", "press Plus", "wait 0.3", "show", "wait 7", "show", "stick R 1 0", "wait 0.47", "stick R 0 0",
+			Repeat(7, "press R"), "stick R -1 0", "wait 0.73", "stick R 0 0", "press R", "wait 2.5", turn, turn, turn, turn,
+			turn, "wait 4", "show", "stick R 1 0", "wait 0.73", "stick R 0 0", "stick L 0 1", "wait 2", "stick L 0 0", "wait 16", "show");
 		string[] shows = Shows(output);
 		Assert.DoesNotContain("Main Menu/Return", shows[0]);
 		Assert.Contains("upper_center: Secure the house by closing\nall open windows and doors.\n", shows[1]);
@@ -118,20 +102,13 @@ public class IntroTests
 		Assert.Contains("i\t15\t1\n", File.ReadAllText(prefs));
 	}
 
-	static void Load(int level)
-	{
-		World.Boot();
-		Object.FindObjectOfType<LoadingScreen>().Load(level, LoadingScreen.loadScreens.BLACK, false, 1f);
-		World.Frames(60);
-	}
-
 	// The hub's flags last through its levels (Charlie's too) and bring the player back at the finished level's point.
 	[Fact]
 	public void BackInTheHubThePlayerStartsAtTheFinishedLevelsPointWithoutItsItems()
 	{
 		FlashbackManager.kateLevelCompleted = FlashbackManager.homesteadLevelCompleted = FlashbackManager.charlieLevelCompleted = true;
-		Load(13);
-		Load(15);
+		World.Load(13, 60);
+		World.Load(15, 60);
 		Transform point = GameObject.Find("KateHomesteadLevelCompletePoint").transform;
 		Assert.Equal(point.position.z, Game.player.transform.position.z, 3);
 		Assert.Equal(point.eulerAngles.y, Game.player.transform.eulerAngles.y, 3);
@@ -140,7 +117,7 @@ public class IntroTests
 		Assert.Null(GameObject.Find("ExploreMusic"));
 		Assert.False(GameObject.Find("teddybroken").GetComponent<interaction_player_bear>().bHighlightable);
 		Assert.False(FlashbackManager.charlieLevelCompleted);
-		Load(4);
+		World.Load(4, 60);
 		Assert.False(FlashbackManager.kateLevelCompleted || FlashbackManager.homesteadLevelCompleted);
 	}
 }

@@ -1,35 +1,18 @@
 using System;
 using System.IO;
-using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static PlayerRun;
 
 // The main menu (scene 3) through the player: each load fades about 7 s; the GamePad menus take input 4 frames after a move.
 public class MainMenuTests
 {
-	static readonly string[] FirstRun = { "wait 1", "press A", "wait 8", "press A", "wait 8", "press B", "wait 8" };
-	static readonly string[] LaterRun = { "wait 1", "press A", "wait 8", "press A", "wait 16" };
-
-	// A save file of a later run holding these keys (int values).
-	static string Save(params object[] keyValues)
-	{
-		string prefs = PlayerRun.NewPrefs();
-		File.WriteAllText(prefs, "i\tFirstPlay\t0\n" + string.Concat(keyValues.Chunk(2).Select(kv => "i\t" + kv[0] + "\t" + kv[1] + "\n")));
-		return prefs;
-	}
-
-	static string[] Shows(string output)
-	{
-		return Regex.Split(output, @"^level \d+$", RegexOptions.Multiline).Skip(1).ToArray();
-	}
-
 	[Fact]
 	public void BackLeavesTheLockedStageMenuAndStartLoadsTheIntroBehindATip()
 	{
-		string prefs = PlayerRun.NewPrefs();
-		string output = PlayerRun.Run(prefs, FirstRun.Concat(new[] { "press Down", "wait 0.3", "press A", "wait 1", "show",
-			"press A", "wait 1", "press Up", "wait 0.3", "press A", "wait 2", "show", "wait 8" }).ToArray());
+		string prefs = NewPrefs();
+		string output = Run(prefs, FirstRun, "press Down", "wait 0.3", "press A", "wait 1", "show",
+			"press A", "wait 1", "press Up", "wait 0.3", "press A", "wait 2", "show", "wait 8");
 		string[] shows = Shows(output);
 		Assert.Contains("Stage Menu/Stage - Retro", shows[0]);
 		Assert.Contains("Main Menu/Button - Start", shows[1]);
@@ -42,8 +25,8 @@ public class MainMenuTests
 	public void TheGamePadSkipsLockedStagesAndAnUnlockedOneLoadsItsLevel()
 	{
 		// Forest (first unlocked), Down: Homestead, Down: Back; then Stage again, Up: Homestead.
-		string output = PlayerRun.Run(Save(5, 1, 14, 1), LaterRun.Concat(new[] { "press Down", "wait 0.3", "press A", "wait 1",
-			"press Down", "wait 0.3", "press Down", "wait 0.3", "press A", "wait 1", "show", "press A", "wait 1", "press Up", "wait 0.3", "press A", "wait 8" }).ToArray());
+		string output = Run(Save(5, 1, 14, 1), LaterRun, "press Down", "wait 0.3", "press A", "wait 1",
+			"press Down", "wait 0.3", "press Down", "wait 0.3", "press A", "wait 1", "show", "press A", "wait 1", "press Up", "wait 0.3", "press A", "wait 8");
 		Assert.Matches(@"level 3 loaded\s+level 3\s+Main Menu/Button - Start[\s\S]*level 14 loaded\s*$", output);
 	}
 
@@ -51,7 +34,7 @@ public class MainMenuTests
 	[Fact]
 	public void AClickOnALockedStageDoesNothingAndOnAnUnlockedOneLoadsIt()
 	{
-		string output = PlayerRun.Run(Save(5, 1), "wait 1", "press A", "wait 8", "press A", "disconnect", "wait 16",
+		string output = Run(Save(5, 1), "wait 1", "press A", "wait 8", "press A", "disconnect", "wait 16",
 			"click Main Menu/Button - Stage", "wait 1", "click Stage Menu/Stage - Intro", "wait 8", "show",
 			"click Stage Menu/Stage - Forest", "wait 8");
 		Assert.Contains("Stage Menu/Stage - Intro", Shows(output)[0]);
@@ -61,19 +44,19 @@ public class MainMenuTests
 	[Fact]
 	public void OptionArrowsCycleTheirValuesAndTheSavedOnesComeBackOnTheNextRun()
 	{
-		string prefs = PlayerRun.NewPrefs();
-		string output = PlayerRun.Run(prefs, FirstRun.Concat(new[] { "press Down", "wait 0.3", "press Down", "wait 0.3", "press A", "wait 1",
+		string prefs = NewPrefs();
+		string output = Run(prefs, FirstRun, "press Down", "wait 0.3", "press Down", "wait 0.3", "press A", "wait 1",
 			"press Right", "wait 0.3", "press Right", "wait 0.3", "show", "press Right", "wait 0.3", "press Right", "wait 0.3",
 			"press Down", "wait 0.3", "press Right", "wait 0.3", "press Down", "wait 0.3", "press Right", "wait 0.3",
 			"press R", "wait 1", "press Right", "wait 0.3", "press Right", "wait 0.3",
-			"press R", "wait 1", "press Left", "wait 0.3", "press Down", "wait 0.3", "press Right", "wait 0.3", "press B", "wait 1" }).ToArray());
+			"press R", "wait 1", "press Left", "wait 0.3", "press Down", "wait 0.3", "press Right", "wait 0.3", "press B", "wait 1");
 		Assert.Contains("Gameplay Menu/Difficulty Value: ???", Shows(output)[0]);
 		string saved = File.ReadAllText(prefs);
 		foreach (string line in new[] { "i\tDifficulty\t1", "f\tMouseSensitivity\t4", "i\tMouseInvert\t1", "f\tGamma\t1.15", "f\tVolume\t0.89", "i\tSpeakerConfig\t1" })
 			Assert.Contains(line + "\n", saved);
 
-		string[] next = Shows(PlayerRun.Run(prefs, LaterRun.Concat(new[] { "press Down", "wait 0.3", "press Down", "wait 0.3", "press A", "wait 1", "show",
-			"press L", "wait 1", "press L", "wait 1", "show" }).ToArray()));
+		string[] next = Shows(Run(prefs, LaterRun, "press Down", "wait 0.3", "press Down", "wait 0.3", "press A", "wait 1", "show",
+			"press L", "wait 1", "press L", "wait 1", "show"));
 		Assert.Contains("Difficulty Value: NORMAL\n", next[0]);
 		Assert.Contains("Sensitivity Value: HIGH\n", next[0]);
 		Assert.Contains("Invert Value: ON\n", next[0]);
@@ -83,11 +66,11 @@ public class MainMenuTests
 	[Fact]
 	public void ExtrasTurnTheCollectedNotesThenShowTheStatsByDifficultyAndTheLeaderboardAndBLeaves()
 	{
-		string output = PlayerRun.Run(Save("cb_01", 1, "cb_05", 1, "CompletedGame", 1, "DifficultyCompleted", 2, "IntroTimeEasy", 125,
-			"FailedPauseEasy", 3, "IntroTime", 4000), LaterRun.Concat(new[] { "press Down", "wait 0.3", "press Down", "wait 0.3",
+		string output = Run(Save("cb_01", 1, "cb_05", 1, "CompletedGame", 1, "DifficultyCompleted", 2, "IntroTimeEasy", 125,
+			"FailedPauseEasy", 3, "IntroTime", 4000), LaterRun, "press Down", "wait 0.3", "press Down", "wait 0.3",
 			"press Down", "wait 0.3", "press A", "wait 1", "show", "press Right", "wait 1", "press A", "wait 1", "press Left", "wait 1", "show",
 			"press A", "wait 1", "press Left", "wait 1", "show", "press R", "wait 1", "show", "press Right", "wait 0.3", "show",
-			"press A", "wait 1", "show", "press B", "wait 1", "press B", "wait 1", "show" }).ToArray());
+			"press A", "wait 1", "show", "press B", "wait 1", "press B", "wait 1", "show");
 		string[] shows = Shows(output);
 		Assert.Contains("Info: FOUND ITEM 1 OF 50\nScrapbook Menu/cb_01(Clone)\n", shows[0]);
 		Assert.Contains("Info: FOUND ITEM 2 OF 50\nScrapbook Menu/cb_05(Clone)\n", shows[1]);	// viewing it holds the arrows
@@ -104,15 +87,15 @@ public class MainMenuTests
 	[Fact]
 	public void CreditsPlayTheirMovieAndTheMainMenuComesBack()
 	{
-		string output = PlayerRun.Run(PlayerRun.NewPrefs(), FirstRun.Concat(new[] { "press Up", "wait 0.3", "press Up", "wait 0.3", "press A", "wait 30", "show" }).ToArray());
+		string output = Run(NewPrefs(), FirstRun, "press Up", "wait 0.3", "press Up", "wait 0.3", "press A", "wait 30", "show");
 		Assert.Matches(@"level 3 loaded\s+level 9 loaded\s+level 3 loaded\s+level 3\s+Main Menu/Button - Start", output);
 	}
 
 	[Fact]
 	public void ExitAsksFirstBCancelsAndAConfirmsAndEndsThePlayer()
 	{
-		string[] shows = Shows(PlayerRun.Run(PlayerRun.NewPrefs(), FirstRun.Concat(new[] { "press Up", "wait 0.3", "press A", "wait 1", "show",
-			"press B", "wait 1", "show", "press A", "wait 1", "press A", "wait 1", "show" }).ToArray()));
+		string[] shows = Shows(Run(NewPrefs(), FirstRun, "press Up", "wait 0.3", "press A", "wait 1", "show",
+			"press B", "wait 1", "show", "press A", "wait 1", "press A", "wait 1", "show"));
 		Assert.Equal(2, shows.Length);
 		Assert.Contains("gui: Are you sure you want to quit?", shows[0]);
 		Assert.Contains("Main Menu/Button - Exit", shows[1]);

@@ -1,34 +1,20 @@
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static PlayerRun;
 
 // The Wii U platform jobs and the developer console. Level 7 is reached from the stage menu (save key "7"); after its storm
 // cutscene the yard ("Terrain": DontLeaveHouse, Sanity -1 a step) lies 4 m behind the player.
 public class PlatformTests
 {
-	static readonly string[] Menu = { "wait 1", "press A", "wait 8", "press A", "wait 16" };
-	static readonly string[] Kate = Menu.Concat(new[] { "press Down", "wait 0.3", "press A", "wait 1", "press A", "wait 10" }).ToArray();
-
-	static string Save(string keys)
-	{
-		string prefs = PlayerRun.NewPrefs();
-		File.WriteAllText(prefs, "i\tFirstPlay\t0\n" + keys);
-		return prefs;
-	}
-
-	static string[] Shows(string output)
-	{
-		return Regex.Split(output, @"^level \d+$", RegexOptions.Multiline).Skip(1).ToArray();
-	}
+	static readonly string[] Kate = Seq(FirstStage, "wait 10");
 
 	[Fact]
 	public void ADisconnectedGamePadHoldsThePlayerUntilAIsPressedAfterReconnecting()
 	{
-		string[] shows = Shows(PlayerRun.Run(Save("i\t7\t1\n"), Kate.Concat(new[] { "disconnect", "wait 0.5", "reconnect",
-			"stick L 0 -1", "wait 3", "show", "press A", "wait 12", "show" }).ToArray()));
+		string[] shows = Shows(Run(Save(7, 1), Kate, "disconnect", "wait 0.5", "reconnect", "stick L 0 -1", "wait 3", "show", "press A",
+			"wait 12", "show"));
 		const string escape = "YouLose/RetryMenu/Retry";
 		Assert.Contains("gui: Your Wii U GamePad has disconnected! Please re-connect and press the A button\ngui: OK\n", shows[0]);
 		Assert.DoesNotContain(escape, shows[0]);
@@ -40,7 +26,7 @@ public class PlatformTests
 	[Fact]
 	public void TheLevelsAutoSaveCommitsTheSaveFile()
 	{
-		string prefs = Save("i\t7\t1\n");
+		string prefs = Save(7, 1);
 		ProcessStartInfo info = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true };
 		info.ArgumentList.Add(typeof(Program).Assembly.Location);
 		info.Environment["PLAYERPREFS_PATH"] = prefs;
@@ -89,10 +75,10 @@ public class PlatformTests
 	[Fact]
 	public void TheConsoleUnlocksEveryStageOnceDebugIsOnAndGodModeKeepsSanity()
 	{
-		string prefs = Save("");
-		string output = PlayerRun.Run(prefs, Menu.Concat(new[] { "console UnlockScenes", "console ToggleDebug", "console UnlockScenes", "wait 10",
+		string prefs = Save();
+		string output = Run(prefs, LaterRun, "console UnlockScenes", "console ToggleDebug", "console UnlockScenes", "wait 10",
 			"press Down", "wait 0.3", "press A", "wait 1", "press Down", "wait 0.3", "press Down", "wait 0.3", "press Down", "wait 0.3", "press A", "wait 10",
-			"console God true", "stick L 0 -1", "wait 1.5", "stick L 0 0", "wait 5", "press Plus", "wait 0.5", "show" }).ToArray());
+			"console God true", "stick L 0 -1", "wait 1.5", "stick L 0 0", "wait 5", "press Plus", "wait 0.5", "show");
 		Assert.Matches(@"Debug is not enabled[\s\S]*Debug:All Scenes Unlocked\s+level 3 loaded\s+level 7 loaded\s+Debug:God Mode: True", output);
 		Assert.Contains("Main Menu/Return", Shows(output)[0]);
 		string saved = File.ReadAllText(prefs);

@@ -1,6 +1,5 @@
 // One booted world for the tests that call the game's classes directly (the engine stand-in is one world per process).
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -19,6 +18,14 @@ static class World
 		Layout.RegisterAll();
 		Engine.Boot();
 		Frames(1);
+	}
+
+	// A level loaded behind a one-frame fade, then that many frames run.
+	public static void Load(int level, int frames)
+	{
+		Boot();
+		UnityEngine.Object.FindObjectOfType<LoadingScreen>().Load(level, LoadingScreen.loadScreens.BLACK, false, 1f);
+		Frames(frames);
 	}
 
 	public static void Frames(int n)

@@ -13,21 +13,10 @@ public static class CharlieScene
 		Engine.RegisterScene(13, Charlie);
 	}
 
-	static GameObject At(string name, Vector3 position, GameObject parent = null, params System.Type[] types)
-	{
-		GameObject go = Obj(name, parent, types);
-		go.transform.position = position;
-		return go;
-	}
-
-	// A trigger volume on layer 2 with its script, d metres ahead of the spawn.
+	// A trigger volume d metres ahead of the spawn.
 	static T Trigger<T>(string name, float d) where T : Component
 	{
-		GameObject go = At(name, Ahead * d + Vector3.up, null, typeof(BoxCollider), typeof(T));
-		go.layer = 2;
-		go.collider.isTrigger = true;
-		((BoxCollider)go.collider).size = new Vector3(1.5f, 4f, 1.5f);
-		return go.GetComponent<T>();
+		return Layout.Trigger<T>(name, null, Ahead * d + Vector3.up, new Vector3(1.5f, 4f, 1.5f));
 	}
 
 	static interaction_player_trinket Trinket(string name, Vector3 position)
@@ -50,10 +39,10 @@ public static class CharlieScene
 		TrinketVolume volume = Trigger<TrinketVolume>("TrinketVolume", 1.5f);
 		volume.FirstTrinket = first;
 		volume.SecondTrinket = second;
-		At("Ding Toy", new Vector3(3f, 0.5f, 4f), null, typeof(DingSound));
-		At("CharlieParentsCall1", new Vector3(-10f, 1f, 20f));
-		At("CharlieParentsCall2", new Vector3(-20f, 1f, 30f));
-		At("CharliesParentsTalking", new Vector3(-15f, 1f, 25f));
+		At(Obj("Ding Toy", null, typeof(DingSound)), 3f, 0.5f, 4f);
+		At(Obj("CharlieParentsCall1", null), -10f, 1f, 20f);
+		At(Obj("CharlieParentsCall2", null), -20f, 1f, 30f);
+		At(Obj("CharliesParentsTalking", null), -15f, 1f, 25f);
 		Trigger<ParentsStartCalling>("ParentsStartCalling", 3f);
 		Trigger<MomYell>("MomYell", 4.5f);
 		Trigger<StartHectic>("StartHectic", 6f);

@@ -39,12 +39,6 @@ public static class FacilityScene
 		return can;
 	}
 
-	internal static GameObject At(GameObject go, float x, float y, float z)
-	{
-		go.transform.position = new Vector3(x, y, z);
-		return go;
-	}
-
 	static void Facility()
 	{
 		Gameplay.Build(typeof(FacilityAudio));
@@ -88,12 +82,10 @@ public static class FacilityScene
 		for (int i = 0; i < 8; i++)
 			Obj("Elevator Light", lights, typeof(Light));
 		At(Item<interaction_player_elevator>("Elevator Button", null).gameObject, 0f, 1.8f, 2f);
-		BoxCollider exit = At(Obj("Exit", null, typeof(FactoryTransitionScript)), 0f, 226.5f, 3f).AddComponent<BoxCollider>();
-		exit.isTrigger = true;
-		exit.size = new Vector3(4f, 4f, 1f);
+		Trigger<FactoryTransitionScript>("Exit", null, new Vector3(0f, 226.5f, 3f), new Vector3(4f, 4f, 1f));
 
 		Chaser();
-		Slender();
+		Slender(typeof(SlenderMan), 0f, 1f, -500f);	// summoned while the chaser patrols
 	}
 
 	// The chaser, far behind the player, patrolling around its pathing centre on the player's floor; it runs away to the
@@ -108,24 +100,5 @@ public static class FacilityScene
 		ai.bottomFloorHeight = 0f;
 		GameObject nodes = Obj("Pathing Nodes", null, typeof(CleanUpNodes));
 		At(Shown("Node", nodes), 16f, 1f, 20f);
-	}
-
-	// The chaser's model, whose clips send the AIAnimationEvents, and the head the player's camera is held to.
-	internal static AIAnimationEvents ChaserMesh(GameObject chaser)
-	{
-		GameObject mesh = Shown("ChaserMesh", chaser, typeof(Animation), typeof(AIAnimationEvents));
-		Obj("Chaser_Rig:Head_Joint", Obj("Chaser_Rig:Neck_Joint", mesh)).transform.localPosition = new Vector3(0f, 1.7f, 0f);
-		return mesh.GetComponent<AIAnimationEvents>();
-	}
-
-	// Slender (summoned while the chaser patrols) and the probe he tests his moves with.
-	internal static void Slender()
-	{
-		GameObject slender = At(Obj("SlenderMan", null, typeof(CharacterController), typeof(SlenderMan)), 0f, 1f, -500f);
-		Shown("Distortion", slender);
-		GameObject body = Obj("Body", Obj("Slender", slender, typeof(Animation)), typeof(SkinnedMeshRenderer));
-		body.renderer.material = new Material(Shader.Find("Diffuse"));
-		Obj("TentacleController", slender);
-		Shown("Testing Object", null, typeof(NavMeshAgent), typeof(GenericNavmeshAgentController), typeof(TestingObject));
 	}
 }

@@ -103,21 +103,13 @@ public static class ForestScenes
 		box.center = new Vector3(0f, -Ground, 0f);
 		box.size = new Vector3(800f, 2f * Ground, 800f);
 
-		GameObject slender = Obj("SlenderMan", null, typeof(CharacterController));
-		slender.GetComponent<CharacterController>().center = Vector3.up;
-		GameObject model = Obj("Slender", slender, typeof(Animation), typeof(SkinnedMeshRenderer));
-		model.renderer.material = new Material(Shader.Find("Diffuse"));
-		model.transform.localPosition = Vector3.up;
-		model.transform.localScale = new Vector3(0.5f, 2f, 0.5f);
-		Shown("Distortion", slender);
-		Obj("TentacleController", slender);
-		slender.transform.position = new Vector3(460f, Ground, 252f);
-		SlenderMan ai = (SlenderMan)slender.AddComponent(slenderType);
+		SlenderMan ai = Slender(slenderType, 460f, Ground, 252f);
+		Transform model = ai.transform.Find("Slender");
+		model.localPosition = Vector3.up;
+		model.localScale = new Vector3(0.5f, 2f, 0.5f);
 		ai.gameplayTerrain = ground.GetComponent<Terrain>();
 		ai.hiddenMask = 1 << GroundLayer;
 		ai.transmat = new Material(Shader.Find("Transparent/Diffuse"));
-
-		Shown("Testing Object", null, typeof(NavMeshAgent), typeof(GenericNavmeshAgentController), typeof(TestingObject));
 		return ai;
 	}
 }

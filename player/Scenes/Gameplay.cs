@@ -6,7 +6,7 @@ using static Layout;
 
 public static class Gameplay
 {
-	public const int PlayerLayer = 8;	// outside the interaction mask
+	const int PlayerLayer = 8;	// outside the interaction mask
 
 	public static void Build(Type audio, Type lose = null)
 	{
@@ -28,10 +28,7 @@ public static class Gameplay
 		Obj("GUICam", null, typeof(Camera), typeof(CameraAspect));
 		Obj("GUICrossCam", null, typeof(Camera));
 		Obj("GUIPauseCam", null, typeof(Camera));
-		GameObject text = Obj("GUITextCam", null, typeof(Camera), typeof(CameraAspect), typeof(GammaCorrectionEffect), typeof(GUIManager));
-		foreach (string line in new[] { "lower_center_2", "lower_center", "lower_left", "lower_right", "middle_center", "middle_left",
-			"middle_right", "upper_center", "upper_left", "upper_right" })
-			Text(line, text);
+		GameObject text = TextCam(typeof(Camera), typeof(CameraAspect), typeof(GammaCorrectionEffect), typeof(GUIManager));
 		foreach (Camera hud in new[] { text.camera, GameObject.Find("GUICam").camera, GameObject.Find("GUICrossCam").camera, GameObject.Find("GUIPauseCam").camera })
 			hud.cullingMask = 1 << 5;	// the HUD cameras draw the UI layer, not the world (Renderer.isVisible)
 

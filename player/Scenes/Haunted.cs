@@ -16,22 +16,12 @@ public static class HauntedScenes
 		Engine.RegisterScene(11, House);
 	}
 
-	static GameObject At(GameObject go, float x, float y, float z, float yaw = 0f)
-	{
-		go.transform.position = new Vector3(x, y, z);
-		go.transform.eulerAngles = new Vector3(0f, yaw, 0f);
-		return go;
-	}
-
 	static void Menu()
 	{
 		GameObject intro = Obj("Intro", null, typeof(Camera), typeof(AudioSource), typeof(menu_manager), typeof(IntroScript));
 		intro.GetComponent<menu_manager>().flashlight = intro.audio;
 		Obj("GUICam", null, typeof(Camera), typeof(Glitch));
-		GameObject text = Obj("GUITextCam", null, typeof(Camera), typeof(GUIManager));
-		foreach (string line in new[] { "lower_center_2", "lower_center", "lower_left", "lower_right", "middle_center", "middle_left",
-			"middle_right", "upper_center", "upper_left", "upper_right" })
-			Text(line, text);
+		TextCam(typeof(Camera), typeof(GUIManager));
 		Obj("Music", null, typeof(AudioSource), typeof(CreepyMenu), typeof(CreepypastaAudio)).GetComponent<CreepypastaAudio>().inGame = false;
 
 		GameObject main = Obj("Main Menu", null);
@@ -41,16 +31,6 @@ public static class HauntedScenes
 		crp_stagemenu_base poster = Item<crp_stagemenu_base>("Poster", stage);
 		poster.missingboyposter = new Texture2D(2, 2);
 		Pad(stage, new menu_base[] { poster });
-	}
-
-	// A trigger on the Ignore Raycast layer (out of Slender's line of sight) with its script.
-	static T Trigger<T>(string name, GameObject parent, float x, float z, Vector3 size) where T : Component
-	{
-		GameObject go = At(Obj(name, parent, typeof(BoxCollider), typeof(T)), x, 1f, z);
-		go.layer = 2;
-		go.collider.isTrigger = true;
-		((BoxCollider)go.collider).size = size;
-		return go.GetComponent<T>();
 	}
 
 	static interaction_player_clickdoor Door(string name, float z)
@@ -63,18 +43,12 @@ public static class HauntedScenes
 	static void House()
 	{
 		Gameplay.Build(typeof(CreepypastaAudio), typeof(CreepyLose));
-		GameObject slender = At(Obj("SlenderMan", null, typeof(CharacterController)), -10f, 0f, -20f);
-		slender.GetComponent<CharacterController>().center = Vector3.up;
-		Obj("Slender", slender, typeof(Animation), typeof(SkinnedMeshRenderer)).renderer.material = new Material(Shader.Find("Diffuse"));
-		Shown("Distortion", slender);
-		Obj("TentacleController", slender);
-		slender.AddComponent<CreepySlender>();
-		Obj("Testing Object", null, typeof(TestingObject));
+		Slender(typeof(CreepySlender), -10f, 0f, -20f);
 		Obj("CreepyPasta", null, typeof(CreepyPasta)).GetComponent<CreepyPasta>().alternateskybox = new Material(Shader.Find("RenderFX/Skybox"));
 
-		Trigger<CreepyLockInHouse>("LockInHouse", null, 0f, 0f, new Vector3(3f, 3f, 1.5f)).doors = new[] { Door("Front Door", -1f) };
+		Trigger<CreepyLockInHouse>("LockInHouse", null, Vector3.up, new Vector3(3f, 3f, 1.5f)).doors = new[] { Door("Front Door", -1f) };
 		GameObject doorways = Obj("Teleports", null);
-		At(Obj("Spawn", Trigger<CreepyTeleport>("Doorway", doorways, 0f, 2.5f, new Vector3(4f, 3f, 1f)).gameObject), 0f, 1f, 0f, -90f);
+		At(Obj("Spawn", Trigger<CreepyTeleport>("Doorway", doorways, new Vector3(0f, 1f, 2.5f), new Vector3(4f, 3f, 1f)).gameObject), 0f, 1f, 0f, -90f);
 		GameObject room = At(Obj("Room", Obj("TeleportRooms", null), typeof(CreepyLockInRoom)), 0f, 1f, -30f);
 		At(Obj("Slender Spawn", room), 1.5f, 0f, -25f);
 		room.GetComponent<CreepyLockInRoom>().doors = new[] { Door("Room Door", -27f) };
@@ -83,6 +57,6 @@ public static class HauntedScenes
 		At(Obj("DeathZone", null), 20f, 1f, 0f);
 		At(Obj("DeathCam", null), 0f, 10f, -10f).transform.eulerAngles = new Vector3(60f, 0f, 0f);
 		At(Obj("Teleport", null), 0f, 1f, 0f, 180f);
-		Trigger<CreepyDontLeaveMe>("House", null, 5f, -12f, new Vector3(40f, 6f, 50f));
+		Trigger<CreepyDontLeaveMe>("House", null, new Vector3(5f, 1f, -12f), new Vector3(40f, 6f, 50f));
 	}
 }

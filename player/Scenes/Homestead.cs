@@ -14,13 +14,6 @@ public static class HomesteadScene
 		Engine.RegisterClipLength("Running", 0.8f, true);
 	}
 
-	static GameObject At(string name, float x, float y, float z, GameObject parent = null, params System.Type[] types)
-	{
-		GameObject go = Obj(name, parent, types);
-		go.transform.position = new Vector3(x, y, z);
-		return go;
-	}
-
 	static T Clickable<T>(string name, float x) where T : Component
 	{
 		T item = Item<T>(name, null);
@@ -28,19 +21,15 @@ public static class HomesteadScene
 		return item;
 	}
 
-	// A trigger volume on layer 2 with its script, 2 m deep across the way to the left.
+	// A trigger volume 2 m deep across the way to the left.
 	static T Trigger<T>(string name, float x) where T : Component
 	{
-		GameObject go = At(name, x, 1f, 10f, null, typeof(BoxCollider), typeof(T));
-		go.layer = 2;
-		go.collider.isTrigger = true;
-		((BoxCollider)go.collider).size = new Vector3(2f, 4f, 6f);
-		return go.GetComponent<T>();
+		return Layout.Trigger<T>(name, null, new Vector3(x, 1f, 10f), new Vector3(2f, 4f, 6f));
 	}
 
 	static camera_effects_tween Tween(string name, float x, float z, float activation, bool enabled)
 	{
-		camera_effects_tween tween = At(name, x, 1f, z, null, typeof(camera_effects_tween)).GetComponent<camera_effects_tween>();
+		camera_effects_tween tween = At(Obj(name, null, typeof(camera_effects_tween)), x, 1f, z).GetComponent<camera_effects_tween>();
 		tween.activationDistance = activation;
 		tween.fullyActivatedDistance = activation / 4f;
 		tween.blendedFog = true;
@@ -68,11 +57,8 @@ public static class HomesteadScene
 		fieldAI.ScaryImages = new Texture[] { new Texture2D(2, 2) };
 		fieldAI.restTime = new Vector2(3f, 6f);
 		fieldAI.dashTime = new Vector2(2f, 3f);
-		fieldAI.retreatPoint = At("Field Retreat", 0f, 0f, 60f).transform;
-		FieldRegion region = At("FieldRegion", 0f, 1f, 30f, null, typeof(BoxCollider), typeof(FieldRegion)).GetComponent<FieldRegion>();
-		region.gameObject.layer = 2;
-		region.collider.isTrigger = true;
-		((BoxCollider)region.collider).size = new Vector3(20f, 4f, 16f);
+		fieldAI.retreatPoint = At(Obj("Field Retreat", null), 0f, 0f, 60f).transform;
+		FieldRegion region = Layout.Trigger<FieldRegion>("FieldRegion", null, new Vector3(0f, 1f, 30f), new Vector3(20f, 4f, 16f));
 		region.charlie = fieldAI;
 		region.cellarGenerators = new interaction_player_homesteadgeneratorcellar[0];
 		region.runbysToDisable = new GameObject[0];
@@ -93,24 +79,24 @@ public static class HomesteadScene
 		interaction_player_homesteadgenerator generator = Clickable<interaction_player_homesteadgenerator>("SiloGenerator", -3f);
 		generator.lights = new Light[0];
 		generator.lightsToSpawnIn = new GameObject[0];
-		generator.doorsToOpen = new GameObject[] { At("SiloDoor", -3f, 1f, 16f, null, typeof(BoxCollider)) };
-		generator.siloMonster = At("SiloMonster", -3f, 1f, 20f, null, typeof(AudioSource)).audio;
+		generator.doorsToOpen = new GameObject[] { At(Obj("SiloDoor", null, typeof(BoxCollider)), -3f, 1f, 16f) };
+		generator.siloMonster = At(Obj("SiloMonster", null, typeof(AudioSource)), -3f, 1f, 20f).audio;
 		Clickable<interaction_player_canister>("Gas Canister", 0f);
 		Clickable<interaction_player_gatekey>("GateKey", 3f);
 		interaction_player_padlock padlock = Clickable<interaction_player_padlock>("Padlock", 6f);
-		padlock.rightGateToOpen = At("Gate Right", 7f, 1f, 14f);
-		padlock.leftGateToOpen = At("Gate Left", 5f, 1f, 14f);
+		padlock.rightGateToOpen = At(Obj("Gate Right", null), 7f, 1f, 14f);
+		padlock.leftGateToOpen = At(Obj("Gate Left", null), 5f, 1f, 14f);
 
 		GameObject house = Charlie("HouseCharlie", -9f, 20f, typeof(BoxCollider), typeof(Animator), typeof(NavMeshAgent), typeof(GenericPathingController), typeof(CharlieChase));
 		house.GetComponent<CharlieChase>().ScaryImages = new Texture[] { new Texture2D(2, 2), new Texture2D(2, 2) };
 		GameObject chase = Trigger<StartCharlieHouseChase>("HouseChaseTrigger", -22f).gameObject;
 		StartCharlieHouseChase start = chase.GetComponent<StartCharlieHouseChase>();
 		start.actor = house;
-		start.spawn = At("Charlie House Spawn", -22f, 0f, 25f);
-		start.destination = At("Charlie House Destination", -22f, 0f, 10f).transform;
+		start.spawn = At(Obj("Charlie House Spawn", null), -22f, 0f, 25f);
+		start.destination = At(Obj("Charlie House Destination", null), -22f, 0f, 10f).transform;
 		chase.SetActive(false);
 		HomeSteadSlamDoor2 slam = Trigger<HomeSteadSlamDoor2>("CloseChurchDoorExit", -9f);
-		slam.door = At("ChurchDoor", -9f, 1f, 14f);
+		slam.door = At(Obj("ChurchDoor", null), -9f, 1f, 14f);
 		slam.charlieSetInactive = house;
 		slam.houseChaseTriggerToSetActive = chase;
 		EnterHomesteadHouse enter = Trigger<EnterHomesteadHouse>("Enter House", -14f);
@@ -120,13 +106,13 @@ public static class HomesteadScene
 
 		EndingSequence end = Trigger<EndingSequence>("EndingTrigger", -30f);
 		end.charlie = house;
-		end.cameraDropLocation = At("Camera Drop", -31f, 0.2f, 10f).transform;
-		end.cameraPickupLocation = At("Camera Pickup", -31f, 1.8f, 10f).transform;
-		end.playerRunTarget = At("Player Run Target", -60f, 1f, 10f).transform;
-		end.CR = At("CR", -35f, 1f, 12f);
+		end.cameraDropLocation = At(Obj("Camera Drop", null), -31f, 0.2f, 10f).transform;
+		end.cameraPickupLocation = At(Obj("Camera Pickup", null), -31f, 1.8f, 10f).transform;
+		end.playerRunTarget = At(Obj("Player Run Target", null), -60f, 1f, 10f).transform;
+		end.CR = At(Obj("CR", null), -35f, 1f, 12f);
 		end.CR.SetActive(false);
-		At("Player Start Running", -35f, 0f, 10f);
-		At("Teleport", 0f, 1f, 18f);
-		At("Teleport3", -20f, 1f, 10f);
+		At(Obj("Player Start Running", null), -35f, 0f, 10f);
+		At(Obj("Teleport", null), 0f, 1f, 18f);
+		At(Obj("Teleport3", null), -20f, 1f, 10f);
 	}
 }

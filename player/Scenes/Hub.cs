@@ -13,13 +13,6 @@ public static class HubScene
 		Engine.RegisterScene(15, Hub);
 	}
 
-	static GameObject At(GameObject go, float x, float z, float yaw = 0f, float y = 1.8f)
-	{
-		go.transform.position = new Vector3(x, y, z);
-		go.transform.eulerAngles = new Vector3(0f, yaw, 0f);
-		return go;
-	}
-
 	static void Hub()
 	{
 		Gameplay.Build(typeof(FlashbackAudio));
@@ -27,21 +20,18 @@ public static class HubScene
 		ground.center = new Vector3(0f, -0.1f, 0f);
 		ground.size = new Vector3(100f, 0.2f, 100f);
 		Obj("TVCam", null, typeof(Camera));
-		At(Item<interaction_player_tv>("TV", null).gameObject, 3f, 0f);
-		At(Item<interaction_player_vhstape>("VHS Tape", Obj("KateItems", null)).gameObject, 0f, 3f);
+		At(Item<interaction_player_tv>("TV", null).gameObject, 3f, 1.8f, 0f);
+		At(Item<interaction_player_vhstape>("VHS Tape", Obj("KateItems", null)).gameObject, 0f, 1.8f, 3f);
 		interaction_player_homesteadreadable note = Item<interaction_player_homesteadreadable>("cb_39", null);
 		note.readingMaterial = new Texture2D(2, 2);
-		At(note.gameObject, -3f, 0f);
-		At(Item<interaction_player_bear>("teddybroken", null).gameObject, 0f, -3f);
+		At(note.gameObject, -3f, 1.8f, 0f);
+		At(Item<interaction_player_bear>("teddybroken", null).gameObject, 0f, 1.8f, -3f);
 
-		At(Shown("MetalWall_Door_Close", null), 0f, -8f, 90f);
-		At(Shown("MetalWall_Door_Closed", null), 0f, -6f);
-		At(Obj("KateHomesteadLevelCompletePoint", null), 0f, 1.5f, 180f, 1f);
-		At(Obj("CharlieLevelCompletePoint", null), 5f, 5f, 90f, 1f);
+		At(Shown("MetalWall_Door_Close", null), 0f, 1.8f, -8f, 90f);
+		At(Shown("MetalWall_Door_Closed", null), 0f, 1.8f, -6f);
+		At(Obj("KateHomesteadLevelCompletePoint", null), 0f, 1f, 1.5f, 180f);
+		At(Obj("CharlieLevelCompletePoint", null), 5f, 1f, 5f, 90f);
 		Obj("TweenLightElevator", null, typeof(camera_effects_tween));
-		BoxCollider music = At(Obj("ExploreMusic", null, typeof(PlayExploreMusic)), 0f, 8f).AddComponent<BoxCollider>();
-		music.gameObject.layer = 2;
-		music.isTrigger = true;
-		music.size = new Vector3(20f, 4f, 1f);
+		Trigger<PlayExploreMusic>("ExploreMusic", null, new Vector3(0f, 1.8f, 8f), new Vector3(20f, 4f, 1f));
 	}
 }

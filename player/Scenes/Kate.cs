@@ -14,12 +14,6 @@ public static class KateScene
 		Engine.RegisterAnimationEvent("idle", 1f, "GrabCam");
 	}
 
-	static GameObject At(GameObject go, float x, float y, float z)
-	{
-		go.transform.position = new Vector3(x, y, z);
-		return go;
-	}
-
 	static void Ground(string name, float z, float depth)
 	{
 		At(Obj(name, null), 0f, -0.1f, z).AddComponent<BoxCollider>().size = new Vector3(40f, 0.2f, depth);
@@ -86,20 +80,10 @@ public static class KateScene
 		mess.chimes = new GameObject[] { At(Obj("Wind Chimes", null), 0f, 2f, -5f) };
 
 		// Kate's room, ahead: the trigger at its door lets Slender in at the node outside.
-		BoxCollider room = At(Obj("Kate's Room", null, typeof(FlashbackTransitionScript)), 0f, 1f, 5.5f).AddComponent<BoxCollider>();
-		room.gameObject.layer = 2;
-		room.isTrigger = true;
-		room.size = new Vector3(2f, 4f, 1f);
-		FlashbackTransitionScript transition = room.GetComponent<FlashbackTransitionScript>();
+		FlashbackTransitionScript transition = Trigger<FlashbackTransitionScript>("Kate's Room", null, new Vector3(0f, 1f, 5.5f), new Vector3(2f, 4f, 1f));
 		transition.window = special.gameObject;
 		transition.node = At(Obj("Node", null), 0f, 0f, 12f);
 
-		GameObject slender = At(Obj("SlenderMan", null, typeof(CharacterController)), 0f, 0f, 30f);
-		slender.GetComponent<CharacterController>().center = Vector3.up;
-		Obj("Slender", slender, typeof(Animation), typeof(SkinnedMeshRenderer)).renderer.material = new Material(Shader.Find("Diffuse"));
-		Shown("Distortion", slender);
-		Obj("TentacleController", slender);
-		slender.AddComponent<SlenderMan>();
-		Shown("Testing Object", null, typeof(NavMeshAgent), typeof(GenericNavmeshAgentController), typeof(TestingObject));
+		Slender(typeof(SlenderMan), 0f, 0f, 30f);
 	}
 }

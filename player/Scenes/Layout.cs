@@ -19,7 +19,6 @@ public static class Layout
 		MountainsScene.Register();
 		ForestScenes.Register();
 		HauntedScenes.Register();
-		// The gameplay levels (4-8, 10-15) register here as their issues add them.
 	}
 
 	public static GameObject Obj(string name, GameObject parent, params Type[] types)
@@ -30,10 +29,16 @@ public static class Layout
 		return go;
 	}
 
-	public static T Add<T>(string name, GameObject parent, params Type[] more) where T : Component
+	public static GameObject At(GameObject go, float x, float y, float z, float yaw = 0f)
 	{
-		GameObject go = Obj(name, parent, more);
-		return go.AddComponent<T>();
+		go.transform.position = new Vector3(x, y, z);
+		go.transform.eulerAngles = new Vector3(0f, yaw, 0f);
+		return go;
+	}
+
+	public static T Add<T>(string name, GameObject parent) where T : Component
+	{
+		return Obj(name, parent).AddComponent<T>();
 	}
 
 	// Anything drawn: a MeshRenderer with a material.
@@ -57,6 +62,49 @@ public static class Layout
 		TextMesh mesh = Shown(name, parent, typeof(TextMesh)).GetComponent<TextMesh>();
 		mesh.text = text;
 		return mesh;
+	}
+
+	// A trigger volume with its script, on the Ignore Raycast layer (out of the interaction ray and Slender's line of sight).
+	public static T Trigger<T>(string name, GameObject parent, Vector3 position, Vector3 size) where T : Component
+	{
+		GameObject go = Obj(name, parent, typeof(BoxCollider), typeof(T));
+		go.transform.position = position;
+		go.layer = 2;
+		go.collider.isTrigger = true;
+		((BoxCollider)go.collider).size = size;
+		return go.GetComponent<T>();
+	}
+
+	// "GUITextCam" with the ten TextMesh lines that GUIManager writes.
+	public static GameObject TextCam(params Type[] types)
+	{
+		GameObject cam = Obj("GUITextCam", null, types);
+		foreach (string line in new[] { "lower_center_2", "lower_center", "lower_left", "lower_right", "middle_center", "middle_left",
+			"middle_right", "upper_center", "upper_left", "upper_right" })
+			Text(line, cam);
+		return cam;
+	}
+
+	// Slender (his AI of that type) with the children his scripts find, placed after them so that they come along, and the
+	// probe his AI tests its moves with.
+	public static SlenderMan Slender(Type ai, float x, float y, float z)
+	{
+		GameObject slender = Obj("SlenderMan", null, typeof(CharacterController));
+		slender.GetComponent<CharacterController>().center = Vector3.up;
+		Obj("Slender", slender, typeof(Animation), typeof(SkinnedMeshRenderer)).renderer.material = new Material(Shader.Find("Diffuse"));
+		Shown("Distortion", slender);
+		Obj("TentacleController", slender);
+		At(slender, x, y, z);
+		Shown("Testing Object", null, typeof(NavMeshAgent), typeof(GenericNavmeshAgentController), typeof(TestingObject));
+		return (SlenderMan)slender.AddComponent(ai);
+	}
+
+	// A chaser's model, whose clips send the AIAnimationEvents, and the head the player's camera is held to.
+	public static AIAnimationEvents ChaserMesh(GameObject chaser)
+	{
+		GameObject mesh = Shown("ChaserMesh", chaser, typeof(Animation), typeof(AIAnimationEvents));
+		Obj("Chaser_Rig:Head_Joint", Obj("Chaser_Rig:Neck_Joint", mesh)).transform.localPosition = new Vector3(0f, 1.7f, 0f);
+		return mesh.GetComponent<AIAnimationEvents>();
 	}
 
 	// An option row of a menu page: its value, its selector and two arrows (left, right) that share them.

@@ -5,7 +5,6 @@
 // chokes and the fire wall stand off the way. Slender waits far off, in the area his inspector bounds allow.
 using UnityEngine;
 using static Layout;
-using static FacilityScene;
 
 public static class MountainsScene
 {
@@ -125,7 +124,6 @@ public static class MountainsScene
 		final.distcheck = kate.transform;
 		At(Obj("CameraEndHere", null), 0f, 3f, 44f);
 
-		Slender();
-		At(GameObject.Find("SlenderMan"), 300f, 1f, 300f);
+		Slender(typeof(SlenderMan), 300f, 1f, 300f);
 	}
 }

@@ -118,13 +118,7 @@ public class LoadingScreen : MonoBehaviour
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), screen);
 
 		if(tip != string.Empty)
-		{
-			Rect tipRect = new Rect(Screen.width / 12, Screen.height - Screen.height / 4, Screen.width - Screen.width / 6, Screen.height / 6);
-			if(guistyle != null)
-				GUI.Label(tipRect, tip, guistyle);
-			else
-				GUI.Label(tipRect, tip);
-		}
+			GUI.Label(new Rect(Screen.width / 12, Screen.height - Screen.height / 4, Screen.width - Screen.width / 6, Screen.height / 6), tip, guistyle);
 
 		GUI.color = Color.white;
 	}

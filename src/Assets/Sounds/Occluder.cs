@@ -15,7 +15,6 @@ public class Occluder : MonoBehaviour
 	public void Initialize()
 	{
 		listener = FindObjectOfType(typeof(AudioListener)) as AudioListener;
-		occlusion = 1f;
 	}
 
 	private void Update()

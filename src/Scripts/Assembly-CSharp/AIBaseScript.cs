@@ -36,9 +36,6 @@ public class AIBaseScript : BaseScript
 
 	protected void Start()
 	{
-		if(charcontroller == null)
-			charcontroller = GetComponent<CharacterController>();
-
 		GameObject probe = GameObject.Find("Testing Object");
 		if(probe != null)
 			tos = probe.GetComponent<TestingObject>();

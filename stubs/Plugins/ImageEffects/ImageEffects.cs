@@ -13,7 +13,7 @@ public class Tonemapping : MonoBehaviour
 
 public class Vignetting : MonoBehaviour
 {
-	public float intensity = 1f;
+	public float intensity;
 }
 
 public class CameraMotionBlur : MonoBehaviour
@@ -28,9 +28,9 @@ public class GlowEffect : MonoBehaviour
 
 public class GlobalFog : MonoBehaviour
 {
-	public Color globalFogColor = Color.grey;
-	public float startDistance = 0f;
-	public float globalDensity = 1f;
+	public Color globalFogColor;
+	public float startDistance;
+	public float globalDensity;
 }
 
 public class FastBloom : MonoBehaviour
@@ -46,11 +46,11 @@ public class Fisheye : MonoBehaviour
 {
 }
 
-public enum AAMode { FXAA, DLAA }
+public enum AAMode { DLAA }
 
 public class AntialiasingAsPostEffect : MonoBehaviour
 {
-	public AAMode mode = AAMode.FXAA;
+	public AAMode mode;
 }
 
 public class PlanarReflection : MonoBehaviour

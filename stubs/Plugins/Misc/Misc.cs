@@ -8,7 +8,7 @@ public class AnimatedTextureUV : MonoBehaviour
 
 public class SkyboxMesh : MonoBehaviour
 {
-	public Color tint = Color.white;
+	public Color tint;
 
 	public void SetTint(Color color)
 	{

@@ -3,5 +3,5 @@ using UnityEngine;
 
 public class OVRCameraController : MonoBehaviour
 {
-	public bool Tracking = true;
+	public bool Tracking;
 }

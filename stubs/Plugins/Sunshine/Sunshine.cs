@@ -9,7 +9,7 @@ public enum SunshineShaderSets { MobileShaders }
 
 public class Sunshine : MonoBehaviour
 {
-	public bool ScatterEnabled = true;
+	public bool ScatterEnabled;
 	public Color ScatterColor = Color.white;
 	public float ScatterIntensity = 1f;
 	public SunshineShadowFilters ShadowFilter;
@@ -23,10 +23,7 @@ public class Sunshine : MonoBehaviour
 
 public class SunshineCamera : MonoBehaviour
 {
-	public int refreshRequests;
-
 	public void RequestRefresh()
 	{
-		refreshRequests++;
 	}
 }

@@ -5,17 +5,12 @@ using UnityEngine;
 
 public class vp_FPSCamera : MonoBehaviour
 {
+	const float TurnSpeed = 40f, PitchMin = -80f, PitchMax = 80f;
+	static readonly FieldInfo inverted = Type.GetType("GameManager, Assembly-CSharp").GetField("MouseInverted");
+
 	public Vector2 MouseSensitivity = new Vector2(3f, 3f);
-	public float TurnSpeed = 40f;
-	public float PitchMin = -80f;
-	public float PitchMax = 80f;
 
-	Vector2 quakeMagnitude;
-	float quakeTime;
-
-	static FieldInfo invertedField;
-	static bool invertedLooked;
-
+	// The camera's parent, or itself while a cutscene has taken it off the player.
 	Transform Body
 	{
 		get { return transform.parent != null ? transform.parent : transform; }
@@ -42,38 +37,23 @@ public class vp_FPSCamera : MonoBehaviour
 		transform.localRotation = Quaternion.Euler(pitch, 0f, 0f);
 	}
 
+	// The shake would only be seen: nothing is drawn.
 	public void DoEarthQuake(float x, float y, float duration, float fadeIn, float fadeOut)
 	{
-		quakeMagnitude = new Vector2(x, y);
-		quakeTime = duration;
 	}
 
 	public void StopEarthQuake()
 	{
-		quakeTime = 0f;
-	}
-
-	static bool Inverted()
-	{
-		if (!invertedLooked)
-		{
-			invertedLooked = true;
-			Type manager = Type.GetType("GameManager, Assembly-CSharp");
-			invertedField = manager != null ? manager.GetField("MouseInverted") : null;
-		}
-		return invertedField != null && (bool)invertedField.GetValue(null);
 	}
 
 	void Update()
 	{
-		if (quakeTime > 0f)
-			quakeTime -= Time.deltaTime;
 		Vector2 stick = vp_FPSPlayer.Stick(false);
 		if (stick == Vector2.zero)
 			return;
 		float step = TurnSpeed * Time.deltaTime;
 		Vector2 angle = Angle;
 		float pitchStep = stick.y * MouseSensitivity.y * step;
-		SetAngle(angle.x + stick.x * MouseSensitivity.x * step, angle.y + (Inverted() ? pitchStep : -pitchStep));
+		SetAngle(angle.x + stick.x * MouseSensitivity.x * step, angle.y + ((bool)inverted.GetValue(null) ? pitchStep : -pitchStep));
 	}
 }

@@ -3,11 +3,7 @@ using UnityEngine;
 
 public class vp_FPSController : MonoBehaviour
 {
-	public float WalkSpeed = 3.5f;
-	public float RunSpeed = 7f;
-	public float CrouchSpeed = 1.5f;
-	public float LimpSpeed = 1.5f;
-	public float Gravity = 9.81f;
+	const float WalkSpeed = 3.5f, RunSpeed = 7f, CrouchSpeed = 1.5f, LimpSpeed = 1.5f, Gravity = 9.81f;
 
 	internal Vector2 moveInput;
 	internal bool running, crouching, limping;

@@ -6,7 +6,6 @@ public class vp_FPSPlayer : MonoBehaviour
 	const float DeadZone = 0.3f;
 
 	bool autoRun, limping, crouchCancelled;
-	int weapon;
 	vp_FPSController mover;
 
 	vp_FPSController Mover
@@ -48,7 +47,6 @@ public class vp_FPSPlayer : MonoBehaviour
 
 	public void SetNextWeapon()
 	{
-		weapon = (weapon + 1) % 2;
 	}
 
 	internal static Vector2 Stick(bool left)

@@ -11,7 +11,7 @@ public class iTween : MonoBehaviour
 		easeInBounce, easeOutBounce, easeInOutBounce, easeInOutElastic, easeOutExpo
 	}
 
-	public enum LoopType { none, loop, pingPong }
+	public enum LoopType { none, pingPong }
 
 	enum Kind { Move, Rotate, Scale, Fade, Value }
 
@@ -26,7 +26,6 @@ public class iTween : MonoBehaviour
 	Vector3 from, to, transformed;
 	Vector3[] path;
 	float[] pathLengths;
-	bool fromSet;
 
 	public static Hashtable Hash(params object[] args)
 	{
@@ -52,7 +51,6 @@ public class iTween : MonoBehaviour
 		Vector3 start = tween.to;
 		tween.to = tween.from;
 		tween.from = start;
-		tween.fromSet = true;
 		tween.Apply(0f);
 	}
 
@@ -98,8 +96,8 @@ public class iTween : MonoBehaviour
 		tween.tweenName = args["name"] as string;
 		if (args.Contains("time")) tween.time = Number(args["time"]);
 		if (args.Contains("delay")) tween.delay = Number(args["delay"]);
-		if (args.Contains("easetype")) tween.easeType = Parse<EaseType>(args["easetype"]);
-		if (args.Contains("looptype")) tween.loopType = Parse<LoopType>(args["looptype"]);
+		if (args.Contains("easetype")) tween.easeType = (EaseType)args["easetype"];
+		if (args.Contains("looptype")) tween.loopType = (LoopType)args["looptype"];
 		tween.isLocal = args.Contains("islocal") && Convert.ToBoolean(args["islocal"]);
 		tween.ignoreTimeScale = args.Contains("ignoretimescale") && Convert.ToBoolean(args["ignoretimescale"]);
 		tween.lastRealTime = Time.realtimeSinceStartup;
@@ -109,12 +107,6 @@ public class iTween : MonoBehaviour
 	static float Number(object o)
 	{
 		return Convert.ToSingle(o);
-	}
-
-	static T Parse<T>(object o) where T : struct
-	{
-		string s = o as string;
-		return s != null ? (T)Enum.Parse(typeof(T), s, true) : (T)o;
 	}
 
 	void Stop()
@@ -144,84 +136,65 @@ public class iTween : MonoBehaviour
 		float p = time > 0f ? Mathf.Clamp01(elapsed / time) : 1f;
 		Apply(Ease(easeType, reverse ? 1f - p : p));
 		if (args.Contains("onupdate"))
-		{
-			object value = kind == Kind.Value ? (object)transformed.x : args["onupdateparams"];
-			Send(args["onupdatetarget"] as GameObject, (string)args["onupdate"], value);
-		}
+			SendMessage((string)args["onupdate"], transformed.x, SendMessageOptions.DontRequireReceiver);
 		if (p < 1f)
 			return;
-		if (loopType == LoopType.none)
+		if (loopType == LoopType.pingPong)
 		{
-			Stop();
-			if (args.Contains("oncomplete"))
-				Send(args["oncompletetarget"] as GameObject, (string)args["oncomplete"], args["oncompleteparams"]);
+			elapsed = 0f;
+			reverse = !reverse;
 			return;
 		}
-		elapsed = 0f;
-		if (loopType == LoopType.pingPong)
-			reverse = !reverse;
-	}
-
-	void Send(GameObject receiver, string message, object value)
-	{
-		if (receiver == null)
-			receiver = gameObject;
-		if (value == null)
-			receiver.SendMessage(message, SendMessageOptions.DontRequireReceiver);
-		else
-			receiver.SendMessage(message, value, SendMessageOptions.DontRequireReceiver);
+		Stop();
+		if (args.Contains("oncomplete"))
+		{
+			GameObject receiver = args.Contains("oncompletetarget") ? (GameObject)args["oncompletetarget"] : gameObject;
+			receiver.SendMessage((string)args["oncomplete"], SendMessageOptions.DontRequireReceiver);
+		}
 	}
 
 	void Begin()
 	{
 		started = true;
-		if (fromSet)
-			return;
 		Transform t = transform;
 		switch (kind)
 		{
 		case Kind.Move:
 			from = isLocal ? t.localPosition : t.position;
-			to = Target("position", from, true);
+			to = Target("position", from);
 			if (args.Contains("path"))
 				BuildPath();
 			break;
 		case Kind.Rotate:
 			from = isLocal ? t.localEulerAngles : t.eulerAngles;
-			to = Target("rotation", from, false);
+			to = Target("rotation", from);
 			to = new Vector3(from.x + Mathf.DeltaAngle(from.x, to.x), from.y + Mathf.DeltaAngle(from.y, to.y), from.z + Mathf.DeltaAngle(from.z, to.z));
 			break;
 		case Kind.Scale:
 			from = t.localScale;
-			to = Target("scale", from, false);
+			to = Target("scale", from);
 			break;
 		case Kind.Fade:
 			Renderer r = GetComponentInChildren<Renderer>();
 			from = new Vector3(r != null ? r.material.color.a : 1f, 0f, 0f);
-			to = new Vector3(args.Contains("alpha") ? Number(args["alpha"]) : 0f, 0f, 0f);
+			to = new Vector3(Number(args["alpha"]), 0f, 0f);
 			break;
 		case Kind.Value:
 			from = new Vector3(Number(args["from"]), 0f, 0f);
 			to = new Vector3(Number(args["to"]), 0f, 0f);
 			break;
 		}
-		fromSet = true;
 	}
 
-	Vector3 Target(string key, Vector3 current, bool position)
+	// A Transform given is a position to go to.
+	Vector3 Target(string key, Vector3 current)
 	{
 		Vector3 v = current;
 		object o = args[key];
 		if (o is Vector3)
 			v = (Vector3)o;
 		else if (o is Transform)
-		{
-			Transform other = (Transform)o;
-			if (position)
-				v = isLocal ? other.localPosition : other.position;
-			else
-				v = isLocal ? other.localEulerAngles : other.eulerAngles;
-		}
+			v = isLocal ? ((Transform)o).localPosition : ((Transform)o).position;
 		if (args.Contains("x")) v.x = Number(args["x"]);
 		if (args.Contains("y")) v.y = Number(args["y"]);
 		if (args.Contains("z")) v.z = Number(args["z"]);
@@ -230,15 +203,7 @@ public class iTween : MonoBehaviour
 
 	void BuildPath()
 	{
-		object o = args["path"];
-		Transform[] nodes = o as Transform[];
-		Vector3[] points = o as Vector3[];
-		if (nodes != null)
-		{
-			points = new Vector3[nodes.Length];
-			for (int i = 0; i < nodes.Length; i++)
-				points[i] = isLocal ? nodes[i].localPosition : nodes[i].position;
-		}
+		Vector3[] points = (Vector3[])args["path"];
 		if (points == null || points.Length == 0)
 			return;
 		path = new Vector3[points.Length + 1];
@@ -294,20 +259,12 @@ public class iTween : MonoBehaviour
 
 	Vector3 PointOnPath(float e)
 	{
-		float total = pathLengths[pathLengths.Length - 1];
-		if (total <= 0f)
-			return path[path.Length - 1];
-		float d = e * total;
-		for (int i = 1; i < path.Length; i++)
-		{
-			if (d <= pathLengths[i] || i == path.Length - 1)
-			{
-				float seg = pathLengths[i] - pathLengths[i - 1];
-				float k = seg > 0f ? (d - pathLengths[i - 1]) / seg : 1f;
-				return path[i - 1] + (path[i] - path[i - 1]) * Mathf.Clamp01(k);
-			}
-		}
-		return path[path.Length - 1];
+		float d = e * pathLengths[pathLengths.Length - 1];
+		int i = 1;
+		while (i < path.Length - 1 && d > pathLengths[i])
+			i++;
+		float seg = pathLengths[i] - pathLengths[i - 1];
+		return seg > 0f ? Vector3.Lerp(path[i - 1], path[i], (d - pathLengths[i - 1]) / seg) : path[i];
 	}
 
 	static float Ease(EaseType type, float t)

@@ -23,17 +23,14 @@ namespace UnityEngine
 	{
 		const float Frame = 1f / 30f;
 		static float scale = 1f;
-		internal static double now, fixedNow, levelStart, real;
+		internal static double now, fixedNow, real;
 		internal static bool inFixed;
 
 		public static float time { get { return (float)now; } }
 		public static float deltaTime { get { return inFixed ? fixedDeltaTime : Frame * scale; } }
-		public static float smoothDeltaTime { get { return deltaTime; } }
-		public static float unscaledDeltaTime { get { return Frame; } }
-		public static float fixedDeltaTime { get; set; } = 0.02f;
+		public static float fixedDeltaTime { get; } = 0.02f;
 		public static float timeScale { get { return scale; } set { scale = value < 0f ? 0f : value; } }
 		public static float realtimeSinceStartup { get { return (float)real; } }
-		public static float timeSinceLevelLoad { get { return (float)(now - levelStart); } }
 		public static int frameCount { get; private set; }
 
 		internal static void BeginFrame()

@@ -25,43 +25,14 @@ namespace UnityEngine
 		{
 		}
 
-		protected internal virtual void EngineOnDestroy()
-		{
-		}
-
-		public bool CompareTag(string tag)
-		{
-			return go.tag == tag;
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return go.GetComponent(type);
-		}
-
 		public T GetComponent<T>()
 		{
 			return go.GetComponent<T>();
 		}
 
-		public Component GetComponent(string type)
-		{
-			return go.GetComponent(type);
-		}
-
-		public Component[] GetComponents(Type type)
-		{
-			return go.GetComponents(type);
-		}
-
 		public T[] GetComponents<T>()
 		{
 			return go.GetComponents<T>();
-		}
-
-		public Component GetComponentInChildren(Type type)
-		{
-			return go.GetComponentInChildren(type);
 		}
 
 		public T GetComponentInChildren<T>()
@@ -79,44 +50,9 @@ namespace UnityEngine
 			return go.GetComponentsInChildren<T>(includeInactive);
 		}
 
-		public Component GetComponentInParent(Type type)
-		{
-			return go.GetComponentInParent(type);
-		}
-
-		public T GetComponentInParent<T>()
-		{
-			return go.GetComponentInParent<T>();
-		}
-
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			go.SendMessage(methodName, value, options);
-		}
-
-		public void SendMessage(string methodName, SendMessageOptions options)
-		{
-			go.SendMessage(methodName, null, options);
-		}
-
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			go.SendMessageUpwards(methodName, value, options);
-		}
-
-		public void SendMessageUpwards(string methodName, SendMessageOptions options)
-		{
-			go.SendMessageUpwards(methodName, null, options);
-		}
-
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			go.BroadcastMessage(methodName, value, options);
-		}
-
-		public void BroadcastMessage(string methodName, SendMessageOptions options)
-		{
-			go.BroadcastMessage(methodName, null, options);
 		}
 	}
 
@@ -141,7 +77,5 @@ namespace UnityEngine
 				}
 			}
 		}
-
-		public bool isActiveAndEnabled { get { return on && go != null && go.activeInHierarchy; } }
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Debug (UnityEngine): each log is one line on standard output; drawing does nothing.
+// Stand-in for Unity's Debug (UnityEngine): each log is one line on standard output.
 using System;
 
 namespace UnityEngine
@@ -20,18 +20,6 @@ namespace UnityEngine
 		public static void LogError(object message)
 		{
 			Log("Error: " + message);
-		}
-
-		public static void DrawLine(Vector3 start, Vector3 end, Color color = default(Color), float duration = 0f)
-		{
-		}
-
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color = default(Color), float duration = 0f)
-		{
-		}
-
-		public static void Break()
-		{
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace UnityEngine
 	{
 		internal sealed class Messages
 		{
-			internal readonly MethodInfo Awake, Start, Update, FixedUpdate, LateUpdate, OnGUI, OnEnable, OnDisable, OnDestroy, OnLevelWasLoaded;
+			internal readonly MethodInfo Awake, Start, Update, FixedUpdate, LateUpdate, OnGUI, OnEnable, OnDisable;
 
 			internal Messages(Type t)
 			{
@@ -23,8 +23,6 @@ namespace UnityEngine
 				OnGUI = FindMethod(t, "OnGUI", 0);
 				OnEnable = FindMethod(t, "OnEnable", 0);
 				OnDisable = FindMethod(t, "OnDisable", 0);
-				OnDestroy = FindMethod(t, "OnDestroy", 0);
-				OnLevelWasLoaded = FindMethod(t, "OnLevelWasLoaded", 1);
 			}
 		}
 
@@ -41,7 +39,7 @@ namespace UnityEngine
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-		internal static readonly List<KeyValuePair<Object, double>> destroyQueue = new List<KeyValuePair<Object, double>>();
+		internal static readonly List<Object> destroyQueue = new List<Object>();
 		internal static readonly List<Invocation> invokes = new List<Invocation>();
 		internal static List<Component> pendingAwake = new List<Component>();
 		// Nothing wakes before Boot: objects made by the host first (prefabs) wait for the first load.
@@ -52,15 +50,8 @@ namespace UnityEngine
 		static readonly Dictionary<Type, Messages> messageCache = new Dictionary<Type, Messages>();
 		static readonly Dictionary<(Type, string, int), MethodInfo> methodCache = new Dictionary<(Type, string, int), MethodInfo>();
 		static int pendingLevel = -1, tick;
-		static bool booted;
 
 		public static bool Quitting { get; private set; }
-		public static int FrameCount { get { return Time.frameCount; } }
-
-		static partial void InputBeginFrame();
-		static partial void PhysicsStep();
-		static partial void GuiBeginFrame();
-		static partial void SceneUnloading();
 
 		public static void RegisterScene(int index, Action build)
 		{
@@ -86,11 +77,6 @@ namespace UnityEngine
 				MarkPrefab(child.go);
 		}
 
-		public static bool IsPrefab(GameObject go)
-		{
-			return go.prefab;
-		}
-
 		public static IEnumerable<GameObject> AllGameObjects()
 		{
 			return objects.FindAll(go => !go.destroyed);
@@ -103,7 +89,7 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
-			Guard(() => InputBeginFrame());
+			InputBeginFrame();
 			Time.BeginFrame();
 			RunStarts();
 			for (int n = 0; n <= 10 && Time.fixedNow + Time.fixedDeltaTime <= Time.now + 1e-6; n++)
@@ -111,7 +97,7 @@ namespace UnityEngine
 				Time.fixedNow = n < 10 ? Time.fixedNow + Time.fixedDeltaTime : Time.now;
 				Time.inFixed = true;
 				Broadcast(m => m.FixedUpdate);
-				Guard(() => PhysicsStep());
+				Guard(Physics.Step);
 				Resume(Fixed);
 				Time.inFixed = false;
 			}
@@ -124,16 +110,14 @@ namespace UnityEngine
 						if (!c.destroyed && !(c is MonoBehaviour) && (!(c is Behaviour) || ((Behaviour)c).on))
 							Guard(c.EngineUpdate);
 			Broadcast(m => m.LateUpdate);
-			Guard(() => GuiBeginFrame());
-			Event.current = new Event { type = EventType.Repaint };
+			GuiBeginFrame();
+			Event.current = new Event();
 			Broadcast(m => m.OnGUI);
 			Resume(EndOfFrame);
-			foreach (KeyValuePair<Object, double> d in destroyQueue.ToArray())
-				if (d.Value <= Time.now + 1e-6)
-				{
-					destroyQueue.Remove(d);
-					DestroyNow(d.Key);
-				}
+			Object[] dying = destroyQueue.ToArray();
+			destroyQueue.Clear();
+			foreach (Object o in dying)
+				DestroyNow(o);
 			if (pendingLevel >= 0)
 				LoadLevel(pendingLevel);
 			objects.RemoveAll(go => go.destroyed);
@@ -200,7 +184,7 @@ namespace UnityEngine
 		static void LoadLevel(int index)
 		{
 			pendingLevel = -1;
-			Guard(() => SceneUnloading());
+			RenderSettings.Reset();
 			foreach (GameObject go in objects.ToArray())
 				if (!go.destroyed && (object)go.tr.par == null && !go.keep)
 				{
@@ -209,7 +193,6 @@ namespace UnityEngine
 				}
 			objects.RemoveAll(go => go.destroyed);
 			Application.loadedLevel = index;
-			Time.levelStart = Time.now;
 			building = true;
 			Action build;
 			if (scenes.TryGetValue(index, out build))
@@ -220,10 +203,6 @@ namespace UnityEngine
 			foreach (Component c in wake)
 				if (!c.destroyed && !c.awoken && c.go.activeInHierarchy)
 					Awaken(c);
-			foreach (MonoBehaviour mb in scripts.ToArray())
-				if (booted && !mb.destroyed && mb.on && mb.go.activeInHierarchy)
-					Call(mb, mb.msgs.OnLevelWasLoaded, index, true);
-			booted = true;
 			Console.WriteLine("level " + index + " loaded");
 		}
 
@@ -364,14 +343,8 @@ namespace UnityEngine
 			if (c.destroyed)
 				return;
 			c.destroyed = true;
-			MonoBehaviour mb = c as MonoBehaviour;
-			if ((object)mb != null)
-			{
-				StopCoroutines(mb, co => true);
-				if (mb.awoken)
-					Call(mb, mb.msgs.OnDestroy, null, true);
-			}
-			Guard(c.EngineOnDestroy);
+			if (c is MonoBehaviour)
+				StopCoroutines((MonoBehaviour)c, co => true);
 		}
 
 		static void RunStarts()
@@ -512,7 +485,7 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
 				return null;
 			}
-			Coroutine co = new Coroutine { owner = mb, routine = routine, method = method };
+			Coroutine co = new Coroutine { owner = mb, method = method };
 			co.stack.Push(routine);
 			coroutines.Add(co);
 			Step(co);
@@ -596,15 +569,6 @@ namespace UnityEngine
 				if (due)
 					Step(co);
 			}
-		}
-
-		internal static Type TypeNamed(string name)
-		{
-			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
-				foreach (Type t in a.GetTypes())
-					if (t.Name == name && typeof(Component).IsAssignableFrom(t))
-						return t;
-			return null;
 		}
 	}
 }

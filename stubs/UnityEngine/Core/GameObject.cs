@@ -12,7 +12,6 @@ namespace UnityEngine
 		string tagName = "Untagged";
 
 		public int layer { get; set; }
-		public bool isStatic { get; set; }
 
 		public GameObject() : this("New Game Object")
 		{
@@ -33,12 +32,6 @@ namespace UnityEngine
 		public string tag { get { return tagName; } set { tagName = value; } }
 		public bool activeSelf { get { return self; } }
 		public bool activeInHierarchy { get { return self && !prefab && ((object)tr.par == null || tr.par.go.activeInHierarchy); } }
-
-		public bool active
-		{
-			get { return activeInHierarchy; }
-			set { SetActive(value); }
-		}
 
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
@@ -63,18 +56,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void SetActiveRecursively(bool value)
-		{
-			foreach (Transform child in tr.children.ToArray())
-				child.go.SetActiveRecursively(value);
-			SetActive(value);
-		}
-
-		public bool CompareTag(string tag)
-		{
-			return tagName == tag;
-		}
-
 		public Component AddComponent(Type type)
 		{
 			if (type == typeof(Transform))
@@ -93,11 +74,6 @@ namespace UnityEngine
 			return (T)AddComponent(typeof(T));
 		}
 
-		public Component AddComponent(string className)
-		{
-			return AddComponent(Engine.TypeNamed(className));
-		}
-
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in components)
@@ -109,19 +85,6 @@ namespace UnityEngine
 		public T GetComponent<T>()
 		{
 			return (T)(object)GetComponent(typeof(T));
-		}
-
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components)
-				if (c.GetType().Name == type)
-					return c;
-			return null;
-		}
-
-		public Component[] GetComponents(Type type)
-		{
-			return Typed(type, Collect(type, new List<Component>(), false, false));
 		}
 
 		public T[] GetComponents<T>()
@@ -157,22 +120,6 @@ namespace UnityEngine
 			return Cast<T>(Collect(typeof(T), new List<Component>(), true, includeInactive));
 		}
 
-		public Component GetComponentInParent(Type type)
-		{
-			for (Transform t = tr; (object)t != null; t = t.par)
-			{
-				Component c = t.go.activeInHierarchy ? t.go.GetComponent(type) : null;
-				if (c != null)
-					return c;
-			}
-			return null;
-		}
-
-		public T GetComponentInParent<T>()
-		{
-			return (T)(object)GetComponentInParent(typeof(T));
-		}
-
 		List<Component> Collect(Type type, List<Component> found, bool children, bool includeInactive)
 		{
 			if (children && !includeInactive && !activeInHierarchy)
@@ -204,51 +151,13 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
-			Check(Engine.SendMessage(this, methodName, value, true), methodName, options);
+			if (!Engine.SendMessage(this, methodName, value, true) && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 
 		public void SendMessage(string methodName, SendMessageOptions options)
 		{
 			SendMessage(methodName, null, options);
-		}
-
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			bool found = false;
-			for (Transform t = tr; (object)t != null; t = t.par)
-				found |= Engine.SendMessage(t.go, methodName, value, true);
-			Check(found, methodName, options);
-		}
-
-		public void SendMessageUpwards(string methodName, SendMessageOptions options)
-		{
-			SendMessageUpwards(methodName, null, options);
-		}
-
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			Check(Broadcast(methodName, value), methodName, options);
-		}
-
-		public void BroadcastMessage(string methodName, SendMessageOptions options)
-		{
-			BroadcastMessage(methodName, null, options);
-		}
-
-		bool Broadcast(string methodName, object value)
-		{
-			if (!activeInHierarchy)
-				return false;
-			bool found = Engine.SendMessage(this, methodName, value, true);
-			foreach (Transform child in tr.children.ToArray())
-				found |= child.go.Broadcast(methodName, value);
-			return found;
-		}
-
-		static void Check(bool found, string methodName, SendMessageOptions options)
-		{
-			if (!found && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 		}
 
 		// Active objects only; "a/b" matches an object b whose parent is a; a leading "/" anchors at a root.
@@ -272,19 +181,6 @@ namespace UnityEngine
 					return go;
 			}
 			return null;
-		}
-
-		public static GameObject FindWithTag(string tag)
-		{
-			foreach (GameObject go in Engine.objects)
-				if (!go.destroyed && go.tagName == tag && go.activeInHierarchy)
-					return go;
-			return null;
-		}
-
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			return FindWithTag(tag);
 		}
 
 		public static GameObject[] FindGameObjectsWithTag(string tag)

@@ -4,11 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class YieldInstruction
-	{
-	}
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 
@@ -18,18 +14,17 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class WaitForFixedUpdate : YieldInstruction
+	public sealed class WaitForFixedUpdate
 	{
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction
+	public sealed class WaitForEndOfFrame
 	{
 	}
 
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour owner;
-		internal IEnumerator routine;
 		internal string method;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal int kind, frame, tick;
@@ -47,8 +42,6 @@ namespace UnityEngine
 		Engine.Messages messages;
 
 		internal Engine.Messages msgs { get { return messages ?? (messages = Engine.MessagesOf(GetType())); } }
-
-		public bool useGUILayout { get; set; }
 
 		public static void print(object message)
 		{
@@ -77,16 +70,6 @@ namespace UnityEngine
 			Engine.StopCoroutines(this, co => co.method == methodName);
 		}
 
-		public void StopCoroutine(IEnumerator routine)
-		{
-			Engine.StopCoroutines(this, co => co.routine == routine);
-		}
-
-		public void StopCoroutine(Coroutine routine)
-		{
-			Engine.StopCoroutines(this, co => co == routine);
-		}
-
 		public void StopAllCoroutines()
 		{
 			Engine.StopCoroutines(this, co => true);
@@ -110,11 +93,6 @@ namespace UnityEngine
 		public void CancelInvoke(string methodName)
 		{
 			Engine.invokes.ForEach(i => i.cancelled |= i.owner == this && i.method == methodName);
-		}
-
-		public bool IsInvoking()
-		{
-			return Engine.invokes.Exists(i => !i.cancelled && i.owner == this);
 		}
 
 		public bool IsInvoking(string methodName)

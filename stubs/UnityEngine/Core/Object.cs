@@ -8,12 +8,7 @@ namespace UnityEngine
 {
 	public enum HideFlags
 	{
-		None = 0,
-		HideInHierarchy = 1,
-		HideInInspector = 2,
-		DontSave = 4,
-		NotEditable = 8,
-		HideAndDontSave = 13
+		HideInHierarchy = 1
 	}
 
 	public enum SendMessageOptions
@@ -78,13 +73,8 @@ namespace UnityEngine
 
 		public static void Destroy(Object o)
 		{
-			Destroy(o, 0f);
-		}
-
-		public static void Destroy(Object o, float t)
-		{
 			if (o)
-				Engine.destroyQueue.Add(new KeyValuePair<Object, double>(o, Time.now + t));
+				Engine.destroyQueue.Add(o);
 		}
 
 		public static void DestroyImmediate(Object o)
@@ -97,21 +87,6 @@ namespace UnityEngine
 			GameObject go = o is Component ? ((Component)o).go : o as GameObject;
 			if (go != null)
 				go.keep = true;
-		}
-
-		public static Object Instantiate(Object o)
-		{
-			return Clone(o, false, Vector3.zero, Quaternion.identity);
-		}
-
-		public static Object Instantiate(Object o, Vector3 position, Quaternion rotation)
-		{
-			return Clone(o, true, position, rotation);
-		}
-
-		public static T Instantiate<T>(T o) where T : Object
-		{
-			return (T)Clone(o, false, Vector3.zero, Quaternion.identity);
 		}
 
 		public static Object FindObjectOfType(Type type)
@@ -139,10 +114,10 @@ namespace UnityEngine
 			return (T[])FindObjectsOfType(typeof(T));
 		}
 
-		// Instantiate: a copy of the whole GameObject tree. A script copy is made new and gets the serialized fields
+		// A copy of the whole GameObject tree. A script copy is made new and gets the serialized fields
 		// (public or [SerializeField]) like Unity, references inside the tree pointing to the copies; a built-in
 		// stand-in component is copied field by field.
-		static Object Clone(Object o, bool place, Vector3 position, Quaternion rotation)
+		public static Object Instantiate(Object o, Vector3 position, Quaternion rotation)
 		{
 			if (!o)
 				throw new ArgumentException("The Object you want to instantiate is null.");
@@ -161,8 +136,8 @@ namespace UnityEngine
 			root.name = src.name + "(Clone)";
 			if (src.prefab)
 				root.self = true;
-			root.tr.localPosition = place ? position : src.tr.position;
-			root.tr.localRotation = place ? rotation : src.tr.rotation;
+			root.tr.localPosition = position;
+			root.tr.localRotation = rotation;
 			foreach (Component c in scripts)
 				for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -186,7 +161,6 @@ namespace UnityEngine
 			GameObject g = new GameObject(src.name);
 			g.tag = src.tag;
 			g.layer = src.layer;
-			g.isStatic = src.isStatic;
 			g.self = src.self;
 			g.hideFlags = src.hideFlags;
 			map[src] = g;

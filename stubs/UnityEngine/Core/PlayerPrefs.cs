@@ -121,11 +121,6 @@ namespace UnityEngine
 			return Prefs.ContainsKey(key);
 		}
 
-		public static void DeleteKey(string key)
-		{
-			Prefs.Remove(key);
-		}
-
 		public static void DeleteAll()
 		{
 			Prefs.Clear();

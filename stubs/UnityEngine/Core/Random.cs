@@ -3,14 +3,7 @@ namespace UnityEngine
 {
 	public static class Random
 	{
-		static int current = 12345;
-		static System.Random rng = new System.Random(current);
-
-		public static int seed
-		{
-			get { return current; }
-			set { rng = new System.Random(current = value); }
-		}
+		static readonly System.Random rng = new System.Random(12345);
 
 		public static float value { get { return (float)rng.NextDouble(); } }
 
@@ -33,19 +26,6 @@ namespace UnityEngine
 					Vector3 v = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f));
 					if (v.sqrMagnitude <= 1f)
 						return v;
-				}
-			}
-		}
-
-		public static Vector3 onUnitSphere
-		{
-			get
-			{
-				while (true)
-				{
-					Vector3 v = insideUnitSphere;
-					if (v.sqrMagnitude > 1e-4f)
-						return v.normalized;
 				}
 			}
 		}

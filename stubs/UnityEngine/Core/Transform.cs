@@ -4,12 +4,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum Space
-	{
-		World,
-		Self
-	}
-
 	public class Transform : Component, IEnumerable
 	{
 		internal Vector3 lp = Vector3.zero, ls = Vector3.one;
@@ -40,20 +34,7 @@ namespace UnityEngine
 
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale { get { return (object)par != null ? Vector3.Scale(par.lossyScale, ls) : ls; } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
-		public Vector3 right { get { return rotation * Vector3.right; } set { rotation = Quaternion.FromToRotation(Vector3.right, value); } }
-		public Vector3 up { get { return rotation * Vector3.up; } set { rotation = Quaternion.FromToRotation(Vector3.up, value); } }
-
-		public Matrix4x4 localToWorldMatrix
-		{
-			get
-			{
-				Matrix4x4 m = Matrix4x4.TRS(lp, lr, ls);
-				return (object)par != null ? par.localToWorldMatrix * m : m;
-			}
-		}
-
-		public Matrix4x4 worldToLocalMatrix { get { return localToWorldMatrix.inverse; } }
+		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		// Unity 4: setting the parent keeps the world position, rotation and scale.
 		public Transform parent
@@ -82,17 +63,6 @@ namespace UnityEngine
 					else
 						Engine.Activate(go);
 				}
-			}
-		}
-
-		public Transform root
-		{
-			get
-			{
-				Transform t = this;
-				while ((object)t.par != null)
-					t = t.par;
-				return t;
 			}
 		}
 
@@ -143,12 +113,6 @@ namespace UnityEngine
 			return false;
 		}
 
-		public void DetachChildren()
-		{
-			foreach (Transform child in children.ToArray())
-				child.parent = null;
-		}
-
 		public Vector3 TransformPoint(Vector3 p)
 		{
 			Vector3 q = lp + lr * Vector3.Scale(ls, p);
@@ -161,76 +125,21 @@ namespace UnityEngine
 			return new Vector3(Divide(q.x, ls.x), Divide(q.y, ls.y), Divide(q.z, ls.z));
 		}
 
-		public Vector3 TransformDirection(Vector3 d)
+		public void Rotate(float x, float y, float z)
 		{
-			return rotation * d;
-		}
-
-		public Vector3 InverseTransformDirection(Vector3 d)
-		{
-			return Quaternion.Inverse(rotation) * d;
-		}
-
-		public void Translate(Vector3 translation, Space relativeTo = Space.Self)
-		{
-			position = position + (relativeTo == Space.Self ? rotation * translation : translation);
-		}
-
-		public void Translate(float x, float y, float z, Space relativeTo = Space.Self)
-		{
-			Translate(new Vector3(x, y, z), relativeTo);
-		}
-
-		public void Rotate(Vector3 eulerAngles, Space relativeTo = Space.Self)
-		{
-			Turn(Quaternion.Euler(eulerAngles), relativeTo);
-		}
-
-		public void Rotate(float x, float y, float z, Space relativeTo = Space.Self)
-		{
-			Turn(Quaternion.Euler(x, y, z), relativeTo);
-		}
-
-		public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self)
-		{
-			Turn(Quaternion.AngleAxis(angle, axis), relativeTo);
-		}
-
-		void Turn(Quaternion q, Space relativeTo)
-		{
-			if (relativeTo == Space.Self)
-				lr = lr * q;
-			else
-				rotation = q * rotation;
-		}
-
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
+			lr = lr * Quaternion.Euler(x, y, z);
 		}
 
 		public void LookAt(Transform target)
 		{
-			LookAt(target.position, Vector3.up);
-		}
-
-		public void LookAt(Transform target, Vector3 worldUp)
-		{
-			LookAt(target.position, worldUp);
+			LookAt(target.position);
 		}
 
 		public void LookAt(Vector3 worldPosition)
 		{
-			LookAt(worldPosition, Vector3.up);
-		}
-
-		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
-		{
 			Vector3 d = worldPosition - position;
 			if (d != Vector3.zero)
-				rotation = Quaternion.LookRotation(d, worldUp);
+				rotation = Quaternion.LookRotation(d);
 		}
 
 		static float Divide(float a, float b)

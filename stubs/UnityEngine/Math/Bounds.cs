@@ -15,20 +15,15 @@ namespace UnityEngine
 		}
 
 		public Vector3 center { get { return m_Center; } set { m_Center = value; } }
-		public Vector3 extents { get { return m_Extents; } set { m_Extents = value; } }
-		public Vector3 size { get { return m_Extents * 2f; } set { m_Extents = value * 0.5f; } }
-		public Vector3 min { get { return m_Center - m_Extents; } set { SetMinMax(value, max); } }
-		public Vector3 max { get { return m_Center + m_Extents; } set { SetMinMax(min, value); } }
-
-		public void SetMinMax(Vector3 min, Vector3 max)
-		{
-			m_Extents = (max - min) * 0.5f;
-			m_Center = min + m_Extents;
-		}
+		public Vector3 extents { get { return m_Extents; } }
+		public Vector3 min { get { return m_Center - m_Extents; } }
+		public Vector3 max { get { return m_Center + m_Extents; } }
 
 		public void Encapsulate(Vector3 point)
 		{
-			SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point));
+			Vector3 lo = Vector3.Min(min, point);
+			m_Extents = (Vector3.Max(max, point) - lo) * 0.5f;
+			m_Center = lo + m_Extents;
 		}
 
 		public void Encapsulate(Bounds b)
@@ -37,14 +32,10 @@ namespace UnityEngine
 			Encapsulate(b.max);
 		}
 
-		public void Expand(float amount)
+		// Corner i (0..7) of the box of that center and extents.
+		internal static Vector3 Corner(Vector3 center, Vector3 extents, int i)
 		{
-			m_Extents += new Vector3(amount, amount, amount) * 0.5f;
-		}
-
-		public void Expand(Vector3 amount)
-		{
-			m_Extents += amount * 0.5f;
+			return center + Vector3.Scale(extents, new Vector3((i & 1) * 2 - 1, (i & 2) - 1, (i & 4) / 2 - 1));
 		}
 
 		public bool Contains(Vector3 p)
@@ -58,22 +49,6 @@ namespace UnityEngine
 		{
 			Vector3 a = min, b = max, oa = o.min, ob = o.max;
 			return a.x <= ob.x && b.x >= oa.x && a.y <= ob.y && b.y >= oa.y && a.z <= ob.z && b.z >= oa.z;
-		}
-
-		public float SqrDistance(Vector3 p)
-		{
-			return (ClosestPoint(p) - p).sqrMagnitude;
-		}
-
-		internal Vector3 ClosestPoint(Vector3 p)
-		{
-			return Vector3.Min(Vector3.Max(p, min), max);
-		}
-
-		public bool IntersectRay(Ray ray)
-		{
-			float d;
-			return IntersectRay(ray, out d);
 		}
 
 		public bool IntersectRay(Ray ray, out float distance)
@@ -110,24 +85,6 @@ namespace UnityEngine
 			}
 			distance = Math.Max(tmin, 0f);
 			return true;
-		}
-
-		public static bool operator ==(Bounds a, Bounds b) { return a.center == b.center && a.extents == b.extents; }
-		public static bool operator !=(Bounds a, Bounds b) { return !(a == b); }
-
-		public override bool Equals(object other)
-		{
-			return other is Bounds && this == (Bounds)other;
-		}
-
-		public override int GetHashCode()
-		{
-			return m_Center.GetHashCode() ^ (m_Extents.GetHashCode() << 2);
-		}
-
-		public override string ToString()
-		{
-			return string.Format("Center: {0}, Extents: {1}", m_Center, m_Extents);
 		}
 	}
 }

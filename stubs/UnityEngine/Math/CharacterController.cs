@@ -8,30 +8,21 @@ namespace UnityEngine
 	{
 		None = 0,
 		Sides = 1,
-		CollidedSides = 1,
 		Above = 2,
-		CollidedAbove = 2,
-		Below = 4,
-		CollidedBelow = 4
+		Below = 4
 	}
 
 	public class CharacterController : Collider
 	{
 		public Vector3 center { get; set; }
-		public float radius { get; set; } = 0.5f;
 		public float height { get; set; } = 2f;
-		public float stepOffset { get; set; } = 0.3f;
-		public float slopeLimit { get; set; } = 45f;
-		public bool detectCollisions { get; set; } = true;
 		public bool isGrounded { get; private set; }
 		public Vector3 velocity { get; private set; }
-
-		float fallSpeed;
 
 		internal override Bounds WorldBounds()
 		{
 			Vector3 s = transform.lossyScale;
-			float r = radius * Math.Max(Math.Abs(s.x), Math.Abs(s.z));
+			float r = 0.5f * Math.Max(Math.Abs(s.x), Math.Abs(s.z));
 			float h = Math.Max(height * Math.Abs(s.y) * 0.5f, r);
 			return new Bounds(transform.TransformPoint(center), new Vector3(r, h, r) * 2f);
 		}
@@ -50,14 +41,6 @@ namespace UnityEngine
 			isGrounded = (flags & CollisionFlags.Below) != 0;
 			Physics.SendTouches();
 			return flags;
-		}
-
-		public bool SimpleMove(Vector3 speed)
-		{
-			fallSpeed = isGrounded ? Physics.gravity.y * Time.deltaTime : fallSpeed + Physics.gravity.y * Time.deltaTime;
-			speed.y = fallSpeed;
-			Move(speed * Time.deltaTime);
-			return isGrounded;
 		}
 	}
 }

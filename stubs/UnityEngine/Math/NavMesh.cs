@@ -6,7 +6,6 @@ namespace UnityEngine
 	public enum NavMeshPathStatus
 	{
 		PathComplete = 0,
-		PathPartial = 1,
 		PathInvalid = 2
 	}
 
@@ -19,30 +18,14 @@ namespace UnityEngine
 	public struct NavMeshHit
 	{
 		public Vector3 position { get; set; }
-		public Vector3 normal { get; set; }
-		public float distance { get; set; }
-		public int mask { get; set; }
-		public bool hit { get; set; }
 	}
 
+	// The whole ground is walkable: a point is on the mesh where it stands.
 	public static class NavMesh
 	{
-		public const int AllAreas = -1;
-
 		public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
 		{
-			hit = new NavMeshHit();
-			hit.position = sourcePosition;
-			hit.normal = Vector3.up;
-			hit.mask = areaMask;
-			hit.hit = true;
-			return true;
-		}
-
-		public static bool CalculatePath(Vector3 sourcePosition, Vector3 targetPosition, int areaMask, NavMeshPath path)
-		{
-			path.corners = new Vector3[] { sourcePosition, targetPosition };
-			path.status = NavMeshPathStatus.PathComplete;
+			hit = new NavMeshHit { position = sourcePosition };
 			return true;
 		}
 	}
@@ -50,9 +33,7 @@ namespace UnityEngine
 	public class NavMeshAgent : Behaviour
 	{
 		public float speed { get; set; } = 3.5f;
-		public float angularSpeed { get; set; } = 120f;
 		public float stoppingDistance { get; set; }
-		public bool updateRotation { get; set; } = true;
 		public bool pathPending { get { return false; } }
 		public bool isOnOffMeshLink { get { return false; } }
 		bool hasPath;
@@ -73,7 +54,9 @@ namespace UnityEngine
 
 		public bool CalculatePath(Vector3 targetPosition, NavMeshPath path)
 		{
-			return NavMesh.CalculatePath(transform.position, targetPosition, NavMesh.AllAreas, path);
+			path.corners = new Vector3[] { transform.position, targetPosition };
+			path.status = NavMeshPathStatus.PathComplete;
+			return true;
 		}
 
 		public void Stop()
@@ -106,9 +89,9 @@ namespace UnityEngine
 			velocity = move / dt;
 			transform.position += move;
 			Vector3 flat = new Vector3(to.x, 0f, to.z);
-			if (updateRotation && flat.sqrMagnitude > 1E-06f)
+			if (flat.sqrMagnitude > 1E-06f)
 			{
-				transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.LookRotation(flat), angularSpeed * dt);
+				transform.rotation = Quaternion.RotateTowards(transform.rotation, Quaternion.LookRotation(flat), 120f * dt);
 			}
 		}
 	}

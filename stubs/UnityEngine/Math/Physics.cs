@@ -1,4 +1,4 @@
-// Stand-in for Unity's Physics (UnityEngine): ray, line and sphere queries, moves and contacts against colliders' world boxes.
+// Stand-in for Unity's Physics (UnityEngine): ray and line queries, moves and contacts against colliders' world boxes.
 using System;
 using System.Collections.Generic;
 
@@ -6,47 +6,16 @@ namespace UnityEngine
 {
 	public static class Physics
 	{
-		public const int IgnoreRaycastLayer = 4;
-		public const int DefaultRaycastLayers = -5;
-		public const int AllLayers = -1;
+		const int DefaultRaycastLayers = -5;
 
 		const float Skin = 1E-04f;
 
-		public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
-
-		static readonly HashSet<(Collider, Collider)> ignored = new HashSet<(Collider, Collider)>();
 		static Dictionary<(Collider, Collider), int> contacts = new Dictionary<(Collider, Collider), int>();
 		static HashSet<(Collider, Collider)> triggers = new HashSet<(Collider, Collider)>();
-
-		public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore = true)
-		{
-			if (ignore)
-			{
-				ignored.Add((collider1, collider2));
-				ignored.Add((collider2, collider1));
-			}
-			else
-			{
-				ignored.Remove((collider1, collider2));
-				ignored.Remove((collider2, collider1));
-			}
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			RaycastHit hit;
-			return Raycast(new Ray(origin, direction), out hit, maxDistance, layerMask);
-		}
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
 		{
 			return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
-		}
-
-		public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			RaycastHit hit;
-			return Raycast(ray, out hit, maxDistance, layerMask);
 		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
@@ -56,39 +25,15 @@ namespace UnityEngine
 			return hits.Count > 0;
 		}
 
-		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			return Cast(ray, maxDistance, layerMask).ToArray();
-		}
-
 		public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
 		{
-			return RaycastAll(new Ray(origin, direction), maxDistance, layerMask);
-		}
-
-		public static bool Linecast(Vector3 start, Vector3 end, int layerMask = DefaultRaycastLayers)
-		{
-			RaycastHit hit;
-			return Linecast(start, end, out hit, layerMask);
+			return Cast(new Ray(origin, direction), maxDistance, layerMask).ToArray();
 		}
 
 		public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo, int layerMask = DefaultRaycastLayers)
 		{
 			Vector3 d = end - start;
 			return Raycast(new Ray(start, d), out hitInfo, d.magnitude, layerMask);
-		}
-
-		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers)
-		{
-			List<Collider> found = new List<Collider>();
-			foreach (Collider c in Engine.Live<Collider>())
-			{
-				if (c.Usable && InMask(c, layerMask) && c.bounds.SqrDistance(position) <= radius * radius)
-				{
-					found.Add(c);
-				}
-			}
-			return found.ToArray();
 		}
 
 		static bool InMask(Collider c, int layerMask)
@@ -112,7 +57,7 @@ namespace UnityEngine
 		}
 
 		// A ray that starts inside a collider's box does not hit it.
-		internal static bool HitCollider(Collider c, Ray ray, float maxDistance, ref RaycastHit hit)
+		static bool HitCollider(Collider c, Ray ray, float maxDistance, ref RaycastHit hit)
 		{
 			Bounds b = c.bounds;
 			float d;
@@ -120,28 +65,7 @@ namespace UnityEngine
 			{
 				return false;
 			}
-			Vector3 p = ray.GetPoint(d);
-			Vector3 min = b.min;
-			Vector3 max = b.max;
-			Vector3 normal = Vector3.zero;
-			float best = float.PositiveInfinity;
-			for (int i = 0; i < 3; i++)
-			{
-				if (Math.Abs(p[i] - min[i]) < best)
-				{
-					best = Math.Abs(p[i] - min[i]);
-					normal = Vector3.zero;
-					normal[i] = -1f;
-				}
-				if (Math.Abs(p[i] - max[i]) < best)
-				{
-					best = Math.Abs(p[i] - max[i]);
-					normal = Vector3.zero;
-					normal[i] = 1f;
-				}
-			}
-			hit.point = p;
-			hit.normal = normal;
+			hit.point = ray.GetPoint(d);
 			hit.distance = d;
 			hit.collider = c;
 			return true;
@@ -217,19 +141,14 @@ namespace UnityEngine
 				{
 					continue;
 				}
-				if (self != null && (c.transform.IsChildOf(self.transform) || ignored.Contains((self, c))))
-				{
-					continue;
-				}
-				CharacterController cc = c as CharacterController;
-				if ((cc != null && !cc.detectCollisions) || (rb != null && !rb.detectCollisions))
+				if (self != null && c.transform.IsChildOf(self.transform))
 				{
 					continue;
 				}
 				Bounds b = c.bounds;
 				solids.Add(c);
 				boxes.Add(b);
-				if (cc == null && rb == null && b.max.y < groundY)
+				if (!(c is CharacterController) && rb == null && b.max.y < groundY)
 				{
 					groundY = b.max.y;
 					ground = c;
@@ -286,17 +205,15 @@ namespace UnityEngine
 			Collider mover = self != null ? self : BodyCollider(body);
 			if (mover != null)
 			{
-				float dt = Time.deltaTime;
-				Vector3 v = dt > 0f ? motion / dt : Vector3.zero;
 				foreach (Collider other in hits)
 				{
-					pendingTouches.Add((mover, other, v));
+					pendingTouches.Add((mover, other));
 				}
 			}
 			return flags;
 		}
 
-		static readonly List<(Collider, Collider, Vector3)> pendingTouches = new List<(Collider, Collider, Vector3)>();
+		static readonly List<(Collider, Collider)> pendingTouches = new List<(Collider, Collider)>();
 
 		// Sends the OnCollisionEnter of the contacts found by the last moves (called once the mover has been moved).
 		internal static void SendTouches()
@@ -305,46 +222,33 @@ namespace UnityEngine
 			{
 				return;
 			}
-			List<(Collider, Collider, Vector3)> touches = new List<(Collider, Collider, Vector3)>(pendingTouches);
+			List<(Collider, Collider)> touches = new List<(Collider, Collider)>(pendingTouches);
 			pendingTouches.Clear();
-			foreach ((Collider mover, Collider other, Vector3 v) in touches)
+			foreach ((Collider mover, Collider other) in touches)
 			{
 				bool known = contacts.ContainsKey((mover, other));
 				contacts[(mover, other)] = Time.frameCount;
 				if (!known)
 				{
-					SendCollision("OnCollisionEnter", mover, other, v);
+					SendCollision("OnCollisionEnter", mover, other);
 				}
 			}
 		}
 
-		static void SendCollision(string message, Collider mover, Collider other, Vector3 v)
+		// Each side gets a Collision naming the other's collider.
+		static void SendCollision(string message, Collider mover, Collider other)
 		{
 			if (other != null && mover != null)
 			{
-				Engine.SendMessage(other.gameObject, message, MakeCollision(mover, other, v), true);
+				Engine.SendMessage(other.gameObject, message, new Collision { collider = mover }, true);
 			}
 			if (other != null && mover != null)
 			{
-				Engine.SendMessage(mover.gameObject, message, MakeCollision(other, mover, -v), true);
+				Engine.SendMessage(mover.gameObject, message, new Collision { collider = other }, true);
 			}
 		}
 
-		static Collision MakeCollision(Collider from, Collider to, Vector3 v)
-		{
-			Collision c = new Collision();
-			c.collider = from;
-			c.relativeVelocity = v;
-			ContactPoint p = new ContactPoint();
-			p.point = from.bounds.ClosestPoint(to.bounds.center);
-			p.normal = (to.bounds.center - p.point).normalized;
-			p.thisCollider = to;
-			p.otherCollider = from;
-			c.contacts = new ContactPoint[] { p };
-			return c;
-		}
-
-		// One physics step: rigidbodies move, contacts not renewed since the last frame exit, triggers enter, stay and exit.
+		// One physics step: rigidbodies move, contacts not renewed since the last frame exit, triggers enter and exit.
 		internal static void Step()
 		{
 			foreach (Rigidbody body in new List<Rigidbody>(Engine.Live<Rigidbody>()))
@@ -362,9 +266,9 @@ namespace UnityEngine
 				{
 					foreach (CharacterController cc in Engine.Live<CharacterController>())
 					{
-						if (cc != c && cc.Usable && cc.detectCollisions && !ignored.Contains((cc, c)) && cc.bounds.Intersects(c.bounds))
+						if (cc != c && cc.Usable && cc.bounds.Intersects(c.bounds))
 						{
-							pendingTouches.Add((cc, c, Vector3.zero));
+							pendingTouches.Add((cc, c));
 						}
 					}
 				}
@@ -383,7 +287,7 @@ namespace UnityEngine
 				contacts.Remove((mover, other));
 				if (mover.Usable && other.Usable)
 				{
-					SendCollision("OnCollisionExit", mover, other, Vector3.zero);
+					SendCollision("OnCollisionExit", mover, other);
 				}
 			}
 			StepTriggers();
@@ -410,8 +314,7 @@ namespace UnityEngine
 				{
 					Collider a = all[i];
 					Collider b = all[j];
-					if (!(movers[i] || movers[j]) || !(a.isTrigger || b.isTrigger) || a.gameObject == b.gameObject
-						|| ignored.Contains((a, b)) || !boxes[i].Intersects(boxes[j]))
+					if (!(movers[i] || movers[j]) || !(a.isTrigger || b.isTrigger) || a.gameObject == b.gameObject || !boxes[i].Intersects(boxes[j]))
 					{
 						continue;
 					}
@@ -425,11 +328,13 @@ namespace UnityEngine
 				}
 			}
 			List<(Collider, Collider)> entered = new List<(Collider, Collider)>();
-			List<(Collider, Collider)> stayed = new List<(Collider, Collider)>();
 			List<(Collider, Collider)> left = new List<(Collider, Collider)>();
 			foreach ((Collider, Collider) pair in now)
 			{
-				(triggers.Contains(pair) ? stayed : entered).Add(pair);
+				if (!triggers.Contains(pair))
+				{
+					entered.Add(pair);
+				}
 			}
 			foreach ((Collider trigger, Collider mover) in triggers)
 			{
@@ -440,7 +345,6 @@ namespace UnityEngine
 			}
 			triggers = now;
 			SendTrigger("OnTriggerEnter", entered);
-			SendTrigger("OnTriggerStay", stayed);
 			SendTrigger("OnTriggerExit", left);
 		}
 

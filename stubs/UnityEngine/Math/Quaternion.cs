@@ -18,18 +18,7 @@ namespace UnityEngine
 			this.w = w;
 		}
 
-		public float this[int i]
-		{
-			get { return i == 0 ? x : i == 1 ? y : i == 2 ? z : i == 3 ? w : throw new IndexOutOfRangeException(); }
-			set { if (i == 0) x = value; else if (i == 1) y = value; else if (i == 2) z = value; else if (i == 3) w = value; else throw new IndexOutOfRangeException(); }
-		}
-
 		public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
-
-		public void Set(float x, float y, float z, float w)
-		{
-			this = new Quaternion(x, y, z, w);
-		}
 
 		public Vector3 eulerAngles
 		{
@@ -53,10 +42,6 @@ namespace UnityEngine
 				}
 				return new Vector3(Wrap360(pitch * Mathf.Rad2Deg), Wrap360(yaw * Mathf.Rad2Deg), Wrap360(roll * Mathf.Rad2Deg));
 			}
-			set
-			{
-				this = Euler(value);
-			}
 		}
 
 		static float Wrap360(float a)
@@ -77,21 +62,6 @@ namespace UnityEngine
 			return new Quaternion(axis.x * s, axis.y * s, axis.z * s, (float)Math.Cos(h));
 		}
 
-		public void ToAngleAxis(out float angle, out Vector3 axis)
-		{
-			Quaternion q = Normalize(this);
-			if (q.w < 0f)
-			{
-				q = new Quaternion(-q.x, -q.y, -q.z, -q.w);
-			}
-			angle = 2f * (float)Math.Acos(Mathf.Clamp(q.w, -1f, 1f)) * Mathf.Rad2Deg;
-			axis = new Vector3(q.x, q.y, q.z).normalized;
-			if (axis.sqrMagnitude == 0f)
-			{
-				axis = Vector3.right;
-			}
-		}
-
 		public static Quaternion Euler(float x, float y, float z)
 		{
 			return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
@@ -104,17 +74,12 @@ namespace UnityEngine
 
 		public static Quaternion LookRotation(Vector3 forward)
 		{
-			return LookRotation(forward, Vector3.up);
-		}
-
-		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
-		{
 			Vector3 f = forward.normalized;
 			if (f.sqrMagnitude == 0f)
 			{
 				return identity;
 			}
-			Vector3 r = Vector3.Cross(upwards, f);
+			Vector3 r = Vector3.Cross(Vector3.up, f);
 			if (r.sqrMagnitude < 1E-10f)
 			{
 				return FromToRotation(Vector3.forward, f);
@@ -124,7 +89,7 @@ namespace UnityEngine
 			return FromBasis(r, u, f);
 		}
 
-		internal static Quaternion FromBasis(Vector3 r, Vector3 u, Vector3 f)
+		static Quaternion FromBasis(Vector3 r, Vector3 u, Vector3 f)
 		{
 			float m00 = r.x, m01 = u.x, m02 = f.x;
 			float m10 = r.y, m11 = u.y, m12 = f.y;
@@ -154,16 +119,6 @@ namespace UnityEngine
 			return Normalize(q);
 		}
 
-		public void SetLookRotation(Vector3 view)
-		{
-			this = LookRotation(view);
-		}
-
-		public void SetLookRotation(Vector3 view, Vector3 up)
-		{
-			this = LookRotation(view, up);
-		}
-
 		public static Quaternion FromToRotation(Vector3 fromDirection, Vector3 toDirection)
 		{
 			Vector3 a = fromDirection.normalized;
@@ -184,11 +139,6 @@ namespace UnityEngine
 			}
 			Vector3 c = Vector3.Cross(a, b);
 			return Normalize(new Quaternion(c.x, c.y, c.z, 1f + d));
-		}
-
-		public void SetFromToRotation(Vector3 fromDirection, Vector3 toDirection)
-		{
-			this = FromToRotation(fromDirection, toDirection);
 		}
 
 		public static float Dot(Quaternion a, Quaternion b)
@@ -287,25 +237,5 @@ namespace UnityEngine
 
 		public static bool operator ==(Quaternion a, Quaternion b) { return Dot(a, b) > 0.999999f; }
 		public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
-
-		public override bool Equals(object other)
-		{
-			if (!(other is Quaternion))
-			{
-				return false;
-			}
-			Quaternion q = (Quaternion)other;
-			return x.Equals(q.x) && y.Equals(q.y) && z.Equals(q.z) && w.Equals(q.w);
-		}
-
-		public override int GetHashCode()
-		{
-			return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1);
-		}
-
-		public override string ToString()
-		{
-			return string.Format("({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
-		}
 	}
 }

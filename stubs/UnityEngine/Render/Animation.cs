@@ -7,9 +7,7 @@ namespace UnityEngine
 	{
 		Default = 0,
 		Once = 1,
-		Clamp = 1,
 		Loop = 2,
-		PingPong = 4,
 		ClampForever = 8
 	}
 
@@ -38,7 +36,7 @@ namespace UnityEngine
 				return;
 			Engine.ClipInfo info = Engine.Clip(name);
 			float len = info.length;
-			bool loop = (wrapMode == WrapMode.Loop || wrapMode == WrapMode.PingPong || wrapMode == WrapMode.Default && info.loop) && len > 0f;
+			bool loop = (wrapMode == WrapMode.Loop || wrapMode == WrapMode.Default && info.loop) && len > 0f;
 			float from = time;
 			float to = loop ? time + delta : Mathf.Min(time + delta, len);
 			if (rootMotion && info.rootMotion.HasValue && to > from)

@@ -9,8 +9,6 @@ namespace UnityEngine
 		Dictionary<string, bool> bools;
 		Dictionary<string, AnimationState> states;
 		int owner;
-		Vector3 lookAtPosition;
-		float lookAtWeight;
 
 		// Instantiate copies the fields: a copy gets its own tables on first use.
 		void Own()
@@ -56,14 +54,13 @@ namespace UnityEngine
 			return bools.TryGetValue(name, out value) && value;
 		}
 
+		// Head look: no effect without a skeleton.
 		public void SetLookAtPosition(Vector3 lookAtPosition)
 		{
-			this.lookAtPosition = lookAtPosition;
 		}
 
 		public void SetLookAtWeight(float weight)
 		{
-			lookAtWeight = weight;
 		}
 
 		protected internal override void EngineUpdate()

@@ -5,24 +5,13 @@ namespace UnityEngine
 {
 	public enum AudioSpeakerMode
 	{
-		Raw = 0,
-		Mono = 1,
 		Stereo = 2,
-		Quad = 3,
-		Surround = 4,
-		Mode5point1 = 5,
-		Mode7point1 = 6,
-		Prologic = 7
+		Surround = 4
 	}
 
 	public enum FFTWindow
 	{
-		Rectangular = 0,
-		Triangle = 1,
-		Hamming = 2,
-		Hanning = 3,
-		Blackman = 4,
-		BlackmanHarris = 5
+		Triangle = 1
 	}
 
 	public sealed class AudioClip : Object

@@ -59,16 +59,11 @@ namespace UnityEngine
 			info.loop = loop;
 		}
 
-		static partial void GuiBeginFrame()
+		static void GuiBeginFrame()
 		{
 			GuiTexts.Clear();
 			GUI.color = Color.white;
 			GUI.depth = 0;
-		}
-
-		static partial void SceneUnloading()
-		{
-			RenderSettings.Reset();
 		}
 	}
 }

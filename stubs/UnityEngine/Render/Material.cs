@@ -1,21 +1,16 @@
-// Stand-in for Unity's Material, Shader and textures (UnityEngine): they keep the values set and answer with them.
+// Stand-in for Unity's Material, Shader and textures (UnityEngine): materials keep the values set and answer with them; nothing is drawn.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
 	public enum TextureFormat
 	{
-		Alpha8 = 1,
-		ARGB4444 = 2,
-		RGB24 = 3,
-		RGBA32 = 4,
 		ARGB32 = 5
 	}
 
 	public class Shader : Object
 	{
 		static readonly Dictionary<string, Shader> shaders = new Dictionary<string, Shader>();
-		static readonly Dictionary<string, object> globals = new Dictionary<string, object>();
 		public static int globalMaximumLOD = int.MaxValue;
 
 		public static Shader Find(string name)
@@ -26,14 +21,13 @@ namespace UnityEngine
 			return s;
 		}
 
+		// Read by no shader here.
 		public static void SetGlobalColor(string propertyName, Color color)
 		{
-			globals[propertyName] = color;
 		}
 
 		public static void SetGlobalVector(string propertyName, Vector4 vec)
 		{
-			globals[propertyName] = vec;
 		}
 	}
 
@@ -70,7 +64,6 @@ namespace UnityEngine
 
 		public Vector2 mainTextureScale
 		{
-			get { return Get("scale_MainTex", Vector2.one); }
 			set { SetTextureScale("_MainTex", value); }
 		}
 
@@ -128,30 +121,21 @@ namespace UnityEngine
 
 	public class Texture : Object
 	{
-		public int width = 2;
-		public int height = 2;
 	}
 
+	// Nothing is drawn: the pixels are not kept.
 	public class Texture2D : Texture
 	{
-		Color[] pixels;
-
 		public Texture2D(int width, int height)
 		{
-			this.width = width;
-			this.height = height;
-			pixels = new Color[width * height];
 		}
 
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap)
-			: this(width, height)
 		{
 		}
 
 		public void SetPixel(int x, int y, Color color)
 		{
-			if (x >= 0 && y >= 0 && x < width && y < height)
-				pixels[y * width + x] = color;
 		}
 
 		public void Apply()

@@ -25,7 +25,7 @@ namespace UnityEngine
 		{
 			for (int i = 0; i < 9; i++)
 			{
-				Vector3 corner = i == 8 ? b.center : b.center + Vector3.Scale(b.extents, new Vector3((i & 1) * 2 - 1, (i & 2) - 1, (i & 4) / 2 - 1));
+				Vector3 corner = i == 8 ? b.center : Bounds.Corner(b.center, b.extents, i);
 				Vector3 v = cam.WorldToViewportPoint(corner);
 				if (v.z > cam.nearClipPlane && v.z < cam.farClipPlane && v.x >= 0f && v.x <= 1f && v.y >= 0f && v.y <= 1f)
 					return true;

@@ -46,7 +46,7 @@ namespace UnityEngine
 			padNotices.Add(false);
 		}
 
-		static partial void InputBeginFrame()
+		static void InputBeginFrame()
 		{
 			WiiUGamePad pad = WiiUInput.pad;
 			WiiUInput.padConnected = padConnected;

@@ -3,29 +3,14 @@ namespace UnityEngine
 {
 	public static class Input
 	{
-		public static bool anyKey
-		{
-			get { return false; }
-		}
-
 		public static Vector3 mousePosition
 		{
 			get { return Vector3.zero; }
 		}
 
-		public static bool GetKey(string name)
-		{
-			return false;
-		}
-
 		public static bool GetKeyDown(string name)
 		{
 			return false;
-		}
-
-		public static float GetAxis(string axis)
-		{
-			return 0f;
 		}
 
 		public static float GetAxisRaw(string axis)
@@ -49,16 +34,6 @@ namespace UnityEngine
 		}
 
 		public static bool GetMouseButton(int button)
-		{
-			return false;
-		}
-
-		public static bool GetMouseButtonDown(int button)
-		{
-			return false;
-		}
-
-		public static bool GetMouseButtonUp(int button)
 		{
 			return false;
 		}

@@ -34,7 +34,7 @@ namespace UnityEngine
 
 	public enum WiiUInputError
 	{
-		None, NotConnected
+		NotConnected = 1
 	}
 
 	public struct WiiUGamePadTouch

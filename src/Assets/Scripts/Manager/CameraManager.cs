@@ -2,7 +2,7 @@ using UnityEngine;
 
 public static class CameraManager {
 
-	//The VR rig mirrors each camera as "OVR" + its name; it stays off while VR is disabled.
+	//The VR rig stays off while VR is disabled (always, on the Wii U).
 	public static void SetupCameras()
 	{
 		GameObject vrcam = GameObject.Find("OVRCameraController");
@@ -12,12 +12,6 @@ public static class CameraManager {
 
 	public static GameObject GetCurrentCamera(GameObject cam)
 	{
-		if(GameManager.VREnabled())
-		{
-			GameObject vrcam = GameObject.Find("OVR" + cam.name);
-			if(vrcam != null)
-				return vrcam;
-		}
 		return cam;
 	}
 

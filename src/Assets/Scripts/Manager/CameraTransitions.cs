@@ -38,8 +38,7 @@ public class CameraTransitions : MonoBehaviour {
 
 	void Fade(Color newcolor, float newtarget, float seconds)
 	{
-		if(newcolor != color || texture == null)
-			texture = TextureBuilder.CreateColoredTexture(newcolor);
+		texture = TextureBuilder.CreateColoredTexture(newcolor);
 		color = newcolor;
 		target = newtarget;
 		speed = seconds > 0f ? 1f / seconds : 0f;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 //A fire emitter: its children mark where the fires burn once it is lit.
 public class FirePoints : MonoBehaviour
@@ -22,13 +21,7 @@ public class FirePoints : MonoBehaviour
 			return;
 		spawned = true;
 
-		List<Transform> points = new List<Transform>();
 		foreach(Transform point in transform)
-		{
-			points.Add(point);
-		}
-
-		foreach(Transform point in points)
 		{
 			if(SpriteFire != null)
 			{

@@ -16,7 +16,7 @@ public class TurnOnLightAndScatter : MonoBehaviour
 			Game.sun.enabled = true;
 
 		GameObject sunshine = GameObject.Find("Sunshine");
-		if(sunshine != null && sunshine.GetComponent<Sunshine>() != null)
+		if(sunshine != null)
 			sunshine.GetComponent<Sunshine>().ScatterEnabled = true;
 	}
 }
