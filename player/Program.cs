@@ -83,9 +83,12 @@ public static class Program
 		return (WiiUGamePadButton)Enum.Parse(typeof(WiiUGamePadButton), name, true);
 	}
 
-	// A pointer click reaches the object only while it is active and its collider enabled.
+	// A pointer click is a touch of the GamePad's screen: held for a frame, then it reaches the object only while it is
+	// active and its collider enabled.
 	static void Click(string path)
 	{
+		Engine.TouchPad();
+		Frames(1);
 		GameObject go = GameObject.Find(path);
 		if (go == null || go.collider == null || !go.collider.enabled)
 		{

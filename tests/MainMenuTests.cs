@@ -30,15 +30,29 @@ public class MainMenuTests
 		Assert.Matches(@"level 3 loaded\s+level 3\s+Main Menu/Button - Start[\s\S]*level 14 loaded\s*$", output);
 	}
 
-	// With no GamePad listed when the menu loads, its colliders stay on and a click reaches the items.
+	// A click is a touch of the GamePad's screen: GamePadMouseSwitcher turns the menu's colliders on for it, and A off again.
 	[Fact]
-	public void AClickOnALockedStageDoesNothingAndOnAnUnlockedOneLoadsIt()
+	public void ClicksReachTheMenuItemsBesideTheGamePadAndALockedStageRefusesThem()
 	{
-		string output = Run(Save(5, 1), "wait 1", "press A", "wait 8", "press A", "disconnect", "wait 16",
-			"click Main Menu/Button - Stage", "wait 1", "click Stage Menu/Stage - Intro", "wait 8", "show",
-			"click Stage Menu/Stage - Forest", "wait 8");
-		Assert.Contains("Stage Menu/Stage - Intro", Shows(output)[0]);
+		string output = Run(Save(5, 1), LaterRun, "click Main Menu/Button - Options", "wait 1", "click Gameplay Menu/Tab - Graphics", "wait 1",
+			"click Graphics Menu/Button - Back", "wait 1", "click Main Menu/Button - Stage", "wait 1", "click Stage Menu/Stage - Intro", "wait 1",
+			"show", "press B", "wait 1", "show", "press Down", "wait 0.3", "press A", "wait 1", "click Stage Menu/Stage - Forest", "wait 8");
+		string[] shows = Shows(output);
+		Assert.Contains("Stage Menu/Stage - Intro", shows[0]);
+		Assert.Contains("Main Menu/Button - Stage", shows[1]);
+		Assert.DoesNotContain("click: ", output);
 		Assert.Matches(@"level 3 loaded\s+level 3\s[\s\S]*level 5 loaded\s*$", output);
+	}
+
+	// The menu's IntroScript applies the saved audio settings.
+	[Fact]
+	public void TheMenuAppliesTheSavedSpeakerMode()
+	{
+		World.Boot();
+		SaveManager.SetInt("SpeakerConfig", 1);
+		AudioSettings.speakerMode = AudioSpeakerMode.Stereo;
+		World.Load(3, 5);
+		Assert.Equal(AudioSpeakerMode.Surround, AudioSettings.speakerMode);
 	}
 
 	[Fact]
@@ -80,6 +94,7 @@ public class MainMenuTests
 		foreach (string line in new[] { "Difficulty Value: NORMAL", "IntroTime/Value: 1H 6M 40S", "FailedPause/Value: 0", "GameTime/Value: 1H 6M 40S" })
 			Assert.Contains("Stats Menu/StatsView/" + line + "\n", shows[4]);
 		Assert.Contains("Stats Menu/Leaderboard/ScrollableBox/Row(Clone)/Name: YOU\n", shows[5]);
+		Assert.Contains("Stats Menu/LeaderboardView/Title: PROLOGUE TIME (NORMAL)\n", shows[5]);
 		Assert.DoesNotContain("StatsView", shows[5]);
 		Assert.Contains("Main Menu/Button - Extras", shows[6]);
 	}

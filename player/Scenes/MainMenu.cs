@@ -28,7 +28,8 @@ public static class MainMenuScene
 
 	static void MainMenu()
 	{
-		GameObject intro = Obj("Intro", null, typeof(AudioSource), typeof(menu_manager), typeof(TentacleSpinGUI));
+		GameObject intro = Obj("Intro", null, typeof(AudioSource), typeof(menu_manager), typeof(TentacleSpinGUI), typeof(IntroScript),
+			typeof(GamePadMouseSwitcher));
 		intro.GetComponent<menu_manager>().flashlight = intro.audio;
 		Camera cam = Obj("GUICam", null, typeof(Camera), typeof(GammaCorrectionEffect)).camera;
 		foreach (string name in new[] { "Tentacle1", "Tentacle2", "Tentacle3", "Twirl1", "Twirl2", "Twirl3" })

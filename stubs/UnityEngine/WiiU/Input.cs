@@ -1,4 +1,4 @@
-// Stand-in for Unity's Input (UnityEngine): no keyboard or mouse here; the GamePad is the one joystick.
+// Stand-in for Unity's Input (UnityEngine): no keyboard here; the GamePad is the one joystick, its touch screen mouse button 0.
 namespace UnityEngine
 {
 	public static class Input
@@ -35,7 +35,7 @@ namespace UnityEngine
 
 		public static bool GetMouseButton(int button)
 		{
-			return false;
+			return button == 0 && WiiUInput.pad.touch.touch == 1;
 		}
 
 		public static string[] GetJoystickNames()

@@ -26,8 +26,8 @@ public class optionsmenu_viewleaderboard : optionsmenu_base
 
 	public override void OnMouseDown()
 	{
+		leaderboardObject.ShowLeaderboard(leaderboard);
 		statsView.SetActive(false);
 		leaderboardView.SetActive(true);
-		leaderboardObject.ShowLeaderboard(leaderboard);
 	}
 }
