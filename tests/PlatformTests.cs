@@ -13,7 +13,7 @@ public class PlatformTests
 	[Fact]
 	public void ADisconnectedGamePadHoldsThePlayerUntilAIsPressedAfterReconnecting()
 	{
-		string[] shows = Shows(Run(Save(7, 1), Kate, "disconnect", "wait 0.5", "reconnect", "stick L 0 -1", "wait 3", "show", "press A",
+		string[] shows = Shows(Run(Save(7, 1), Kate, "stick L 0 -1", "wait 1.5", "disconnect", "wait 0.5", "reconnect", "wait 12", "show", "press A",
 			"wait 12", "show"));
 		const string escape = "YouLose/RetryMenu/Retry";
 		Assert.Contains("gui: Your Wii U GamePad has disconnected! Please re-connect and press the A button\ngui: OK\n", shows[0]);

@@ -155,6 +155,9 @@ public class WiiUGamepadManager : MonoBehaviour {
 
     private static void PauseGame()
     {
+        HapticsManager.StopVibration(0);
+        AudioListener.pause = true;
+        Time.timeScale = 0.0001f;
     }
 
     public static bool AdditionalControllerExists()
