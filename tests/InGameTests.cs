@@ -105,8 +105,11 @@ public class InGameTests
 	}
 
 	[Fact]
-	public void PlusPausesOnlyAtFullSanityInAPausableLevel()
+	public void PlusPausesOnlyAtFullSanityInAPausableLevelAndThePauseSetsTheOptionsAndTurnsTheScrapbook()
 	{
+		World.Boot();
+		SaveManager.SetInt("cb_05", 1);
+		SaveManager.SetInt("cb_21", 1);
 		World.Load(15, 20);
 		SaveManager.SetInt("Difficulty", 0);
 		int failed = SaveManager.GetInt("FailedPauseEasy");
@@ -128,10 +131,36 @@ public class InGameTests
 		Assert.Equal(0.0001f, Time.timeScale);
 		Assert.True(AudioListener.pause);
 		Assert.Equal("CURRENT GOAL \nExplore the area", GameObject.Find("GUITextCam/upper_left").GetComponent<TextMesh>().text);
-		Press(WiiUGamePadButton.Plus);
+		// Options: Sensitivity and Invert one step right, R to Graphics and the gamma one step right; B to the pause, Return.
+		SaveManager.SetFloat("MouseSensitivity", 3f);
+		Menu(WiiUGamePadButton.Down, WiiUGamePadButton.A, WiiUGamePadButton.Down, WiiUGamePadButton.Right, WiiUGamePadButton.Down,
+			WiiUGamePadButton.Right, WiiUGamePadButton.R, WiiUGamePadButton.Right, WiiUGamePadButton.B, WiiUGamePadButton.Up, WiiUGamePadButton.A);
 		Assert.False(Game.controls.isPaused());
 		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(new Vector2(4f, 4f), Game.camscript.MouseSensitivity);
+		Assert.True(GameManager.MouseInverted);
+		Assert.Equal(1.075f, SaveManager.GetFloat("Gamma"), 3);
+		Assert.Equal(1.075f, Game.cam.GetComponent<GammaCorrectionEffect>().gamma, 3);
 		ObjectiveManager.objective = ObjectiveManager.objectives.NOTHING;
+
+		// The pause's Scrapbook turns to the second found note and opens it.
+		Menu(WiiUGamePadButton.Plus, WiiUGamePadButton.Down, WiiUGamePadButton.Down, WiiUGamePadButton.A, WiiUGamePadButton.Right, WiiUGamePadButton.A);
+		Assert.Equal("FOUND ITEM 2 OF 50", GameObject.Find("Scrapbook Menu/Info").GetComponent<TextMesh>().text);
+		Assert.True(GameObject.Find("Scrapbook Menu").GetComponentInChildren<interaction_player_readable>().enabled);
+		Game.controls.TogglePauseGame(false);
+		SaveManager.SetInt("MouseInvert", 0);
+		SaveManager.SetFloat("Gamma", 1f);
+	}
+
+	// Presses, each after the frames a GamePad menu waits before it takes one.
+	static void Menu(params WiiUGamePadButton[] buttons)
+	{
+		foreach (WiiUGamePadButton button in buttons)
+		{
+			World.Frames(5);
+			Press(button);
+		}
+		World.Frames(5);
 	}
 
 	[Fact]

@@ -40,13 +40,8 @@ public static class Gameplay
 		GameObject pause = Obj("Main Menu", null);
 		Pad(pause, new menu_base[] { Item<pausemenu_return>("Return", pause), Item<pausemenu_options>("Options", pause),
 			Item<pausemenu_scrapbook>("Scrapbook", pause), Item<pausemenu_mainmenu>("MainMenu", pause), Item<pausemenu_exit>("Exit", pause) }).onlyIfPaused = true;
-		Pad(Obj("Gameplay Menu", null), new menu_base[0]);
-		GameObject scrapbook = Obj("Scrapbook Menu", null, typeof(AudioSource), typeof(scrapbook_manager));
-		Shown("Icon", Shown("Button - View", scrapbook));
-		foreach (string name in new[] { "Button - ArrowLeft", "Button - ArrowRight", "Empty" })
-			Shown(name, scrapbook);
-		Text("Info", scrapbook);
-		Pad(scrapbook, new menu_base[0]);
+		MainMenuScene.Options(GameObject.Find("GUIPauseCam").camera);
+		MainMenuScene.Scrapbook(false);
 
 		Obj("Sun", null, typeof(Light)).light.intensity = 1f;
 	}

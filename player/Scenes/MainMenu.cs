@@ -41,7 +41,7 @@ public static class MainMenuScene
 		Stage();
 		Options(cam);
 		Stats();
-		Scrapbook();
+		Scrapbook(true);
 	}
 
 	static void Stage()
@@ -54,8 +54,8 @@ public static class MainMenuScene
 			Item<stagemenu_retro>("Stage - Retro", page), Item<menu_back>("Button - Back", page) });
 	}
 
-	// The four option pages; L and R move between their tabs, Left and Right change the highlighted row.
-	static void Options(Camera cam)
+	// The four option pages (also the pause's); L and R move between their tabs, Left and Right change the highlighted row.
+	public static void Options(Camera cam)
 	{
 		for (int i = 0; i < Pages.Length; i++)
 		{
@@ -148,11 +148,11 @@ public static class MainMenuScene
 		return scroll;
 	}
 
-	// Scrapbook page: Left/Right turn the notes, A views the one shown.
-	static void Scrapbook()
+	// Scrapbook page (also the pause's): Left/Right turn the notes, A views the one shown; the main menu's has tabs to the stats.
+	public static void Scrapbook(bool stats)
 	{
 		GameObject page = Obj("Scrapbook Menu", null, typeof(AudioSource), typeof(scrapbook_manager));
-		menu_base[] tabs = { Item<tab_scrapbook>("Tab - Scrapbook", page), Item<tab_stats>("Tab - Stats", page) };
+		menu_base[] tabs = stats ? new menu_base[] { Item<tab_scrapbook>("Tab - Scrapbook", page), Item<tab_stats>("Tab - Stats", page) } : new menu_base[0];
 		Item<menu_back>("Button - Back", page);
 		scrapbook_arrow left = Item<scrapbook_arrow>("Button - ArrowLeft", page);
 		scrapbook_arrow right = Item<scrapbook_arrow>("Button - ArrowRight", page);
@@ -161,7 +161,7 @@ public static class MainMenuScene
 		Shown("Icon", view.gameObject);
 		Text("Info", page);
 		Shown("Empty", page);
-		GamePadScrapbookControl pad = Pad<GamePadScrapbookControl>(page, new menu_base[] { view }, new[] { tabs[1] });
+		GamePadScrapbookControl pad = Pad<GamePadScrapbookControl>(page, new menu_base[] { view }, tabs.Skip(1).ToArray());
 		pad.arrowleft = left;
 		pad.arrowright = right;
 		pad.view = view;
