@@ -34,13 +34,20 @@ public class FacilityTests : System.IDisposable
 	[Fact]
 	public void TheFlashlightStunsTheChaserItsPounceKillsAtLastAndRetryStartsAtTheCheckpoint()
 	{
-		string output = Run(Save(6, 1), FirstStage, "wait 17", Repeat(4, Generator), "stick R 1 0", "wait 1.47", "stick R 0 0", "press Y",
-			"wait 22", "show", "press Y", "wait 75", "show", "press A", "wait 8", Pause);
+		string prefs = Save(6, 1, "debug", 1);
+		string output = Run(prefs, FirstStage, "wait 17", Repeat(4, Generator), "stick R 1 0", "wait 1.47", "stick R 0 0", "press Y",
+			"wait 22", "show", "console SavePlayerPosition", "press Y", "wait 75", "show", "stick L 0 1", "wait 1", "stick L 0 0", "console SavePlayerPosition",
+			"press Down", "wait 0.1", "press A", "wait 8", Pause,	// the stick also took the menu up to Quit
+			Repeat(2, Seq("wait 7", Repeat(4, Generator), "stick R 1 0", "wait 1.47", "stick R 0 0", "press Y", "wait 22", "press Y", "wait 75", "press A")));
 		string[] shows = Shows(output);
 		Assert.Contains("lower_center: Hold the ZR button to focus your flashlight and blind your foe", shows[0]);
 		Assert.DoesNotContain("RetryMenu", shows[0]);
 		Assert.Contains("YouLose/RetryMenu/Retry", shows[1]);
 		Assert.Contains("CURRENT GOAL \nExplore the area", shows[2]);
+		string saved = File.ReadAllText(prefs);
+		Assert.Contains("f\tDEBUG_Z\t0\n", saved);	// the stick moves no one behind the retry menu
+		Assert.Matches(@"(level 6 loaded[\s\S]*){3}Achievement unlocked: YOUTRIED_ACHIEVEMENT_1", output);	// a kill is one death: the third unlocks it
+		Assert.Contains("i\tGotYouTriedAchievement\t1\n", saved);
 	}
 
 	[Fact]

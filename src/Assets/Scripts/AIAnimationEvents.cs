@@ -86,6 +86,7 @@ public class AIAnimationEvents : BaseScript {
 		if(Random.value>0.5f && view.timeshurt > 1){
 			LeaderboardManager.UpdateStat("TIMES_KILLED", 1f);
 			StopAllCoroutines();
+			animation.Stop();
 			endgame.PlayerLost(false, 9999);
 			Game.chaserv2.isEnabled(false);
 			return;
