@@ -152,7 +152,12 @@ public static class MainMenuScene
 	public static void Scrapbook(bool stats)
 	{
 		GameObject page = Obj("Scrapbook Menu", null, typeof(AudioSource), typeof(scrapbook_manager));
-		menu_base[] tabs = stats ? new menu_base[] { Item<tab_scrapbook>("Tab - Scrapbook", page), Item<tab_stats>("Tab - Stats", page) } : new menu_base[0];
+		menu_base[] tabs = new menu_base[0];
+		if (stats)
+		{
+			Item<tab_scrapbook>("Tab - Scrapbook", page);
+			tabs = new menu_base[] { Item<tab_stats>("Tab - Stats", page) };
+		}
 		Item<menu_back>("Button - Back", page);
 		scrapbook_arrow left = Item<scrapbook_arrow>("Button - ArrowLeft", page);
 		scrapbook_arrow right = Item<scrapbook_arrow>("Button - ArrowRight", page);
@@ -161,7 +166,7 @@ public static class MainMenuScene
 		Shown("Icon", view.gameObject);
 		Text("Info", page);
 		Shown("Empty", page);
-		GamePadScrapbookControl pad = Pad<GamePadScrapbookControl>(page, new menu_base[] { view }, tabs.Skip(1).ToArray());
+		GamePadScrapbookControl pad = Pad<GamePadScrapbookControl>(page, new menu_base[] { view }, tabs);
 		pad.arrowleft = left;
 		pad.arrowright = right;
 		pad.view = view;
