@@ -24,9 +24,9 @@ public class HauntedTests
 			"console ToggleDebug", "console LoadScene 4", "wait 8", "press B", "wait 1", "stick L 0 1", "wait 4.3", "show", "wait 8.7", "stick L 1 0",
 			"wait 0.86", "stick L 0 1", "wait 1", "stick L 0 0", piano, "show", "stick L 1 0", "wait 0.6", "stick L 0 1", "wait 9", "stick L 0 0",
 			"show", "wait 8",
-			// 3: menu at 0: the stage page's poster, back, Start. 4: house at 0: Plus, the doorways, the room's door, looking away.
-			"console ToggleDebug", "press Down", "wait 0.2", "press A", "wait 0.5", "press A", "wait 1", "show", "press B", "wait 0.5", "press Up",
-			"wait 0.2", "press A", "wait 5", "show", "wait 8",
+			// 3: menu at 0: the stage page's poster, back, a touch on Credits. 4: house at 0: Plus, the doorways, the room's door, looking away.
+			"console ToggleDebug", "press Down", "wait 0.2", "press A", "wait 0.5", "press A", "wait 1", "show", "press B", "wait 0.5",
+			"click Main Menu/Credits", "wait 5", "show", "wait 8",
 			"wait 4", "press Plus", "wait 0.5", doorways, "stick L 0 0", "press R", "wait 0.2", "show", "stick R 1 0", "wait 1", "stick R 0 0", "wait 22",
 			// 5: menu at 0 again. 6: one doorway to the room, its door, the stare. 7: menu at 1: Options twice.
 			"wait 4", "press A", "wait 13",
@@ -67,7 +67,7 @@ public class HauntedTests
 	}
 
 	[Fact]
-	public void AtFirstThePosterIsLockedAndStartIsLostOnTheWayToTheHouse()
+	public void AtFirstThePosterIsLockedAndCreditsTouchedIsLostOnTheWayToTheHouse()
 	{
 		string[] shows = Shows(Visit(3));
 		Assert.Contains("Stage Menu/Poster\n", shows[0]);

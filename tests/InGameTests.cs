@@ -95,6 +95,19 @@ public class InGameTests
 		Assert.Matches(@"level 7 loaded\s+level 7\s[\s\S]*level 7 loaded\s+level 7\s[\s\S]*level 3 loaded\s*$", output);
 	}
 
+	// Beside the GamePad, a touch turns the menu's colliders on: the pause's Options, then Return, and the retry menu's Retry.
+	[Fact]
+	public void TouchesReachThePausePagesAndTheRetryMenuBesideTheGamePad()
+	{
+		string output = Run(NewPrefs(), Kate, "press Plus", "wait 0.3", "click Main Menu/Options", "wait 0.3", "show", "press B", "wait 0.3",
+			"click Main Menu/Return", "wait 0.3", "show", "stick L 0 -1", "wait 1.5", "stick L 0 0", "wait 10", "click " + Lost, "wait 12");
+		string[] shows = Shows(output);
+		Assert.Contains("Gameplay Menu/Difficulty Value", shows[0]);
+		Assert.DoesNotContain("Main Menu/Return", shows[1]);
+		Assert.DoesNotContain("click: ", output);
+		Assert.Matches(@"level 7 loaded\s+level 7\s[\s\S]*level 7 loaded\s*$", output);
+	}
+
 	// The rules, in the tests' own world: GamePad presses of one frame.
 	static void Press(WiiUGamePadButton button)
 	{

@@ -24,7 +24,8 @@ public static class Gameplay
 		fps.transform.position = Vector3.up;
 
 		// Before the menu pages: menu_manager's Update must come first, or B in a sub-page also ends the pause.
-		Obj("Intro", null, typeof(IntroScript), typeof(controls_player_manager), typeof(menu_manager), audio, typeof(Glitch), typeof(DenserFog));
+		Obj("Intro", null, typeof(IntroScript), typeof(controls_player_manager), typeof(menu_manager), typeof(GamePadMouseSwitcher), audio, typeof(Glitch),
+			typeof(DenserFog));
 		Obj("GUICam", null, typeof(Camera), typeof(CameraAspect));
 		Obj("GUICrossCam", null, typeof(Camera));
 		Obj("GUIPauseCam", null, typeof(Camera));

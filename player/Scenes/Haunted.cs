@@ -18,7 +18,8 @@ public static class HauntedScenes
 
 	static void Menu()
 	{
-		GameObject intro = Obj("Intro", null, typeof(Camera), typeof(AudioSource), typeof(menu_manager), typeof(IntroScript));
+		GameObject intro = Obj("Intro", null, typeof(Camera), typeof(AudioSource), typeof(menu_manager), typeof(IntroScript),
+			typeof(GamePadMouseSwitcher));
 		intro.GetComponent<menu_manager>().flashlight = intro.audio;
 		Obj("GUICam", null, typeof(Camera), typeof(Glitch));
 		TextCam(typeof(Camera), typeof(GUIManager));
