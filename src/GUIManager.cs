@@ -115,6 +115,7 @@ public class GUIManager : BaseScript {
 	   busy = true;
 
 	   this.fadeoutdelay = pshowforseconds;
+	   this.displayanimation = pdisplayanimation;
 
 		currentTarget = lower_center.gameObject;
 		this.fadetype = iTween.EaseType.easeInOutBounce;

@@ -75,17 +75,19 @@ public class Leaderboard : MonoBehaviour
         
         Cam.enabled = false;
         depthPosition = 0;
+        LeaderboardManager.isReady -= DisplayLeaderboard;
     }
 
     public void ShowLeaderboard(string leaderboard, bool playerCentric = false, bool friendsonly = false)
     {
+        LeaderboardManager.isReady -= DisplayLeaderboard;
         LeaderboardManager.isReady += DisplayLeaderboard;
         currentLeaderboard = leaderboard;  
         showOnlyFriends = friendsonly;    
         Cam.enabled = true;
         DisplayMessage("Please Wait...");
-        LeaderboardManager.GetScores(currentLeaderboard + difficulty, playerCentric, friendsonly);
         isBusy = true;
+        LeaderboardManager.GetScores(currentLeaderboard + difficulty, playerCentric, friendsonly);
     }
     
     public void DisplayLeaderboard()
@@ -102,6 +104,7 @@ public class Leaderboard : MonoBehaviour
         if (entries == 0)
         {
             DisplayMessage("The leaderboard is empty");
+            isBusy = false;
             return;
         }
         

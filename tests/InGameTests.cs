@@ -156,17 +156,21 @@ public class InGameTests
 		Assert.Equal(1.075f, Game.cam.GetComponent<GammaCorrectionEffect>().gamma, 3);
 		ObjectiveManager.objective = ObjectiveManager.objectives.NOTHING;
 
-		// The pause's Scrapbook turns to the second found note and opens it.
+		// The pause's Scrapbook turns to the second found note and opens it; A closes it, still paused.
 		Menu(WiiUGamePadButton.Plus, WiiUGamePadButton.Down, WiiUGamePadButton.Down, WiiUGamePadButton.A, WiiUGamePadButton.Right, WiiUGamePadButton.A);
 		Assert.Equal("FOUND ITEM 2 OF 50", GameObject.Find("Scrapbook Menu/Info").GetComponent<TextMesh>().text);
-		Assert.True(GameObject.Find("Scrapbook Menu").GetComponentInChildren<interaction_player_readable>().enabled);
+		interaction_player_readable opened = GameObject.Find("Scrapbook Menu").GetComponentInChildren<interaction_player_readable>();
+		Assert.True(opened.enabled);
+		Menu(WiiUGamePadButton.A);
+		World.Frames(5);
+		Assert.False(opened.enabled);
 		Game.controls.TogglePauseGame(false);
 		SaveManager.SetInt("MouseInvert", 0);
 		SaveManager.SetFloat("Gamma", 1f);
 	}
 
 	// Presses, each after the frames a GamePad menu waits before it takes one.
-	static void Menu(params WiiUGamePadButton[] buttons)
+	internal static void Menu(params WiiUGamePadButton[] buttons)
 	{
 		foreach (WiiUGamePadButton button in buttons)
 		{
@@ -264,5 +268,33 @@ public class InGameTests
 		Assert.False(Game.guicam.camera.enabled);
 		Press(WiiUGamePadButton.Minus);
 		Assert.True(Game.guicam.camera.enabled);
+
+		// Asked to fade in and out, a message does so whatever animation the inspector holds.
+		Game.gamegui.displayanimation = GUIManager.displayanimations.NONE;
+		Game.gamegui.InitializeGUI("progress", 1f, GUIManager.displayanimations.FADEINOUT);
+		World.Frames(135);
+		Assert.Equal(0f, message.renderer.material.color.a, 3);
+	}
+
+	// In a level built without the pause's scrapbook, the pointer over its note changes nothing and R reads it.
+	[Fact]
+	public void ANoteInALevelWithoutTheScrapbookOpensOnR()
+	{
+		Engine.RegisterScene(16, () =>
+		{
+			Gameplay.Build(typeof(FlashbackAudio));
+			UnityEngine.Object.DestroyImmediate(GameObject.Find("Scrapbook Menu"));
+			interaction_player_readable note = Layout.Item<interaction_player_readable>("note", null);
+			note.readingMaterial = new Texture2D(2, 2);
+			Layout.At(note.gameObject, 0f, 1.8f, 2f);
+		});
+		World.Load(16, 20);
+		interaction_player_readable read = GameObject.Find("note").GetComponent<interaction_player_readable>();
+		foreach (string message in new[] { "OnMouseOver", "OnMouseDown", "OnMouseUp", "OnMouseExit" })
+			Engine.SendMouseMessage(read.gameObject, message);
+		Assert.False(read.enabled);
+		Press(WiiUGamePadButton.R);
+		Assert.True(read.enabled);
+		Assert.False(Game.controls.pauseable);
 	}
 }

@@ -66,7 +66,7 @@ public class MainMenuTests
 			"press R", "wait 1", "press Left", "wait 0.3", "press Down", "wait 0.3", "press Right", "wait 0.3", "press B", "wait 1");
 		Assert.Contains("Gameplay Menu/Difficulty Value: ???", Shows(output)[0]);
 		string saved = File.ReadAllText(prefs);
-		foreach (string line in new[] { "i\tDifficulty\t1", "f\tMouseSensitivity\t4", "i\tMouseInvert\t1", "f\tGamma\t1.15", "f\tVolume\t0.89", "i\tSpeakerConfig\t1" })
+		foreach (string line in new[] { "i\tDifficulty\t1", "f\tMouseSensitivity\t4", "i\tMouseInvert\t1", "f\tGamma\t1.15", "f\tVolume\t0.95", "i\tSpeakerConfig\t1" })
 			Assert.Contains(line + "\n", saved);
 
 		string[] next = Shows(Run(prefs, LaterRun, "press Down", "wait 0.3", "press Down", "wait 0.3", "press A", "wait 1", "show",
@@ -97,6 +97,18 @@ public class MainMenuTests
 		Assert.Contains("Stats Menu/LeaderboardView/Title: PROLOGUE TIME (NORMAL)\n", shows[5]);
 		Assert.DoesNotContain("StatsView", shows[5]);
 		Assert.Contains("Main Menu/Button - Extras", shows[6]);
+	}
+
+	// Extras, R to the stats, A on the first time's leaderboard: once its rows are drawn, Down scrolls a row and Up back to the top.
+	[Fact]
+	public void TheLeaderboardScrollsARowDownAndBackToTheTop()
+	{
+		World.Load(3, 30);
+		InGameTests.Menu(WiiUGamePadButton.Down, WiiUGamePadButton.Down, WiiUGamePadButton.Down, WiiUGamePadButton.A, WiiUGamePadButton.R,
+			WiiUGamePadButton.A, WiiUGamePadButton.Down);
+		Assert.Equal(0.85f, Leaderboard.currentScroll);
+		InGameTests.Menu(WiiUGamePadButton.Up);
+		Assert.Equal(0f, Leaderboard.currentScroll);
 	}
 
 	[Fact]

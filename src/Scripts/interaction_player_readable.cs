@@ -54,7 +54,7 @@ public class interaction_player_readable : interaction_player_object {
 			ovrtheatre = scrapBook.ovrtheatre;
 			movietheatre = scrapBook.movietheatre;
 		}
-		else
+		else if(scrapBook2!=null)
 		{
 			ovrtheatre = scrapBook2.ovrtheatre;
 			movietheatre = scrapBook2.movietheatre;
@@ -85,7 +85,7 @@ public class interaction_player_readable : interaction_player_object {
 	{
 		if(!triggered)
 		{
-			if(scrapbookmenu_go.activeInHierarchy)
+			if(scrapbookmenu_go != null && scrapbookmenu_go.activeInHierarchy)
 			{
 				StartDisplay();
 			}
@@ -96,7 +96,7 @@ public class interaction_player_readable : interaction_player_object {
 	{
 		if(!highlighted)
 		{	
-			if(scrapbookmenu_go.activeInHierarchy)
+			if(scrapbookmenu_go != null && scrapbookmenu_go.activeInHierarchy)
 			{
 				highlighted = true;
 				renderer.material.SetColor("_Color", new Color (1, 1, 1, 1));
@@ -108,7 +108,7 @@ public class interaction_player_readable : interaction_player_object {
 	{
 		if(highlighted)
 		{
-			if(scrapbookmenu_go.activeInHierarchy)
+			if(scrapbookmenu_go != null && scrapbookmenu_go.activeInHierarchy)
 			{
 				highlighted = false;
 				renderer.material.SetColor("_Color", new Color (0.2f, 0.2f, 0.2f, 1f));
@@ -146,7 +146,7 @@ public class interaction_player_readable : interaction_player_object {
 			
 			if(controls != null)
 			{					
-				if(!scrapbookmenu_go.activeInHierarchy)
+				if(scrapbookmenu_go == null || !scrapbookmenu_go.activeInHierarchy)
 				{									
 					transform.position = transform.position - new Vector3(0, 500, 0);					
 				}
@@ -162,7 +162,7 @@ public class interaction_player_readable : interaction_player_object {
 				scrapBook.audio.PlayOneShot((AudioClip)scrapBook.disp[Random.Range(0, scrapBook.disp.Length)]);
 			}
 			
-			startTime = Time.time;
+			startTime = Time.realtimeSinceStartup;
 			fadeTo = 0.01f;
 			direction = true;
 			triggered = true;
@@ -231,7 +231,7 @@ public class interaction_player_readable : interaction_player_object {
 				scrapBook.audio.PlayOneShot((AudioClip)scrapBook.disp[Random.Range(0, scrapBook.disp.Length)]);
 			}
 			
-			startTime = Time.time;
+			startTime = Time.realtimeSinceStartup;
 			direction = false;
 			triggered = false;
 			
@@ -250,14 +250,14 @@ public class interaction_player_readable : interaction_player_object {
 		
 		if(direction)
 		{
-			fadeTo = Mathf.Lerp(0.1f, 1f, (Time.time - startTime) / fadeTime);
+			fadeTo = Mathf.Lerp(0.1f, 1f, (Time.realtimeSinceStartup - startTime) / fadeTime);
 		}
 		else
 		{
-			fadeTo = Mathf.Lerp(1f, 0f, (Time.time - startTime) / fadeTime);
+			fadeTo = Mathf.Lerp(1f, 0f, (Time.realtimeSinceStartup - startTime) / fadeTime);
 		}
 			
-		if(Time.time - startTime > 0.1f)
+		if(Time.realtimeSinceStartup - startTime > 0.1f)
 		{
 			ready = true;
 		}

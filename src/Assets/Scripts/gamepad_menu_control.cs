@@ -16,6 +16,7 @@ public class GamePadMenuControl : MonoBehaviour
     //local
     protected  menu_manager MenuManager;
     private int m_idx = 0;
+    private List<menu_base> allOptions;
 	private float startTime = 0f;
 
 	// Functions :
@@ -92,6 +93,8 @@ public class GamePadMenuControl : MonoBehaviour
     {
         //we need to wait for things taht may be in the process of enabling/disabling
         yield return null;
+        if (allOptions == null) allOptions = new List<menu_base>(MenuOptions);
+        MenuOptions = new List<menu_base>(allOptions);
         for (int i = 0; i < MenuOptions.Count; i++)
         {
             if (!MenuOptions[i].gameObject.activeSelf)

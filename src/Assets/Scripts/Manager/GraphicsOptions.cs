@@ -260,13 +260,13 @@ public static class GraphicsOptions
         	switch(Application.loadedLevel)
             {
 			case 5: // WALKABLE FOREST
-				terrainDataCache = terrain.terrainData;
+				if(terrain.terrainData.name.IndexOf("High") == -1) terrainDataCache = terrain.terrainData;
 				terrain.terrainData = Resources.Load("Terrain/Terrain_02_Forest_Walkable_High", typeof(TerrainData)) as TerrainData;
                 break;
 			case 14:
 				if(terrain.name == "Terrain_Base")
 				{
-					terrainDataCache = terrain.terrainData;
+					if(terrain.terrainData.name.IndexOf("High") == -1) terrainDataCache = terrain.terrainData;
 					terrain.terrainData = Resources.Load("Terrain/New Terrain 8 High", typeof(TerrainData)) as TerrainData;
 				}
 				break;
@@ -420,6 +420,11 @@ public static class GraphicsOptions
 				Game.cam.GetComponent<Camera>().hdr = true;
 				tm.enabled = true;
 			}
+		}
+		else if(GameObject.FindObjectOfType<Tonemapping>() != null && Application.loadedLevel != 13)
+		{
+			Game.cam.GetComponent<Camera>().hdr = false;
+			GameObject.FindObjectOfType<Tonemapping>().enabled = false;
 		}
     }
 	

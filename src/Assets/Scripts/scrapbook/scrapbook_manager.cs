@@ -216,7 +216,7 @@ public class scrapbook_manager : MonoBehaviour
         iTween.StopByName("focused");
         gone = focused;
         gone.collider.enabled = false;
-        iTween.MoveTo(gone, iTween.Hash("name", "moveout", "x", dir.position.x, "islocal", true, "time", 0.2f, "oncomplete", "Gone", "oncompletetarget", gameObject, "ignoretimescale", true));
+        iTween.MoveTo(gone, iTween.Hash("name", "moveout", "x", dir.localPosition.x, "islocal", true, "time", 0.2f, "oncomplete", "Gone", "oncompletetarget", gameObject, "ignoretimescale", true));
     }
 
     public void Next()

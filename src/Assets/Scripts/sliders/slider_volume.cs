@@ -36,6 +36,6 @@ public class slider_volume : slider_base {
 	
 	public float GetValue () {
 		// returns the straight up converted value ready to be passed to the settings
-		return (slider.localPosition.x - min_local - 0.6f) / distance;
+		return (slider.localPosition.x - min_local) / distance;
 	}
 }

@@ -36,8 +36,8 @@ public class GlobalMessagePopup : MonoBehaviour
 
 				background = TextureBuilder.CreateColoredTexture(new Color(0,0,0,.9f));
 
-				confirmRect = new Rect(Screen.width/2 - 300,Screen.height/2,400,100);
-				cancelRect = new Rect(Screen.width/2 - 100, Screen.height/2, 400, 100);
+				confirmRect = new Rect(Screen.width/2 - 200,Screen.height/2,200,100);
+				cancelRect = new Rect(Screen.width/2, Screen.height/2, 200, 100);
 
 				confirmHover = true;
 
@@ -81,7 +81,7 @@ public class GlobalMessagePopup : MonoBehaviour
 		}
 		else
 		{
-			confirmRect = new Rect(Screen.width/2 - 300, Screen.height/2,400,100);
+			confirmRect = new Rect(Screen.width/2 - 200, Screen.height/2,200,100);
 		}
 
 
@@ -135,11 +135,11 @@ public class GlobalMessagePopup : MonoBehaviour
 			cancelHover = false;
 			confirmHover = false;
 			
-			if(cancelRect.Contains(Input.mousePosition))
+			if(cancelRect.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y)))
 			{
 				cancelHover = true;
 			}
-			else if(confirmRect.Contains(Input.mousePosition))
+			else if(confirmRect.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y)))
 			{
 				confirmHover = true;
 			}

@@ -11,6 +11,7 @@ public class optionsmenu_resolution : optionsmenu_base
 		}
 		base.Start ();
 		textmesh.text = SaveManager.GetInt("ScreenWidth").ToString() + "X" + SaveManager.GetInt("ScreenHeight").ToString();
+		currentSelection = System.Array.IndexOf(options, textmesh.text);
 	}
 	
 	public override void OnMouseDown()

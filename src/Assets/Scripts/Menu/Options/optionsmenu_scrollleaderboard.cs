@@ -20,7 +20,7 @@ public class optionsmenu_scrollleaderboard : optionsmenu_base
 		}
 		else
 		{
-			if (Leaderboard.currentScroll > 0.85f)
+			if (Leaderboard.currentScroll >= 0.85f)
 			{
 				Leaderboard.currentScroll -= 0.85f;
 			}
