@@ -61,9 +61,11 @@ public class FirstPlay : MonoBehaviour
 	
 	private void OnGUI()
     {
-		if(Event.current.type == EventType.KeyDown) 
+		if(Event.current.type == EventType.KeyDown && !GlobalMessagePopup.isActive) 
 		{
-			Application.LoadLevel(Application.loadedLevel + 1);
+			LoadingScreen l = FindObjectOfType(typeof(LoadingScreen)) as LoadingScreen;
+			
+			l.Load(Application.loadedLevel + 1);
 		}
 	}
 }

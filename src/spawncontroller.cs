@@ -6,7 +6,7 @@ public class SpawnController : BaseScript {
 	Object[] smalllandmarks;
 	Object[] pages;
 	Object[] largelandmarkcache;
-	int pageindex = 0, landmarkindex = 0;
+	int pageindex = 0, landmarkindex = 0, cullindex = 0;
 	GameObject gate;
 
 	void Awake () {
@@ -201,6 +201,7 @@ public class SpawnController : BaseScript {
     }
 
     IEnumerator SetHardcore(GameObject SpawnedLandMark) {
+    	int index = this.cullindex++;
     	yield return new WaitForSeconds(0.2f);
    		if (GameManager.isHardcore ()) {
 			Light[] lights = SpawnedLandMark.GetComponentsInChildren<Light> ();
@@ -221,8 +222,8 @@ public class SpawnController : BaseScript {
 			}
 		}
 
-		DistanceCull.dynamicCullGroup [this.landmarkindex] = SpawnedLandMark;
-		DistanceCull.dynamicCullDistance [this.landmarkindex] = 100f;
+		DistanceCull.dynamicCullGroup [index] = SpawnedLandMark;
+		DistanceCull.dynamicCullDistance [index] = 100f;
 	}
 
 	void LimitLargeLandmarks(){

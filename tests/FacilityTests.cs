@@ -146,6 +146,23 @@ public class FacilityTests : System.IDisposable
 		Assert.Equal(-6.5f, GameObject.Find("Facility/Sliding Door").transform.localPosition.x, 3);
 	}
 
+	// The light manager (on since the generators spawned) fades a light taken beyond its reach of 50 m out once, steadily, in a second.
+	[Fact]
+	public void TheLightManagerFadesALightOutOfReachOutSteadily()
+	{
+		Level(6, 1);
+		Light lamp = GameObject.Find("ElevatorLights/Elevator Light").light;
+		lamp.transform.position = Game.player.transform.position + new Vector3(0f, 0f, 60f);
+		float intensity = lamp.intensity;
+		for (int i = 0; i < 45; i++)
+		{
+			World.Frames(1);
+			Assert.True(lamp.intensity <= intensity, "rose to " + lamp.intensity + " after " + i + " frames");
+			intensity = lamp.intensity;
+		}
+		Assert.Equal(0f, intensity);
+	}
+
 	[Fact]
 	public void TheElevatorStartsOnceOnlyAndOnlyWithEveryGeneratorOn()
 	{

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -67,6 +68,14 @@ public class ForestTests
 	{
 		Vector3 ahead = Game.cam.transform.forward;
 		slender.transform.position = Game.player.transform.position + new Vector3(ahead.x, 0f, ahead.z).normalized * d - Vector3.up;
+	}
+
+	// Each landmark spawned (two large, six small) takes a slot of its own in the distance cull.
+	[Fact]
+	public void EachSpawnedLandmarkTakesItsOwnCullSlot()
+	{
+		Forest();
+		Assert.Equal(8, DistanceCull.dynamicCullGroup.Where(landmark => landmark != null && landmark.name.StartsWith("Landmark_")).Distinct().Count());
 	}
 
 	[Fact]

@@ -70,16 +70,19 @@ public class InGameTests
 		Assert.Matches(@"level 3 loaded\s*$", output);
 	}
 
-	// Behind the spawn DontLeaveHouse takes Sanity: Plus only glitches and counts, until Sanity 0 loses; then Plus quits to the main menu.
+	// Behind the spawn DontLeaveHouse takes Sanity: Plus only glitches and counts; back in the house Sanity comes back and Plus pauses.
+	// Out there again Sanity 0 loses; then Plus quits to the main menu.
 	[Fact]
 	public void BelowFullSanityPlusCountsAFailedPauseAndAtZeroThePlayerLoses()
 	{
 		string prefs = NewPrefs();
 		string output = Run(prefs, Kate, "stick L 0 -1", "wait 1.4", "stick L 0 0", "press Plus", "wait 0.2", "press Plus", "wait 0.2", "show",
-			"wait 10", "show", "press Plus", "wait 8");
+			"stick L 0 1", "wait 1.4", "stick L 0 0", "wait 3", "press Plus", "wait 0.5", "show", "press A", "wait 0.5",
+			"stick L 0 -1", "wait 1.4", "stick L 0 0", "wait 10", "show", "press Plus", "wait 8");
 		string[] shows = Shows(output);
 		Assert.DoesNotContain("Main Menu/Return", shows[0]);
-		Assert.Contains("YouLose/RetryMenu/Retry", shows[1]);
+		Assert.Contains("Main Menu/Return", shows[1]);
+		Assert.Contains("YouLose/RetryMenu/Retry", shows[2]);
 		Assert.Matches(@"level 3 loaded\s*$", output);
 		Assert.Contains("i\tFailedPauseEasy\t2\n", File.ReadAllText(prefs));
 	}
@@ -264,5 +267,60 @@ public class InGameTests
 		Assert.False(Game.guicam.camera.enabled);
 		Press(WiiUGamePadButton.Minus);
 		Assert.True(Game.guicam.camera.enabled);
+	}
+
+	// Lights and effects, each on an object of its own: a flicker holds each intensity for its time, a trigger fades all its lights
+	// out, a tween 5 m into its 10 m blends halfway from the scene's ambient light.
+	[Fact]
+	public void AFlickerHoldsItsTimeATriggerFadesAllItsLightsAndATweenBlendsFromTheScenesAmbient()
+	{
+		World.Load(15, 20);
+		light_effects_flicker flicker = Layout.Add<light_effects_flicker>("Flicker", null);
+		flicker.gameObject.AddComponent<Light>();
+		flicker.fMinSpeed = flicker.fMaxSpeed = 0.5f;
+		flicker.fMaxIntensity = 1f;
+		InsideOutsideToggleGameObjects toggle = Layout.Add<InsideOutsideToggleGameObjects>("Toggle", null);
+		toggle.activeOnStart = false;
+		toggle.reverse = true;
+		toggle.gameObjects = new[] { Layout.Obj("Lamp 0", null, typeof(Light)), Layout.Obj("Lamp 1", null, typeof(Light)) };
+		RenderSettings.ambientLight = new Color(0.2f, 0.2f, 0.2f, 1f);
+		camera_effects_tween tween = Layout.Add<camera_effects_tween>("Tween", null);
+		tween.transform.position = Game.cam.transform.position + new Vector3(5f, 0f, 0f);
+		tween.activationDistance = 10f;
+		tween.blendedAmbientLightNoShadows = true;
+		tween.blendedAmbientLightIfNoShadowsColor = Color.white;
+		World.Frames(1);
+		toggle.SendMessage("OnTriggerEnter", Game.player.collider);
+		int changes = 0;
+		for (int i = 0; i < 60; i++)
+		{
+			float intensity = flicker.light.intensity;
+			World.Frames(1);
+			if (flicker.light.intensity != intensity)
+				changes++;
+		}
+		Assert.InRange(changes, 3, 4);	// 2 s
+		Assert.All(toggle.gameObjects, lamp => Assert.False(lamp.activeSelf));
+		Assert.Equal(0.6f, RenderSettings.ambientLight.r, 3);
+		Object.Destroy(tween.gameObject);
+	}
+
+	// A gravity object pulls the airborne player down, faster each frame.
+	[Fact]
+	public void GravityPullsTheAirbornePlayerDown()
+	{
+		World.Load(15, 20);
+		Game.player.transform.position += Vector3.up * 1000f;
+		Gravity gravity = Layout.Add<Gravity>("Gravity", null);
+		gravity.transform.position = Game.player.transform.position + new Vector3(0f, 0f, 10f);
+		World.Frames(2);
+		float[] heights = new float[3];
+		for (int i = 0; i < heights.Length; i++)
+		{
+			heights[i] = Game.player.transform.position.y;
+			World.Frames(1);
+		}
+		Assert.True(heights[1] - heights[2] > heights[0] - heights[1] && heights[0] - heights[1] > 0f, string.Join(" ", heights));
+		Object.Destroy(gravity.gameObject);
 	}
 }

@@ -10,6 +10,8 @@ public class DontLeaveHouse : BaseScript
                     ObjectiveManager.playedOutsideWarn = true;
                 }
                 view.Sanity--;
+            } else {
+                view.Sanity++;
             }
         }  else {
             view.Sanity++;

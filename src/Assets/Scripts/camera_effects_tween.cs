@@ -250,7 +250,7 @@ public class camera_effects_tween : ImageEffectsBaseScript {
 		}
 		
 		globalfog									= cam.GetComponent<GlobalFog>();
-		if(blendedAmbientLight)
+		if(blendedAmbientLight || blendedAmbientLightNoShadows)
 		{
 			startingAmbientLightColor				= RenderSettings.ambientLight;
 		}

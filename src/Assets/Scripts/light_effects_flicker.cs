@@ -39,6 +39,7 @@ public class light_effects_flicker : MonoBehaviour {
 			}
 			
 			light.intensity 	= f;
+			fStartTime 			= Time.time;
 			fFlickerSpeed 		= GetFlickerSpeed ();
 		}
 	}

@@ -23,6 +23,7 @@ public class InsideOutsideToggleGameObjects : MonoBehaviour
 	{
 		if ( other.gameObject == Game.player )
 		{
+			StopAllCoroutines();
 			StartCoroutine( SetAllGameObjectsTo( !reverse ) );
 		}
 	}
@@ -36,6 +37,7 @@ public class InsideOutsideToggleGameObjects : MonoBehaviour
 
 		if ( other.gameObject == Game.player )
 		{
+			StopAllCoroutines();
 			StartCoroutine( SetAllGameObjectsTo( reverse ) );
 		}
 	}
@@ -53,8 +55,6 @@ public class InsideOutsideToggleGameObjects : MonoBehaviour
 
 			if ( gameObjects[ i ].light != null )
 			{
-				StopAllCoroutines();
-				
 				StartCoroutine( FadeOutLight( i, toggle ) );
 
 				continue;
@@ -68,7 +68,7 @@ public class InsideOutsideToggleGameObjects : MonoBehaviour
 	{
 		float startTime = Time.time;
 
-		if ( gameObjects[ index ].light.intensity != 0 )
+		if ( lightIntensities[ index ] == 0 )
 		{
 			lightIntensities[ index ] = gameObjects[ index ].light.intensity;
 		}

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 
 public class LightManager : MonoBehaviour 
 {
@@ -13,6 +14,8 @@ public class LightManager : MonoBehaviour
 	public Light[]	excludeFromSystem;
 	
 	public LayerMask mask;
+	
+	private List<Light> fading = new List<Light>();
 
 	
 	IEnumerator Start () 
@@ -110,6 +113,9 @@ public class LightManager : MonoBehaviour
 	
 	IEnumerator FadeLight(Light light, float intensity, bool toggle)
 	{
+		if(fading.Contains(light)) yield break;
+		fading.Add(light);
+		
 		float startTime = Time.time;
 		
 		while(true)
@@ -134,10 +140,14 @@ public class LightManager : MonoBehaviour
 			if((Time.time-startTime)/fadeTime == 1.0f) break;
 			yield return null;
 		}
+		fading.Remove(light);
 	}
 	
 	IEnumerator FadeRange(Light light, float range, bool toggle)
 	{
+		if(fading.Contains(light)) yield break;
+		fading.Add(light);
+		
 		float startTime = Time.time;
 		
 		while(true)
@@ -162,5 +172,6 @@ public class LightManager : MonoBehaviour
 			if((Time.time-startTime)/fadeTime == 1.0f) break;
 			yield return null;
 		}
+		fading.Remove(light);
 	}
 }

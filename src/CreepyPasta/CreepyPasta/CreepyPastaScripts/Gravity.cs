@@ -35,7 +35,7 @@ public class Gravity : MonoBehaviour {
 					gravity = -9.81f;
 				}
 				else {
-					gravity = gravity * gravity;
+					gravity = gravity - 9.81f * Time.deltaTime;
 				}
 			}
 			else if(gravity != 0f) {
