@@ -23,7 +23,8 @@ public static class Program
 			{
 				Command(a);
 			}
-			catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException)
+			catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException
+				|| e is OverflowException || e is InvalidCastException)
 			{
 				Console.WriteLine("bad command: " + line);
 			}

@@ -70,6 +70,21 @@ public class PlatformTests
 		Assert.False(wiiu.enabled);
 	}
 
+	// Backward (left stick down) reports no release while idle, and one on the frame it is let go.
+	[Fact]
+	public void BackwardReportsItsReleaseOnlyWhenLetGo()
+	{
+		World.Boot();
+		World.Frames(1);
+		Assert.False(input_manager.BackwardKeyUp());
+		Engine.SetPadStick(true, 0f, -1f);
+		World.Frames(1);
+		input_manager.BackwardKeyDown();
+		Engine.SetPadStick(true, 0f, 0f);
+		World.Frames(1);
+		Assert.True(input_manager.BackwardKeyUp());
+	}
+
 	// Refused until ToggleDebug; UnlockScenes reloads the menu with Intro, Forest and Factory before Kate; God holds Sanity
 	// at 100 on the ground outside, so the pause opens.
 	[Fact]

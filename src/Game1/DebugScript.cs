@@ -152,6 +152,8 @@ public class DebugScript : BaseScript
         SaveManager.SetInt(5.ToString(), 0);
         SaveManager.SetInt(6.ToString(), 0);
         SaveManager.SetInt(7.ToString(), 0);
+        SaveManager.SetInt(13.ToString(), 0);
+        SaveManager.SetInt(12.ToString(), 0);
         SaveManager.SetInt(14.ToString(), 0);
         SaveManager.SetInt(15.ToString(), 0);
         SaveManager.SetInt(8.ToString(), 0);
@@ -273,6 +275,10 @@ public class DebugScript : BaseScript
             return;
         }
         GameObject _FPSController = GameObject.Find("FPS");
+        if(_FPSController == null)
+        {
+            return;
+        }
         SaveManager.SetFloat("DEBUG_X", _FPSController.transform.position.x);
         SaveManager.SetFloat("DEBUG_Y", _FPSController.transform.position.y);
         SaveManager.SetFloat("DEBUG_Z", _FPSController.transform.position.z);
@@ -290,6 +296,10 @@ public class DebugScript : BaseScript
             Vector3 _newPOS = new Vector3(SaveManager.GetFloat("DEBUG_X"), SaveManager.GetFloat("DEBUG_Y"),
                                           SaveManager.GetFloat("DEBUG_Z"));
             GameObject _FPSController = GameObject.Find("FPS");
+            if(_FPSController == null)
+            {
+                return;
+            }
             _FPSController.transform.position = _newPOS;
             Print("Loaded");
         }
@@ -316,7 +326,7 @@ public class DebugScript : BaseScript
             return;
         }
 	    unlockscrapbook = false;
-	    GameObject[] collectibles = Resources.LoadAll("Prefabs/Collectable",typeof(GameObject)) as GameObject[];
+	    Object[] collectibles = Resources.LoadAll("Prefabs/Collectable",typeof(GameObject));
 		for (int i = 0; i < collectibles.Length; i++) {
 			SaveManager.SetInt(collectibles[i].name.Replace("(Clone)",string.Empty), 0);
 		}
@@ -347,7 +357,8 @@ public class DebugScript : BaseScript
 		case 7:
 			Print("I've had enough of this, good luck trying to enter your precious cheat codes.");
 			llamai = 0;
-			ToggleDebug();
+			if(debugEnabled)
+				ToggleDebug();
 			llamai = 7;
 			break;
 		default:

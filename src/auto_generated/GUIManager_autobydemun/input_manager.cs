@@ -82,7 +82,7 @@ public static class input_manager
 
 	public static bool BackwardKeyUp()
 	{
-		if ( input_manager.GetAxisRaw( "Joystick DPad Y" ) >= 0 && input_manager.GetAxisRaw( "Vertical" ) >= 0 && input_manager.GetAxisRaw( "Joystick Vertical" ) >= 0 && backwardsKeyInUse == false )
+		if ( input_manager.GetAxisRaw( "Joystick DPad Y" ) >= 0 && input_manager.GetAxisRaw( "Vertical" ) >= 0 && input_manager.GetAxisRaw( "Joystick Vertical" ) >= 0 && backwardsKeyInUse == true )
 		{
 			backwardsKeyInUse = false;
 

@@ -23,6 +23,14 @@ public class PlatformDependentObject : MonoBehaviour {
 	{
 		PCObject.SetActive(false);
 		PS3Object.SetActive(false);
+		X360Object.SetActive(false);
+#if UNITY_STANDALONE
+		PCObject.SetActive(true);
+#elif UNITY_PS3
+		PS3Object.SetActive(true);
+#else
+		X360Object.SetActive(true);
+#endif
 	}
 
 }

@@ -22,6 +22,12 @@ public class WIIUManager : MonoBehaviour {
         enabled = false;
     }
 
+    void OnDestroy()
+    {
+        WiiUNotification.OnResume -= OnResumeApplication;
+        WiiUNotification.OnSuspend -= OnSuspendApplication;
+    }
+
     void OnResumeApplication(WiiUNotification.EventReason reason)
     {
         //Remove splash screen

@@ -45,7 +45,13 @@ public class WiiUGamepadManager : MonoBehaviour {
 
         // Read input from additional controllers.
         if (!AdditionalControllerExists())
+        {
+            remote = null;
+            proController = null;
+            classicController = null;
+            nunchuck = null;
             return;
+        }
 
         remote = WiiUInput.GetRemote();
         proController = WiiUInput.GetProController();
@@ -129,6 +135,7 @@ public class WiiUGamepadManager : MonoBehaviour {
                 DisconnectedGamePad();
                 return false;
             }
+            return gamePadConnected;
         } 
         else if (error == WiiUGamePadError.NotConnected) // GamePad is disconnected.
         {

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public static class WiiUSaveManager
 {
-    public static void Save()
+    public static bool Save()
     {
         using (WiiUSAVECommand cmd = WiiUSave.SaveCommand(WiiUSave.accountNo))
         {
@@ -19,6 +19,7 @@ public static class WiiUSaveManager
                 //Not enough space             
                 if (size < playerPrefsSize)
                 {
+                    return false;
                 }
                 else // There is enough space for save data.
                 {
@@ -30,13 +31,16 @@ public static class WiiUSaveManager
                     if (status != WiiUSave.FSStatus.OK)
                     {
                         //Failed to save data
+                        return false;
                     }
                 }
             }
             else
             {
                 //Failed to get free space
+                return false;
             }
         }
+        return true;
     }
 }
