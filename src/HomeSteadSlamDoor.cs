@@ -6,11 +6,13 @@ public class HomeSteadSlamDoor : MonoBehaviour {
 	public Transform slenderSpawn;
 	public GameObject door;
 	public float YRotation = 0.7f;
+	private bool isActive;
 
 	private IEnumerator OnTriggerEnter(Collider other)
 	{
-		if(other.gameObject == Game.player)
+		if(other.gameObject == Game.player && !isActive)
 		{
+			isActive = true;
 			iTween.RotateTo(door,iTween.Hash(
 				"rotation",new Vector3(0,YRotation,0),
 				"islocal",true,

@@ -53,7 +53,7 @@ public class HomeSteadSlamDoor2 : MonoBehaviour {
 					"looptype",iTween.LoopType.pingPong,
 					"time",0.5f));
 
-				yield return new WaitForSeconds(UnityEngine.Random.Range(2,3));
+				yield return new WaitForSeconds(UnityEngine.Random.Range(2f,3f));
 			}
 		}
 	}

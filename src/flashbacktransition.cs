@@ -46,6 +46,7 @@ public class FlashbackTransitionScript : MonoBehaviour {
                     this.window.transform.localPosition = new Vector3(this.window.transform.localPosition.x, winscript.fMinClosed, this.window.transform.localPosition.z);
                         Game.glitch.GlitchEffect(0.4f, 500f);
                         this.StopAllCoroutines();
+                        this.CancelInvoke("Run");
                         this.Run();
                 }
             if (Game.view.Sanity > 20) { Game.view.Sanity -= 1;}

@@ -58,6 +58,7 @@ public class MessWithPlayer : MonoBehaviour {
     }
 
     public void RemoveEffect(int i) {
+        this.activeEffects.RemoveAll(effect => effect==i);
         switch(i) {
             case 0:
                 Game.audioEngine.jarringpiano.Stop();

@@ -25,7 +25,7 @@ public class WaterZone : MonoBehaviour {
         int cnt = 0;
         foreach(Transform node in this.spline) {
             cnt++;
-            if(Vector3.Distance(node.position, destination) < Vector3.Distance(nearest, destination)) {
+            if(cnt == 1 || Vector3.Distance(node.position, destination) < Vector3.Distance(nearest, destination)) {
                 nearest = node.position;
             }
         }

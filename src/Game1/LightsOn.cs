@@ -15,8 +15,8 @@ public class LightsOn : BaseScript
         lights = SpawnController.ShuffleArrayObject(GameObject.FindObjectsOfType(typeof(Light))) as Light[];
         for(int i = 0; i < lights.Length; i++)
         {
-            if(!isException(lights[i]) && lights[i].transform.parent.name != "ElevatorLights" &&
-                lights[i].transform.parent.tag != "Switch")
+            if(!isException(lights[i]) && (lights[i].transform.parent == null || lights[i].transform.parent.name != "ElevatorLights" &&
+                lights[i].transform.parent.tag != "Switch"))
             {
                 lights[i].enabled = false;
             }

@@ -59,7 +59,7 @@ public class Glitch : MonoBehaviour
 		{
 			audioEngine.staticglitch.Play(alpha);
 			CancelInvoke("StopSound");
-			Invoke("StopSound", duration);
+			Invoke("StopSound", glitchEnd - Time.time);
 		}
 
 		if(scaredsound && audioEngine.scared != null && !audioEngine.scared.isPlaying())

@@ -162,7 +162,7 @@ public class inventory_player_flashlight : BaseScript {
 		
 		if(fBatteryLife < 50f)
 		{
-			if(IsInvoking("TweenLightIntensity"))
+			if(light.intensity > ((fBatteryLife + 1f) / 100f) * 2)
 			{
 				StopAllCoroutines();
 				light.intensity = ((fBatteryLife + 1f) / 100f) * 2;

@@ -312,6 +312,14 @@ public static class GameManager
 				case 4:
 					SaveManager.SetInt ("MountainsTime" + val, 0);
 					break;
+					
+				case 5:
+					SaveManager.SetInt ("HomesteadTime" + val, 0);
+					break;
+					
+				case 6:
+					SaveManager.SetInt ("GenesisTime" + val, 0);
+					break;
 				}
 			}
 		}

@@ -89,7 +89,8 @@ public class PlayWithTime : MonoBehaviour
 	
 	void DestroyThis()
 	{
-		Game.glitch.desaturation.enabled = false;
+		if ( Game.glitch.desaturation != null )
+			Game.glitch.desaturation.enabled = false;
 		
 		Game.audioEngine.sickness.Stop( string.Empty );
 		

@@ -40,7 +40,7 @@ public class ModifyTreeDistance : MonoBehaviour {
 					running = true;
 					StartCoroutine("AdjustTreeDistance");	
 				}
-				else
+				else if(Vector3.Distance(thisPosition, playerTransform.position) >= activationDistance)
 				{
 					running = false;
 					StopCoroutine("AdjustTreeDistance");

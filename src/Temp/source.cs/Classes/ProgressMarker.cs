@@ -37,7 +37,7 @@ public class ProgressMarker : MonoBehaviour {
 			if(Game.view.progress >= 1){
 				ObjectiveManager.SetObjective(ObjectiveManager.objectives.ESCAPE, false);
 			}
-			if(Game.view.progress == Game.view.necessaryprogress){
+			if(Game.view.progress == Game.view.necessaryprogress && followplayer != null){
 				followplayer.GetComponent<ParticleEmitter>().emit = false;
 				embers.GetComponent<ParticleEmitter>().emit = false;
 			}

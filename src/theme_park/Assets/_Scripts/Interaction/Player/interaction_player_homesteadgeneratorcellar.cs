@@ -62,7 +62,7 @@ public class interaction_player_homesteadgeneratorcellar : interaction_player_ho
 
             yield return new WaitForSeconds(Random.Range(minLightCycleDelayOff, maxLightCycleDelayOff));
 
-            int i = 0;
+            int i = -1;
             int randomLight = Random.Range(0, lights.Length);
             foreach(Light light in lights)
             {
