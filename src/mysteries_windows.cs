@@ -23,7 +23,7 @@ public class WindowStates : BaseScript {
     private void OpenWindow(interaction_player_clickwindow window) {
         this.windowsOpen++;
         window.transform.localPosition = new Vector3(window.transform.localPosition.x, Random.Range(window.fMinClosed+window.fMaxOpen/2, window.fMinClosed+window.fMaxOpen), window.transform.localPosition.z);
-        window.closedSoundID = "weatherw" + this.windowsOpen;
+        window.closedSoundID = "weatherw" + window.GetInstanceID();
         this.audioEngine.rainOutside.Play(Mathf.Lerp(0, 1, (window.transform.localPosition.y-window.fMinClosed)/window.fMaxOpen) , window.gameObject, window.closedSoundID);
     }
 

@@ -159,6 +159,27 @@ public class FacilityTests : System.IDisposable
 		Assert.False(elevator.StartElevator());
 	}
 
+	// The chaser's punch and catch play their own sounds; two generators switched on a moment apart and the elevator's start go
+	// on to their loop (a placeholder clip lasts 1 s), where each was started.
+	[Fact]
+	public void ThePunchAndCatchPlayTheirOwnSoundsAndEachStartedHumGoesOnToItsLoop()
+	{
+		Level(6, 1);
+		GameObject punch = new GameObject("Punch Sound"), caught = new GameObject("Caught Sound");
+		Game.audioEngine.chaserpunch.Play(1f, punch);
+		Game.audioEngine.chasercaught.Play(1f, caught);
+		Assert.Equal("Punch", punch.audio.clip.name);
+		Assert.Equal("Caught", caught.audio.clip.name);
+		GameObject first = new GameObject("Generator A"), second = new GameObject("Generator B"), lift = new GameObject("Lift");
+		Game.audioEngine.generator.Play(1f, first);
+		World.Frames(10);
+		Game.audioEngine.generator.Play(1f, second);
+		Game.audioEngine.elevator.Play(1f, lift);
+		World.Frames(45);
+		foreach ((GameObject at, string loop) in new[] { (first, "generator_loop"), (second, "generator_loop"), (lift, "elevator_loop") })
+			Assert.Contains(at.GetComponents<AudioSource>(), s => s.isPlaying && s.clip.name == loop);
+	}
+
 	[Fact]
 	public void FireBurnsItsDamageEachFixedStepAndFourTimesThatOnHardcore()
 	{

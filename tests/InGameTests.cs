@@ -246,6 +246,27 @@ public class InGameTests
 		Assert.Equal(seconds + 4, GameManager.seconds[15]);
 	}
 
+	// A sound bus of the tests' own: a clip started part-way counts from there; a crossfade fades out every other channel of
+	// the bus, whatever its volume (a step of 1/100 of its target each 0.04 s).
+	[Fact]
+	public void AClipStartedPartWayCountsFromThereAndACrossfadeFadesOutEveryOtherChannel()
+	{
+		World.Load(15, 20);
+		AudioClip clip = (AudioClip)Resources.LoadAll("Sounds/Test")[0];
+		AudioBus bus = new AudioBus("Test", 3, 1f, new GameObject("Test Bus"));
+		ClipManager part = new ClipManager(clip, Vector2.zero, 1f, true);
+		bus.playClip(part, false, false, null, 0.25f);
+		Assert.Equal(0.25f, part.getClipTime(), 3);
+		Assert.Equal(0.75f, part.getRemainingTime(), 3);
+		bus.playClip(new ClipManager(clip, Vector2.zero, 1f, true), false, false, null);
+		bus.AudioChannels[0].setChannelVolume(0.3f);
+		bus.playClip(new ClipManager(clip, Vector2.zero, 1f, true), true, false, null);
+		World.Frames(30 * 8);
+		Assert.False(bus.AudioChannels[0].audioSource.isPlaying);
+		Assert.False(bus.AudioChannels[1].audioSource.isPlaying);
+		Assert.True(bus.AudioChannels[2].audioSource.isPlaying);
+	}
+
 	// The first visit's message fades in to half, holds 4 s and fades out; a touch hides the HUD (GUICam), Minus shows it.
 	[Fact]
 	public void MessagesFadeInAndOutAndTouchOrMinusTogglesTheHud()

@@ -1,4 +1,7 @@
 using UnityEngine;
+#if (UNITY_IPHONE)
+using iOS = UnityEngine.iOS;
+#endif
 
 public class AudioBus
 {
@@ -184,7 +187,7 @@ public class AudioBus
 
         foreach (AudioChannel channel in AudioChannels)
         {
-            if (channel != null)
+            if (channel != null && channel.audioSource != null)
             {
                 channel.setChannelVolume(channel.targetVolume * busVolume);
             }
@@ -196,7 +199,7 @@ public class AudioBus
     {
         foreach (AudioChannel channel in AudioChannels)
         {
-            if (channel != null)
+            if (channel != null && channel.audioSource != null)
             {
                 if (channel.audioSource.isPlaying)
                 {

@@ -73,7 +73,7 @@ public class AudioChannel
 	{
         if (clip.oneShot == false)
         {
-            while (audioSource.isPlaying == false)
+            if (audioSource.isPlaying == false)
             {
                 audioSource.Play();
             }

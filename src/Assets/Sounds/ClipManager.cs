@@ -27,7 +27,7 @@ public class ClipManager
     {
         if (channel != null)
         {
-            if (channel.audioSource != null)
+            if (channel.audioSource != null && channel.clip == this)
             {
                 if (channel.audioSource.isPlaying)
                 {
@@ -57,7 +57,7 @@ public class ClipManager
 
     public void setClipTime(float ptime)
     {
-        startTime = Time.time;
+        startTime = Time.time - ptime;
         channel.audioSource.time = ptime;
     }
 

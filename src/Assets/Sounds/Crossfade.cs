@@ -50,10 +50,10 @@ public class Crossfade : MonoBehaviour
 
     IEnumerator fadeOutAll(AudioChannel fadeInChannel)
     {
-        bool complete = false;
         int activeChannels = 0;
         do
         {
+            activeChannels = 0;
             for (int i = 0; i < audioBus.maxVoices; i++)
             {
                 if (audioBus.AudioChannels[i] != null)
@@ -73,7 +73,6 @@ public class Crossfade : MonoBehaviour
                         if (audioBus.AudioChannels[i].audioSource.volume <= 0)
                         {
                             audioBus.AudioChannels[i].audioSource.Stop();
-                            complete = true;
                         }
                     }
                 }
@@ -81,7 +80,7 @@ public class Crossfade : MonoBehaviour
 
             yield return new WaitForSeconds(.04f);
 
-        } while (activeChannels > 0 && complete == false);
+        } while (activeChannels > 0);
     }
 
     IEnumerator fadeOutSingle(AudioChannel fadeOutChannel)

@@ -28,12 +28,15 @@ public class Sequence
 
 	public IEnumerator PlayLoop()
 	{
-		while (true)
+		float avolume = volume;
+		GameObject target = customTarget;
+		int played = stops;
+		while (stops == played)
 		{
 			if (!start.isPlaying())
 			{
-				loop.Play(volume, customTarget);
-				audioEngine.StopAllCoroutines();
+				loop.Play(avolume, target);
+				yield break;
 			}
 			yield return null;
 		}
@@ -46,7 +49,7 @@ public class Sequence
 			start.Stop();
 		}
 		loop.Stop();
-		audioEngine.StopAllCoroutines();
+		stops++;
 		if (end != null)
 		{
 			end.Play(volume, customTarget);
@@ -64,4 +67,6 @@ public class Sequence
 	private ClipContainer end;
 
 	private float volume;
+
+	private int stops;
 }

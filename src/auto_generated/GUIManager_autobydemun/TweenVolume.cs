@@ -26,7 +26,7 @@ public class TweenVolume : MonoBehaviour
 		soundVolumePosition = thisTransform.position;
 		
 		float maxActivationDistance = activationDistance * 2;
-		float maxDistance			= Mathf.Max( new float[]{ thisTransform.localScale.x, thisTransform.localScale.z, thisTransform.localScale.z } );
+		float maxDistance			= Mathf.Max( new float[]{ thisTransform.localScale.x, thisTransform.localScale.y, thisTransform.localScale.z } );
 		
 		rayCastDistance = maxDistance / 2 + activationDistance;
 		

@@ -26,8 +26,8 @@ public class FacilityAudio : IntroFlashbackSharedAudio
         chasergrunt = new ClipContainer(Resources.LoadAll("Sounds/NonPlayer/Chaser/Grunting"), NonPlayer, 1, new Vector2(-0.1f, 0.1f), false, false, false, 128, false);
         chaserscream = new ClipContainer(Resources.LoadAll("Sounds/NonPlayer/Chaser/Scream"), NonPlayer, 1, new Vector2(-0.1f, 0.1f), false, false, false, 128, false);
         chaserchase = new ClipContainer(Resources.LoadAll("Sounds/NonPlayer/Chaser/Chasing"), NonPlayer, 1, new Vector2(-0.1f, 0.1f), false, false, false, 128, false);
-        chaserpunch = new ClipContainer(Resources.LoadAll("Sounds/NonPlayer/Chaser/Caught"), NonPlayer, 1, new Vector2(-0.1f, 0.1f), false, false, false, 128, false);
-        chasercaught = new ClipContainer(Resources.LoadAll("Sounds/NonPlayer/Chaser/Punch"), NonPlayer, 1, new Vector2(-0.1f, 0.1f), false, false, false, 128, false);
+        chaserpunch = new ClipContainer(Resources.LoadAll("Sounds/NonPlayer/Chaser/Punch"), NonPlayer, 1, new Vector2(-0.1f, 0.1f), false, false, false, 128, false);
+        chasercaught = new ClipContainer(Resources.LoadAll("Sounds/NonPlayer/Chaser/Caught"), NonPlayer, 1, new Vector2(-0.1f, 0.1f), false, false, false, 128, false);
         //foley
         npfootstepsRunTile = new ClipContainer(Resources.LoadAll("Sounds/Foley/Footsteps/Tile/Run"), NonPlayer, 3, new Vector2(-0.2f, 0.15f), false, false, false, 128, false);
         npproceduralFoley = new ClipContainer(Resources.LoadAll("Sounds/Foley/Clothing"), NonPlayer, 2, new Vector2(-0.1f, 0.1f), false, false, false, 128, false);
