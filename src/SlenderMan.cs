@@ -433,7 +433,7 @@ public class SlenderMan : AIBaseScript
 		if (view.Sanity > 80)
 		{
 			tentacles.localScale = new Vector3(0, 0, 0);
-			CancelInvoke();
+			CancelInvoke("GrowTentacles");
 		}
 		else
 		{
@@ -625,11 +625,11 @@ public class SlenderMan : AIBaseScript
 			if (isHidden(true) && view.progress > 1)
 			{
 				Vector3 direction = (player.transform.position - transform.position).normalized;
-				direction = direction * speed * Time.fixedDeltaTime;
+				direction = direction * speed * Time.deltaTime;
 				gravity -= 9.81f * Time.deltaTime;
 				if (charcontroller.isGrounded)
 					gravity = 0;
-				charcontroller.Move(new Vector3(direction.x, gravity, direction.z));
+				charcontroller.Move(new Vector3(direction.x, gravity * Time.deltaTime, direction.z));
 			}
 			yield return null;
 		}

@@ -127,8 +127,8 @@ public class TentacleGotchaCharlie : MonoBehaviour {
 			foreach(var o in oscillators)
 			{
 				if (o.audio != null) o.audio.volume -= 0.02f;
-				Game.audioEngine.scared.Volume(Mathf.Clamp(Game.audioEngine.scared.Volume(-1, string.Empty) - 0.02f, 0f, 1f), string.Empty);
 			}
+			Game.audioEngine.scared.Volume(Mathf.Clamp(Game.audioEngine.scared.Volume(-1, string.Empty) - 0.02f, 0f, 1f), string.Empty);
 			++i;
 			yield return null;
 		}

@@ -142,4 +142,25 @@ public class ForestTests
 		Assert.True(Game.view.caught);
 		Assert.Equal(1, SaveManager.GetInt("INSTAKILLED_ACHIEVEMENT_1"));
 	}
+
+	// Unseen behind the player after a port, at four pages he walks up at progress/2 metres a second, one step a frame.
+	[Fact]
+	public void UnseenSlenderWalksUpAtHisSpeedEachSecond()
+	{
+		SlenderMan slender = Forest();
+		Game.view.progress = 4;
+		slender.isEnabled(true);
+		slender.makejump = 0;
+		slender.ported = true;
+		Place(slender, -20f);
+		World.Frames(3);
+		System.Func<float> dist = () =>
+		{
+			Vector3 offset = slender.transform.position - Game.player.transform.position;
+			return new Vector2(offset.x, offset.z).magnitude;
+		};
+		float start = dist();
+		World.Frames(30);
+		Assert.Equal(2f, start - dist(), 1);
+	}
 }

@@ -136,6 +136,31 @@ public class HomesteadTests
 		GameManager.retry = 0;
 	}
 
+	// The house Charlie's catch draws his scary images over the view, a single one too, and the game is lost.
+	[Fact]
+	public void HouseCharliesCatchWithASingleScaryImageLosesTheGame()
+	{
+		World.Load(14, 20);
+		CharlieChase charlie = Object.FindObjectOfType<CharlieChase>();
+		charlie.ScaryImages = new Texture[] { new Texture2D(2, 2) };
+		charlie.StartCoroutine(charlie.Encounter());
+		World.Frames(30);
+		Assert.True(Game.view.lost);
+	}
+
+	// The crawling Charlie, put at his attack point, turns to face the player.
+	[Fact]
+	public void TheCrawlingCharlieTracksThePlayerFacingHim()
+	{
+		World.Load(13, 20);
+		GameObject crawler = new GameObject("Charlie Crawler");
+		new GameObject("charlie", typeof(Animator)).transform.parent = crawler.transform;
+		new GameObject("CharlieAttackFromHere").transform.position = Game.player.transform.position + new Vector3(6f, 0f, 8f);
+		CharliePathing pathing = crawler.AddComponent<CharliePathing>();
+		pathing.TrackPlayer();
+		Assert.Equal(0f, Vector3.Angle(crawler.transform.forward, Game.player.transform.position - crawler.transform.position), 1);
+	}
+
 	// Each tentacle touching the player counts once; the fourth starts the ending: the hub's flag, then level 15.
 	[Fact]
 	public void TheFourthTentacleTouchingThePlayerEndsTheCharlieLevel()

@@ -39,7 +39,7 @@ public class Charlie : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		if(other.gameObject==Game.player && !Game.view.lost && !busy) {
 			busy = true;
-			transform.parent.rotation = Quaternion.LookRotation(Game.player.transform.position);
+			transform.parent.rotation = Quaternion.LookRotation(Game.player.transform.position - transform.parent.position);
 			if(anim!=null && charliemodel.activeInHierarchy)anim.SetBool("Attacking", true);
 			Encounter();
 		}
@@ -47,7 +47,7 @@ public class Charlie : MonoBehaviour {
 	
 	void OnTriggerExit(Collider other) {
 		if(other.gameObject==Game.player) {
-			transform.parent.rotation = Quaternion.LookRotation(Game.player.transform.position);
+			transform.parent.rotation = Quaternion.LookRotation(Game.player.transform.position - transform.parent.position);
 			if(anim!=null && charliemodel.activeInHierarchy)anim.SetBool("Attacking", false);
 			encountered = false;
 		}
@@ -127,10 +127,10 @@ public class Charlie : MonoBehaviour {
 	
 	void OnGUI() {
 		int image;
-		while((image = Random.Range(0, ScaryImages.Length)) == lastimage);
+		while((image = Random.Range(0, ScaryImages.Length)) == lastimage && ScaryImages.Length > 1);
 		lastimage = image;
 
-		if(!gameover)show = ScaryImages[Random.Range(0, ScaryImages.Length)];
+		if(!gameover)show = ScaryImages[image];
 		else show = texture;
 		
 		StereoGUI.DrawTexture(new Rect(0,0,Screen.width, Screen.height), show, ScaleMode.StretchToFill, true, 0);

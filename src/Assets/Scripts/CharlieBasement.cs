@@ -113,10 +113,10 @@ public class CharlieBasement : MonoBehaviour {
 	
 	void OnGUI() {
 		int image;
-		while((image = Random.Range(0, ScaryImages.Length)) == lastimage);
+		while((image = Random.Range(0, ScaryImages.Length)) == lastimage && ScaryImages.Length > 1);
 		lastimage = image;
 		
-		show = ScaryImages[Random.Range(0, ScaryImages.Length)];
+		show = ScaryImages[image];
 		
 		StereoGUI.DrawTexture(new Rect(0,0,Screen.width, Screen.height), show, ScaleMode.StretchToFill, true, 0);
 	}

@@ -59,10 +59,10 @@ public class CharlieChase : MonoBehaviour {
 	
 	void OnGUI() {
 		int image;
-		while((image = Random.Range(0, ScaryImages.Length)) == lastimage);
+		while((image = Random.Range(0, ScaryImages.Length)) == lastimage && ScaryImages.Length > 1);
 		lastimage = image;
 
-		Texture show = ScaryImages[Random.Range(0, ScaryImages.Length)];
+		Texture show = ScaryImages[image];
 		
 		StereoGUI.DrawTexture(new Rect(0,0,Screen.width, Screen.height), show, ScaleMode.StretchToFill, true, 0);
 	}

@@ -20,7 +20,7 @@ public class IntroCharlie : MonoBehaviour
 	
 		int count = 0;
 		Spawns = GameObject.Find ("Charlie Spawns").transform;
-		int randomspawn = Random.Range(0, Spawns.childCount);
+		int randomspawn = Random.Range(1, Spawns.childCount + 1);
 		foreach(Transform trans in Spawns)
 		{
 			

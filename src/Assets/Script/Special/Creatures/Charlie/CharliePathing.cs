@@ -40,7 +40,7 @@ public class CharliePathing : MonoBehaviour
 		{
 			currentnode++;
 		}
-		transform.rotation = Quaternion.LookRotation(nodes[currentnode].transform.position);
+		transform.rotation = Quaternion.LookRotation(nodes[currentnode].transform.position - transform.position);
 		iTween.MoveTo(gameObject, iTween.Hash("name", "CharliePath", "position", nodes[currentnode].transform, "time", 14,
 		                                      "oncomplete","PathNextNode","easetype", iTween.EaseType.linear));
 	}
@@ -49,7 +49,7 @@ public class CharliePathing : MonoBehaviour
 	{
 		charliemodel.SetActive(true);
 		transform.position = GameObject.Find("CharlieAttackFromHere").transform.position;
-		transform.rotation = Quaternion.LookRotation(Game.player.transform.position);
+		transform.rotation = Quaternion.LookRotation(Game.player.transform.position - transform.position);
 		iTween.StopByName("CharliePath");
 		anim.SetBool("Crawling",true);
 		
