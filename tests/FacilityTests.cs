@@ -160,6 +160,31 @@ public class FacilityTests : System.IDisposable
 	}
 
 	[Fact]
+	public void TheChaserSetsOffAgainWhenEnabledAgainAndReachesASnappedPathOnce()
+	{
+		Level(6, 1);
+		ChaserV2 chaser = Game.chaserv2;
+		GenericNavmeshAgentController nav = chaser.GetComponent<GenericNavmeshAgentController>();
+		chaser.isEnabled(true);
+		World.Frames(75);	// it breathes for 2 s, then sets off
+		nav.Stop();
+		chaser.isEnabled(false);
+		Vector3 at = chaser.transform.position;
+		chaser.isEnabled(true);
+		World.Frames(75);
+		Assert.NotEqual(at, chaser.transform.position);
+
+		chaser.isEnabled(false);
+		int reached = 0;
+		nav._PathReached += () => reached++;
+		Vector3 to = chaser.transform.position + new Vector3(0f, 0f, 5f);
+		nav.SetDestination(to, true);
+		World.Frames(1);
+		Assert.Equal(to, chaser.transform.position);
+		Assert.Equal(1, reached);
+	}
+
+	[Fact]
 	public void FireBurnsItsDamageEachFixedStepAndFourTimesThatOnHardcore()
 	{
 		foreach ((int difficulty, float damage) in new[] { (1, 0.5f), (2, 2f) })

@@ -57,6 +57,7 @@ public class ChaserV2 : AIBaseScript
             // We have to stop all coroutines because they are running even when it is disabled and
             // starts unloved processes when the script is reactivated.
             StopAllCoroutines();
+            activated = false;
         }
     }
 
@@ -266,7 +267,7 @@ public class ChaserV2 : AIBaseScript
 
         animationController.anim.CrossFade("stun_loop");
 
-        yield return new WaitForSeconds(6 / Mathf.Clamp(view.progress, 1, view.necessaryprogress));
+        yield return new WaitForSeconds(6f / Mathf.Clamp(view.progress, 1, view.necessaryprogress));
 
         if (caught)
         {
@@ -517,7 +518,7 @@ public class ChaserV2 : AIBaseScript
         while (clip.Volume() != volume)
         {
             // This is a preensive check incase we get spammed with music enable/disable requests.
-            if (state !=playedChasingMusic)
+            if (clip == audioEngine.chasermusic2 && state !=playedChasingMusic)
             {
                 yield break;
             }

@@ -58,6 +58,10 @@ public class GenericNavmeshAgentController : AIBaseScript
 
         immediatePathing = false;
         busy = false;
+        if (traversingOffMeshLink)
+        {
+            seeker.speed = speedCache;
+        }
         traversingOffMeshLink = false;
         StopAllCoroutines();
         seeker.Stop();
@@ -82,6 +86,7 @@ public class GenericNavmeshAgentController : AIBaseScript
                     transform.position = seeker.path.corners[seeker.path.corners.Length - 1];
 
                     OnTargetReached();
+                    yield break;
                 }
 
                 if (seeker.isOnOffMeshLink && !traversingOffMeshLink)
@@ -90,13 +95,13 @@ public class GenericNavmeshAgentController : AIBaseScript
                     seeker.speed = seeker.speed / 3;
                     traversingOffMeshLink = true;
                 }
-                else if (traversingOffMeshLink)
+                else if (traversingOffMeshLink && !seeker.isOnOffMeshLink)
                 {
                     seeker.speed = speedCache;
                     traversingOffMeshLink = false;
                 }
 
-                if (Vector3.Distance(transform.position, seeker.path.corners[seeker.path.corners.Length - 1]) <= Mathf.Clamp(seeker.stoppingDistance, 0.5f, seeker.stoppingDistance))
+                if (seeker.path.corners.Length == 0 || Vector3.Distance(transform.position, seeker.path.corners[seeker.path.corners.Length - 1]) <= Mathf.Clamp(seeker.stoppingDistance, 0.5f, seeker.stoppingDistance))
                 {
                     OnTargetReached();
                 }

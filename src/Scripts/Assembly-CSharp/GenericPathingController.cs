@@ -86,7 +86,7 @@ public class GenericPathingController : AIBaseScript
             {
                 Debug.Log("Generic Pathing - Invalid path");
             }
-            StopAllCoroutines();
+            OnTargetReached();
         }
 
         while (path.status != NavMeshPathStatus.PathInvalid || seeker == null)

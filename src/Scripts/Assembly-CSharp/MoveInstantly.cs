@@ -57,6 +57,8 @@ public class MoveInstantly : AIBaseScript
             {
                 Debug.Log("Move Instantly - Invalid path");
             }
+            path = null;
+            busy = false;
             return;
         }
 

@@ -291,6 +291,7 @@ public class Chaser : AIBaseScript
 
         if (aitimer > aiactiontime)
         {
+            aitimer = 0;
             switch (aistate)
             {
                 case aistates.PATROLLING:
@@ -411,7 +412,6 @@ public class Chaser : AIBaseScript
                     SetLastSeen();
                     break;
             }
-            aitimer = 0;
         }
     }
 
@@ -481,7 +481,7 @@ public class Chaser : AIBaseScript
 
         if (Physics.Raycast(player.transform.position, transform.forward, out hit))
         {
-            tos.transform.position = hit.transform.position;
+            tos.transform.position = hit.point;
             RaycastHit hit2 = new RaycastHit();
 
             if (Physics.Raycast(transform.position, tos.transform.position - transform.position, out hit2))

@@ -22,7 +22,7 @@ public class ChaserFinal : AIBaseScript
         }
     }
 
-    private void Update()
+    private void FixedUpdate()
     {
         if (view.Sanity > 90)
             view.Sanity -= 0.2f;
