@@ -17,6 +17,8 @@ public class FacilityTests : System.IDisposable
 	static readonly string[] Pause = { "wait 1", "press Plus", "wait 0.5", "show", "press Plus", "wait 0.5" };
 	// Four generators on, then the torch at the chaser as it comes.
 	static readonly string[] Chased = Seq(Repeat(4, Generator), "stick R 1 0", "wait 1.47", "stick R 0 0", "press Y", "wait 22");
+	// 75 s of looking round, a turn every 5 s, for the chaser to come back to the torch.
+	static readonly string[] LookRound = Repeat(15, "stick R 1 0", "wait 0.3", "stick R 0 0", "wait 4.7");
 
 	[Fact]
 	public void AfterTheWakeUpEachGeneratorCountsAndAllEightPowerTheElevatorOut()
@@ -37,10 +39,10 @@ public class FacilityTests : System.IDisposable
 	public void TheFlashlightStunsTheChaserItsPounceKillsAtLastAndRetryStartsAtTheCheckpoint()
 	{
 		string prefs = Save(6, 1, "debug", 1);
-		string output = Run(prefs, FirstStage, "wait 17", Chased, "show", "console SavePlayerPosition", "press Y", "wait 75", "show",
+		string output = Run(prefs, FirstStage, "wait 17", Chased, "show", "console SavePlayerPosition", "press Y", LookRound, "show",
 			"stick L 0 1", "wait 1", "stick L 0 0", "console SavePlayerPosition",
 			"press Down", "wait 0.1", "press A", "wait 8", Pause,	// the stick also took the menu up to Quit
-			Repeat(2, Seq("wait 7", Chased, "press Y", "wait 75", "press A")));
+			Repeat(2, Seq("wait 7", Chased, "press Y", LookRound, "press A")));
 		string[] shows = Shows(output);
 		Assert.Contains("lower_center: Hold the ZR button to focus your flashlight and blind your foe", shows[0]);
 		Assert.DoesNotContain("RetryMenu", shows[0]);
