@@ -6,7 +6,7 @@ public class stagemenu_charlie : stagemenu_base
     {
         isEnabled = false;
 
-        if (BaseScript.IntToBool(SaveManager.GetInt(13.ToString())))
+        if (BaseScript.IntToBool(SaveManager.GetInt(GameManager.lvl_charlie.ToString())))
         {
             isEnabled = true;
         }
@@ -19,6 +19,6 @@ public class stagemenu_charlie : stagemenu_base
             return;
         }
 
-        Load(13, LoadingScreen.loadScreens.DEFAULT, true, 0.01f, 0f, true);
+        Load(GameManager.lvl_charlie, LoadingScreen.loadScreens.DEFAULT, true, 0.01f, 0f, true);
     }
 }

@@ -5,7 +5,7 @@ public class stagemenu_factory : stagemenu_base {
 	public void Awake () {
 		isEnabled = false;
 
-        if (BaseScript.IntToBool(SaveManager.GetInt(6.ToString())))
+        if (BaseScript.IntToBool(SaveManager.GetInt(GameManager.lvl_facility.ToString())))
         {
             isEnabled = true;
         }
@@ -15,6 +15,6 @@ public class stagemenu_factory : stagemenu_base {
 		if (GameManager.loading) {
 			return;
 		}
-		Load(6,LoadingScreen.loadScreens.DEFAULT,true,0.01f,0f,true);
+		Load(GameManager.lvl_facility,LoadingScreen.loadScreens.DEFAULT,true,0.01f,0f,true);
     }
 }

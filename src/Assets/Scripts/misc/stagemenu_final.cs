@@ -5,7 +5,7 @@ public class stagemenu_final : stagemenu_base {
 	public void Awake () {
 		isEnabled = false;
 
-        if (BaseScript.IntToBool(SaveManager.GetInt(8.ToString())))
+        if (BaseScript.IntToBool(SaveManager.GetInt(GameManager.lvl_mountains.ToString())))
         {
             isEnabled = true;
         }
@@ -15,6 +15,6 @@ public class stagemenu_final : stagemenu_base {
 		if (GameManager.loading) {
 			return;
 		}
-		Load(8,LoadingScreen.loadScreens.MOUNTAINS,true,0.01f,0f,true);
+		Load(GameManager.lvl_mountains,LoadingScreen.loadScreens.MOUNTAINS,true,0.01f,0f,true);
     }
 }

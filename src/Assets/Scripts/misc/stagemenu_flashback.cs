@@ -6,7 +6,7 @@ public class stagemenu_flashback : stagemenu_base {
     {
         isEnabled = false;
 
-        if (BaseScript.IntToBool(SaveManager.GetInt(15.ToString())))
+        if (BaseScript.IntToBool(SaveManager.GetInt(GameManager.lvl_flashback.ToString())))
         {
             isEnabled = true;
         }
@@ -16,6 +16,6 @@ public class stagemenu_flashback : stagemenu_base {
 		if (GameManager.loading) {
 			return;
 		}
-		Load(15,LoadingScreen.loadScreens.DEFAULT,true,0.01f,0f,true);
+		Load(GameManager.lvl_flashback,LoadingScreen.loadScreens.DEFAULT,true,0.01f,0f,true);
     }
 }

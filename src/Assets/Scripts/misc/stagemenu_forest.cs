@@ -5,7 +5,7 @@ public class stagemenu_forest : stagemenu_base {
 	public void Awake () {
 		isEnabled = false;
 
-        if (BaseScript.IntToBool(SaveManager.GetInt(5.ToString()))) {
+        if (BaseScript.IntToBool(SaveManager.GetInt(GameManager.lvl_forest.ToString()))) {
             isEnabled = true;
         }		
 	}	
@@ -14,6 +14,6 @@ public class stagemenu_forest : stagemenu_base {
 		if (GameManager.loading) {
 			return;
 		}
-		Load(5,LoadingScreen.loadScreens.FOREST,true,0.01f,0f,true);
+		Load(GameManager.lvl_forest,LoadingScreen.loadScreens.FOREST,true,0.01f,0f,true);
     }
 }

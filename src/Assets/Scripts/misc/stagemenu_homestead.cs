@@ -5,7 +5,7 @@ public class stagemenu_homestead : stagemenu_base {
 	public void Awake () {
 		isEnabled = false;
 
-        if (BaseScript.IntToBool(SaveManager.GetInt(14.ToString()))) {
+        if (BaseScript.IntToBool(SaveManager.GetInt(GameManager.lvl_homestead.ToString()))) {
             isEnabled = true;
         }
 	}
@@ -14,6 +14,6 @@ public class stagemenu_homestead : stagemenu_base {
 		if (GameManager.loading) {
 			return;
 		}
-		Load(14,LoadingScreen.loadScreens.DEFAULT,true,0.01f,0f,true);
+		Load(GameManager.lvl_homestead,LoadingScreen.loadScreens.DEFAULT,true,0.01f,0f,true);
     }
 }

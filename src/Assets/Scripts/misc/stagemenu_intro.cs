@@ -5,7 +5,7 @@ public class stagemenu_intro : stagemenu_base {
 	public void Awake () {
         isEnabled = false;
 
-        if (BaseScript.IntToBool(SaveManager.GetInt(4.ToString())))
+        if (BaseScript.IntToBool(SaveManager.GetInt(GameManager.lvl_intro.ToString())))
         {
             isEnabled = true;
         }
@@ -15,6 +15,6 @@ public class stagemenu_intro : stagemenu_base {
 		if (GameManager.loading) {
 			return;
 		}
-		Load(4, LoadingScreen.loadScreens.DEFAULT, true, 0.01f, 0f, true);
+		Load(GameManager.lvl_intro, LoadingScreen.loadScreens.DEFAULT, true, 0.01f, 0f, true);
     }
 }

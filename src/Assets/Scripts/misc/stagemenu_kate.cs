@@ -5,7 +5,7 @@ public class stagemenu_kate : stagemenu_base {
 	public void Awake () {
 		isEnabled = false;
 
-        if (BaseScript.IntToBool(SaveManager.GetInt(7.ToString())))
+        if (BaseScript.IntToBool(SaveManager.GetInt(GameManager.lvl_kate.ToString())))
         {
             isEnabled = true;
         }
@@ -15,6 +15,6 @@ public class stagemenu_kate : stagemenu_base {
 		if (GameManager.loading) {
 			return;
 		}
-		Load(7,LoadingScreen.loadScreens.DEFAULT,true,0.01f,0f,true);
+		Load(GameManager.lvl_kate,LoadingScreen.loadScreens.DEFAULT,true,0.01f,0f,true);
     }
 }

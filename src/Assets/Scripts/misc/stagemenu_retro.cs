@@ -14,6 +14,6 @@ public class stagemenu_retro : stagemenu_base {
 		if (GameManager.loading) {
 			return;
 		}
-		Load(12,LoadingScreen.loadScreens.DEFAULT,true,0.01f,0f,true);
+		Load(GameManager.lvl_forest2,LoadingScreen.loadScreens.DEFAULT,true,0.01f,0f,true);
     }
 }
