@@ -77,7 +77,7 @@ public class interaction_player_doorState : interaction_player_object
 
 	public override bool isHighlightable()
 	{
-		if(!ObjectiveManager.selectInstruct && Application.loadedLevel == 4)
+		if(!ObjectiveManager.selectInstruct && Application.loadedLevel == GameManager.lvl_intro)
 		{
 			ObjectiveManager.selectInstruct = true;
 			gamegui.InitializeGUI("selecttutorial", 3.0f, GUIManager.displayanimations.FADEINOUT, 1);

@@ -139,7 +139,7 @@ public class interaction_player_flashback : interaction_player_object
 	
 	public override bool isHighlightable()
 	{
-		if(Application.loadedLevel == 7) // Check the level for our flashback
+		if(Application.loadedLevel == GameManager.lvl_kate) // Check the level for our flashback
 			return true;
 		return false;
 	}

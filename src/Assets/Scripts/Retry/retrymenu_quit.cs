@@ -17,6 +17,6 @@ public class retrymenu_quit : pausemenu_base
 	
 	void Quit()
 	{
-		Game.Load(3, LoadingScreen.loadScreens.DEFAULT, true, 0.01f, 0.0f, true, string.Empty);
+		Game.Load(GameManager.lvl_mainMenu, LoadingScreen.loadScreens.DEFAULT, true, 0.01f, 0.0f, true, string.Empty);
 	}
 }

@@ -173,7 +173,7 @@ public class scrapbook_manager : MonoBehaviour
         // default to non-menu position/scale
         Vector3 temppos = item.scrapbookPosition;
 
-        if (Application.loadedLevel == 3)
+        if (Application.loadedLevel == GameManager.lvl_mainMenu)
         {
             temppos = item.scrapbookPositionMenu;
         }
@@ -181,7 +181,7 @@ public class scrapbook_manager : MonoBehaviour
         focused = Instantiate(_object, target.position + temppos, Quaternion.Euler(item.scrapbookRotation)) as GameObject;
 
         // main menu is at a different scale somehow, so this is neccessary
-        if (Application.loadedLevel != 3)
+        if (Application.loadedLevel != GameManager.lvl_mainMenu)
         {
             focused.layer = 15;
             focused.transform.localScale = (focused.transform.localScale + item.scrapbookScale) * 0.14f;

@@ -10,6 +10,6 @@ public class pausemenu_mainmenu : pausemenu_base
 
 	void LoadMainMenu()
 	{
-		Game.Load(3, LoadingScreen.loadScreens.DEFAULT, true, 0.01f, 0.0f, true, string.Empty);
+		Game.Load(GameManager.lvl_mainMenu, LoadingScreen.loadScreens.DEFAULT, true, 0.01f, 0.0f, true, string.Empty);
 	}
 }
