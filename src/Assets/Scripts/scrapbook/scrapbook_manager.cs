@@ -161,14 +161,14 @@ public class scrapbook_manager : MonoBehaviour
     bool Create(bool anim, Transform target)
     {
         infotext.text = "FOUND ITEM " + (index + 1) + " OF " + collectablescache.Length;
-        var _object = collectables[index] as GameObject;
+        var collectable = collectables[index] as GameObject;
 
-        if (_object == null)
+        if (collectable == null)
         {
             return false;
         }
 
-        item = _object.GetComponent<interaction_player_readable>();
+        item = collectable.GetComponent<interaction_player_readable>();
 
         // default to non-menu position/scale
         Vector3 temppos = item.scrapbookPosition;
@@ -178,7 +178,7 @@ public class scrapbook_manager : MonoBehaviour
             temppos = item.scrapbookPositionMenu;
         }
 
-        focused = Instantiate(_object, target.position + temppos, Quaternion.Euler(item.scrapbookRotation)) as GameObject;
+        focused = Instantiate(collectable, target.position + temppos, Quaternion.Euler(item.scrapbookRotation)) as GameObject;
 
         // main menu is at a different scale somehow, so this is neccessary
         if (Application.loadedLevel != GameManager.lvl_mainMenu)
