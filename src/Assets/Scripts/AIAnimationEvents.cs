@@ -75,12 +75,12 @@ public class AIAnimationEvents : BaseScript {
 	}
 
 	public void RunAway() {
-		if(Application.loadedLevel == 8 && !ended) {
+		if(Application.loadedLevel == GameManager.lvl_mountains && !ended) {
 			ended = true;
 			StopAllCoroutines();
 			StartCoroutine(GameEnd());
 			return;
-		} else if(Application.loadedLevel == 8 && ended) {
+		} else if(Application.loadedLevel == GameManager.lvl_mountains && ended) {
 			return;
 		}
 		if(Random.value>0.5f && view.timeshurt > 1){
@@ -191,7 +191,7 @@ public class AIAnimationEvents : BaseScript {
 		GameManager.UpdateTimes();
 		
 		guicam.camera.enabled = false;
-		Load(9, LoadingScreen.loadScreens.BLACK, true, 0.01f, 3.5f, false, "");
+		Load(GameManager.lvl_credits, LoadingScreen.loadScreens.BLACK, true, 0.01f, 3.5f, false, "");
 		
 		yield return new WaitForSeconds(3.4f);
 		

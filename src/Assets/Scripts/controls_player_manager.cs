@@ -223,29 +223,29 @@ public class controls_player_manager : BaseScript
 				view.toolong = 60;
 			}
 			
-			if (Input.GetKeyDown("f6") && Application.loadedLevel != 7) 
+			if (Input.GetKeyDown("f6") && Application.loadedLevel != GameManager.lvl_kate) 
 			{
 				camera_effects_tween cameraEffectsTween;
 				
-				if (Application.loadedLevel==6 || Application.loadedLevel==4)
+				if (Application.loadedLevel==GameManager.lvl_facility || Application.loadedLevel==GameManager.lvl_intro)
 				{		
 					//Debug Only: i use this in the editor to switch between day and night	
-					if (Application.loadedLevel==6 && RenderSettings.skybox != null) RenderSettings.skybox.SetFloat("_Blend", 1f);
+					if (Application.loadedLevel==GameManager.lvl_facility && RenderSettings.skybox != null) RenderSettings.skybox.SetFloat("_Blend", 1f);
 			
 					if (sun!=null)
 					{
-						if (Application.loadedLevel!=4) sun.enabled = false;
+						if (Application.loadedLevel!=GameManager.lvl_intro) sun.enabled = false;
 						cameraEffectsTween = GameObject.Find("Game Logic").GetComponentInChildren<camera_effects_tween>();
 						cameraEffectsTween.twoWay = false;
 						cameraEffectsTween.currentDistance = -1f;
 					}
 					
-					if (Application.loadedLevel!=4)
+					if (Application.loadedLevel!=GameManager.lvl_intro)
 					{
 						GameObject.Find("FPS/AmbientSounds").GetComponent<AmbientScript>().ToggleOutside(false);
 					}
 				}
-				else if (Application.loadedLevel==8)
+				else if (Application.loadedLevel==GameManager.lvl_mountains)
 				{
 					ObjectiveManager.SetObjective(ObjectiveManager.objectives.ESCAPE,false);
 					
@@ -306,7 +306,7 @@ public class controls_player_manager : BaseScript
 			{
 				player.transform.position = GameObject.Find("Teleport2").transform.position;
 				camscript.SetAngle(GameObject.Find("Teleport2").transform.localEulerAngles.y,camscript.Angle.y);
-				if(Application.loadedLevel == 14)
+				if(Application.loadedLevel == GameManager.lvl_homestead)
 				{
 					ChangeEnvironment changeEnvironment = FindObjectOfType(typeof(ChangeEnvironment)) as ChangeEnvironment;
 					changeEnvironment.ChangeEnv (true);

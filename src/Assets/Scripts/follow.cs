@@ -16,7 +16,7 @@ public class follow : MonoBehaviour
 		
 		speed						= 1;
 		
-		if(Application.loadedLevel == 8) 
+		if(Application.loadedLevel == GameManager.lvl_mountains) 
 		{
 			speed					= 20;
 		}
