@@ -17,13 +17,13 @@ public class GamePadMenuControl : MonoBehaviour
     protected  menu_manager MenuManager;
     private int m_idx = 0;
     private List<menu_base> allOptions;
-	private float startTime = 0f;
+	private float framesWaited = 0f;
 
 	// Functions :
     public virtual void OnEnable()
     {
         StartCoroutine(SetFirstMenuItem());
-        startTime = 0.0f;
+        framesWaited = 0.0f;
     }
 	
 	protected virtual void Update ()
@@ -39,9 +39,9 @@ public class GamePadMenuControl : MonoBehaviour
 	        return;
         }
 		
-        if ((startTime < 4.0f))
+        if ((framesWaited < 4.0f))
         {
-            startTime++;
+            framesWaited++;
             return;
         }   
 	    
@@ -59,25 +59,25 @@ public class GamePadMenuControl : MonoBehaviour
 		    if (input_manager.ForwardKeyDown()) 
             {
             if(Debug.isDebugBuild) Debug.Log("Forward Key Down");
-				startTime = 0;
+				framesWaited = 0;
                 ForwardKey ();
             }
             else if (input_manager.BackwardKeyDown ()) 
             {
             if(Debug.isDebugBuild) Debug.Log("Backwards Key Down");
-				startTime = 0;
+				framesWaited = 0;
                 BackwardKey ();
             }
             else if (input_manager.LeftKeyDown ()) 
             {
             if(Debug.isDebugBuild) Debug.Log("Left Key Down");
-				startTime = 0;
+				framesWaited = 0;
                 LeftKey ();
             }
             else if (input_manager.RightKeyDown ()) 
             {
             if(Debug.isDebugBuild) Debug.Log("Right Key Down");
-				startTime = 0;
+				framesWaited = 0;
                 RightKey ();
             }
             else if (input_manager.JoystickSelectDown ()) 
