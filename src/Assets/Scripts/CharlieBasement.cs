@@ -33,11 +33,11 @@ public class CharlieBasement : MonoBehaviour {
 			if(!lightOnOff.light.enabled && Vector3.Distance(position, player.position) > 10f && Random.value > 0.98f && !present) {
 				float randomIndex = Random.Range(0, pathingPoints.childCount);
 				int i = 0;
-				foreach(Transform transform in pathingPoints) {
+				foreach(Transform point in pathingPoints) {
 					if(i == randomIndex) {
 						anim.applyRootMotion = true;
 						anim.SetBool ("Crouching", false);
-						this.transform.position = transform.position;
+						this.transform.position = point.position;
 						this.transform.rotation = Quaternion.LookRotation(this.transform.position - player.position);
 						present = true;
 					}
