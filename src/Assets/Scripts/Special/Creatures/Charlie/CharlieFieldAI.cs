@@ -89,15 +89,15 @@ public class CharlieFieldAI : MonoBehaviour
 	
 	private void OnGUI()
 	{
-		int randomima;
+		int randomimage;
 		do
 		{
-			randomima = Random.Range(0, ScaryImages.Length);
-		} while(randomima == lastimage && ScaryImages.Length > 1);
+			randomimage = Random.Range(0, ScaryImages.Length);
+		} while(randomimage == lastimage && ScaryImages.Length > 1);
 			
-		lastimage = randomima;
+		lastimage = randomimage;
 		
-		Texture show = ScaryImages[randomima];
+		Texture show = ScaryImages[randomimage];
 		StereoGUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), show, ScaleMode.StretchToFill, true, 0);
 
 	}
