@@ -85,7 +85,7 @@ public static class GraphicsOptions
     {
 		switch(Application.loadedLevel)
 		{
-		case 5:
+		case GameManager.lvl_forest:
 			terrain.treeCrossFadeLength 	= 50;
 			terrain.treeBillboardDistance 	= 60;
 			terrain.treeDistance 			= 250;
@@ -93,13 +93,13 @@ public static class GraphicsOptions
 
 			break;
 			
-		case 12:
+		case GameManager.lvl_forest2:
 			terrain.treeDistance 			= 250;
 			terrain.treeMaximumFullLODCount 	= 60;
 			
 			break;
 			
-		case 15:
+		case GameManager.lvl_flashback:
 			terrain.treeMaximumFullLODCount 	= 80;
 			terrain.treeCrossFadeLength 	= 50;
 			terrain.treeBillboardDistance 	= 60;
@@ -107,14 +107,14 @@ public static class GraphicsOptions
 
 			break;
 			
-		case 6:
+		case GameManager.lvl_facility:
 			terrain.treeMaximumFullLODCount 	= 80;
 			terrain.treeCrossFadeLength 	= 50;
 			terrain.treeBillboardDistance 	= 60;
 
 			break;
 			
-		case 8:
+		case GameManager.lvl_mountains:
 			terrain.treeMaximumFullLODCount 	= 80;
 			terrain.treeCrossFadeLength 	= 50;
 			terrain.treeBillboardDistance 	= 60;
@@ -122,7 +122,7 @@ public static class GraphicsOptions
 			
 			break;
 			
-		case 4:
+		case GameManager.lvl_intro:
 			terrain.treeMaximumFullLODCount 	= 80;
 			terrain.treeCrossFadeLength 	= 20;
 			terrain.treeBillboardDistance 	= 80;
@@ -130,7 +130,7 @@ public static class GraphicsOptions
 			
 			break;
 
-		case 7:
+		case GameManager.lvl_kate:
 			terrain.treeMaximumFullLODCount 	= 80;
 			terrain.treeCrossFadeLength 	= 20;
 			terrain.treeBillboardDistance 	= 80;
@@ -138,7 +138,7 @@ public static class GraphicsOptions
 
 			break;
 			
-		case 13:
+		case GameManager.lvl_charlie:
 			terrain.treeMaximumFullLODCount 	= 80;
 			terrain.treeCrossFadeLength 	= 20;
 			terrain.treeBillboardDistance 	= 80;
@@ -146,7 +146,7 @@ public static class GraphicsOptions
 
 			break;
 			
-		case 14:
+		case GameManager.lvl_homestead:
 			terrain.treeMaximumFullLODCount 	= 80;
 			terrain.treeCrossFadeLength 	= 50;
 			terrain.treeBillboardDistance 	= 200;
@@ -169,7 +169,7 @@ public static class GraphicsOptions
     {
 		switch(Application.loadedLevel)
 		{
-		case 5:
+		case GameManager.lvl_forest:
 			terrain.treeCrossFadeLength 	= 50;
 			terrain.treeBillboardDistance 	= 5;
 			terrain.treeDistance 			= 250;
@@ -177,13 +177,13 @@ public static class GraphicsOptions
 
 			break;
 			
-		case 12:
+		case GameManager.lvl_forest2:
 			terrain.treeDistance 			= 250;
 			terrain.treeMaximumFullLODCount 	= 50;
 			
 			break;
 			
-		case 15:
+		case GameManager.lvl_flashback:
 			terrain.treeMaximumFullLODCount 	= 50;
 			terrain.treeCrossFadeLength 	= 50;
 			terrain.treeBillboardDistance 	= 60;
@@ -191,7 +191,7 @@ public static class GraphicsOptions
 
 			break;
 			
-		case 6:
+		case GameManager.lvl_facility:
 			terrain.treeMaximumFullLODCount 	= 50;
 			terrain.treeCrossFadeLength 	= 50;
 			terrain.treeBillboardDistance 	= 60;
@@ -199,7 +199,7 @@ public static class GraphicsOptions
 			
 			break;
 			
-		case 8:
+		case GameManager.lvl_mountains:
 			terrain.treeMaximumFullLODCount 	= 50;
 			terrain.treeCrossFadeLength 	= 50;
 			terrain.treeBillboardDistance 	= 5;
@@ -207,7 +207,7 @@ public static class GraphicsOptions
 			
 			break;
 			
-		case 4:
+		case GameManager.lvl_intro:
 			terrain.treeMaximumFullLODCount 	= 50;
 			terrain.treeCrossFadeLength 	= 20;
 			terrain.treeBillboardDistance 	= 60;
@@ -215,7 +215,7 @@ public static class GraphicsOptions
 			
 			break;
 
-		case 7:
+		case GameManager.lvl_kate:
 			terrain.treeMaximumFullLODCount 	= 20;
 			terrain.treeCrossFadeLength 	= 20;
 			terrain.treeBillboardDistance 	= 60;
@@ -223,7 +223,7 @@ public static class GraphicsOptions
 
 			break;
 			
-		case 13:
+		case GameManager.lvl_charlie:
 			terrain.treeMaximumFullLODCount 	= 50;
 			terrain.treeCrossFadeLength 	= 20;
 			terrain.treeBillboardDistance 	= 60;
@@ -231,7 +231,7 @@ public static class GraphicsOptions
 
 			break;
 			
-		case 14:
+		case GameManager.lvl_homestead:
 			terrain.treeMaximumFullLODCount 	= 100;
 			terrain.treeCrossFadeLength 	= 50;
 			terrain.treeBillboardDistance 	= 200;
@@ -259,18 +259,18 @@ public static class GraphicsOptions
 			// ENABLE OBJECTS
         	switch(Application.loadedLevel)
             {
-			case 5: // WALKABLE FOREST
+			case GameManager.lvl_forest: // WALKABLE FOREST
 				if(terrain.terrainData.name.IndexOf("High") == -1) terrainDataCache = terrain.terrainData;
 				terrain.terrainData = Resources.Load("Terrain/Terrain_02_Forest_Walkable_High", typeof(TerrainData)) as TerrainData;
                 break;
-			case 14:
+			case GameManager.lvl_homestead:
 				if(terrain.name == "Terrain_Base")
 				{
 					if(terrain.terrainData.name.IndexOf("High") == -1) terrainDataCache = terrain.terrainData;
 					terrain.terrainData = Resources.Load("Terrain/New Terrain 8 High", typeof(TerrainData)) as TerrainData;
 				}
 				break;
-			case 6: // FACILITY
+			case GameManager.lvl_facility: // FACILITY
 				if(BGTerrain != null) break;
 				BGTerrain 	= Object.Instantiate(Resources.Load("Terrain/FacilityTerrainHigh", typeof(GameObject)), new Vector3(148.8069f,-10.41748f,-260.4801f), Quaternion.identity) as GameObject;;
 				bgLow 		= GameObject.Find("Tree Hill 1");
@@ -279,7 +279,7 @@ public static class GraphicsOptions
 				GameObject.Find("Performance_InsideOutside_B").GetComponent<FactoryPerformance_InsideOutside>().terrain3 = BGTerrain.GetComponent<Terrain>();
 				GameObject.Find("Performance_InsideOutside_b").GetComponent<FactoryPerformance_InsideOutside>().terrain3 = BGTerrain.GetComponent<Terrain>();
 				break;
-			case 15: // FLASHBACK
+			case GameManager.lvl_flashback: // FLASHBACK
 				if(BGTerrain != null) break;
 				BGTerrain 	= Object.Instantiate(Resources.Load("Terrain/Terrain_04_Flashback_Background Terrain Large", typeof(GameObject)), new Vector3(-400.0f,-300.0f,0), Quaternion.identity) as GameObject;;
 				pano	 	= GameObject.Find("Pano");
@@ -287,7 +287,7 @@ public static class GraphicsOptions
 				bgLow	 	= GameObject.Find("Flashback Background Low");
 				bgLow.SetActive(false);
 				break;
-			case 8: // MOUNTAIN
+			case GameManager.lvl_mountains: // MOUNTAIN
 				if(BGTerrain != null) break;
 				
 				BGTerrain 	= Object.Instantiate(Resources.Load("Terrain/Terrain_04_Flashback_Background Terrain Large", typeof(GameObject)), new Vector3(-400.0f,-300.0f,0), Quaternion.identity) as GameObject;;
@@ -345,7 +345,7 @@ public static class GraphicsOptions
         case 2:
 			DestroyDetailLayer();
 			
-			if(Application.loadedLevel != 5 && Application.loadedLevel != 14)
+			if(Application.loadedLevel != GameManager.lvl_forest && Application.loadedLevel != GameManager.lvl_homestead)
 			{
 				terrain.detailObjectDensity = 0;
 			}
@@ -415,13 +415,13 @@ public static class GraphicsOptions
 		if(Game.IntToBool(SaveManager.GetInt("Bloom")))
 		{
 			Tonemapping tm = GameObject.FindObjectOfType<Tonemapping>();
-			if(tm != null && Application.loadedLevel != 13)
+			if(tm != null && Application.loadedLevel != GameManager.lvl_charlie)
 			{
 				Game.cam.GetComponent<Camera>().hdr = true;
 				tm.enabled = true;
 			}
 		}
-		else if(GameObject.FindObjectOfType<Tonemapping>() != null && Application.loadedLevel != 13)
+		else if(GameObject.FindObjectOfType<Tonemapping>() != null && Application.loadedLevel != GameManager.lvl_charlie)
 		{
 			Game.cam.GetComponent<Camera>().hdr = false;
 			GameObject.FindObjectOfType<Tonemapping>().enabled = false;
@@ -494,13 +494,13 @@ public static class GraphicsOptions
     {
 		if(playerShadow != null) return;
 		
-		if(Application.loadedLevel != 13)
+		if(Application.loadedLevel != GameManager.lvl_charlie)
 		{
 			playerShadow 				= Object.Instantiate(Resources.Load("Prefabs/Shadow", typeof(GameObject)), Game.player.transform.position - new Vector3(0,1,0), Quaternion.Euler(0, Game.player.transform.rotation.eulerAngles.y+180, 0)) as GameObject;
 			playerShadow.name 			= "Shadow";
 			playerShadow.transform.parent = Game.player.transform;
 			
-			if(Application.loadedLevel == 14)
+			if(Application.loadedLevel == GameManager.lvl_homestead)
 			{
 				playerShadow.transform.Find("Flashlight_Rig:Tarch_Light").gameObject.SetActive(false);
 			}
