@@ -23,21 +23,21 @@ public static class GraphicsOptions
 		GameManager.shadows = true;
         Game.sun.shadows = LightShadows.Soft;
 		
-		GameObject sunShine = GameObject.Find("Sunshine");		
-		Sunshine version = null;
-		if (sunShine != null)
+		GameObject sunshineObject = GameObject.Find("Sunshine");		
+		Sunshine sunshine = null;
+		if (sunshineObject != null)
 		{
-			version = sunShine.GetComponent<Sunshine>();
+			sunshine = sunshineObject.GetComponent<Sunshine>();
 		}
-		if(version != null)
+		if(sunshine != null)
 		{
-			version.ScatterEnabled 		= false;
-			version.TerrainLODTweak 	= 0.861f;
+			sunshine.ScatterEnabled 		= false;
+			sunshine.TerrainLODTweak 	= 0.861f;
 			
 		   	CreatePlayerShadow();
 			
-			version.UpdateInterval = SunshineUpdateInterval.EveryFrame;
-		    version.ShaderSet = SunshineShaderSets.MobileShaders;
+			sunshine.UpdateInterval = SunshineUpdateInterval.EveryFrame;
+		    sunshine.ShaderSet = SunshineShaderSets.MobileShaders;
 		}
 	}
 
@@ -392,11 +392,11 @@ public static class GraphicsOptions
     {
 		EnableGlowEffect();
 		
-		GameObject sunShine = GameObject.Find("Sunshine");		
-		Sunshine version = null;
-		if (sunShine != null)
+		GameObject sunshineObject = GameObject.Find("Sunshine");		
+		Sunshine sunshine = null;
+		if (sunshineObject != null)
 		{
-			version = sunShine.GetComponent<Sunshine>();
+			sunshine = sunshineObject.GetComponent<Sunshine>();
 		}
 		// Bloom
 		SunShafts sunShaft = Game.cam.gameObject.GetComponent<SunShafts>();
@@ -406,9 +406,9 @@ public static class GraphicsOptions
 		}
 		else
 		{
-			if(version != null)
+			if(sunshine != null)
 			{
-				version.ScatterEnabled = Game.IntToBool(SaveManager.GetInt("Bloom"));
+				sunshine.ScatterEnabled = Game.IntToBool(SaveManager.GetInt("Bloom"));
 			}
 		}
 		
