@@ -34,17 +34,17 @@ public static class ResourceManager
 	
 	public static T LoadComponent<T>(string customName=workingComponent, Transform customParent=null, bool dontDestroyOnLoad=false) where T : MonoBehaviour
 	{
-		var component 	= new GameObject(customName);
+		var componentObject 	= new GameObject(customName);
 		
 		if(dontDestroyOnLoad)
 		{
-			Object.DontDestroyOnLoad(component);
+			Object.DontDestroyOnLoad(componentObject);
 		}
 		
-		if(customParent == null) component.transform.parent 	= workingGameObject.transform;
-		else component.transform.parent = customParent;
+		if(customParent == null) componentObject.transform.parent 	= workingGameObject.transform;
+		else componentObject.transform.parent = customParent;
 		
-		return component.AddComponent<T>();
+		return componentObject.AddComponent<T>();
 	}
 	
 	public static GameObject Instantiate(GameObject gameObjectToInstantiate, Vector3 position, Quaternion rotation)
@@ -62,27 +62,27 @@ public static class ResourceManager
 	
 	public static GameObject[] InstantiatePrefabs(GameObject[] gameObjects, Transform transform)
 	{	
-		GameObject[] wearablesInstances	= new GameObject[gameObjects.Length];
+		GameObject[] instances	= new GameObject[gameObjects.Length];
 		int i = 0;
 		
 		foreach(GameObject go in gameObjects)
 		{
 			if(go.activeInHierarchy)
 			{
-				wearablesInstances[i] = go;
+				instances[i] = go;
 			}
 			else
 			{
 				var instance = Instantiate(go, transform.position, Quaternion.identity);
 				instance.transform.parent = transform;
 				
-				wearablesInstances[i] = instance;	
+				instances[i] = instance;	
 			}
 			
 			i++;
 		}
 		
-		return wearablesInstances;
+		return instances;
 	}
 
 }
