@@ -20,10 +20,10 @@ public class MovePlayerToLocation : MonoBehaviour {
 			{
 				var cachedTransform 		= editorCam.transform;
 				
-				var searcher 				= new RaycastHit();
-				if(Physics.Raycast(cachedTransform.position, cachedTransform.forward, out searcher, 1000))
+				var hit 				= new RaycastHit();
+				if(Physics.Raycast(cachedTransform.position, cachedTransform.forward, out hit, 1000))
 				{
-					Game.player.transform.position = searcher.point + new Vector3(0, 5.0f, 0);	
+					Game.player.transform.position = hit.point + new Vector3(0, 5.0f, 0);	
 				}
 				StartFromEditorCamera = false;
 			}
