@@ -13,7 +13,7 @@ public static class FreezeManager
 		if(GameManager.loading)
 		{
 			Debug.Log("[Freeze Manager] Game is loading; will freeze later.");
-			MonoBehaviour mb = MonoBehaviour.FindObjectOfType<MonoBehaviour>() as MonoBehaviour;
+			MonoBehaviour mb = MonoBehaviour.FindObjectOfType<MonoBehaviour>();
 			mb.StartCoroutine(WaitForLoadingToFinish(toggle));
 			return;
 		}
