@@ -41,7 +41,7 @@ public class BaseScript : MonoBehaviour {
 	
 	//Finds all the necessary objects and grabs their components.
 	protected void Awake () {
-		if(Application.loadedLevel == 3 || !(bool)GameObject.Find("FPS")) {return;}
+		if(Application.loadedLevel == GameManager.lvl_mainMenu || !(bool)GameObject.Find("FPS")) {return;}
 		
 		player = GameObject.Find("FPS");
 		intro = GameObject.Find("Intro");

@@ -141,8 +141,8 @@ public class Video : MonoBehaviour {
 			if(Debug.isDebugBuild) Debug.Log("VIDEO: Post Video Play Logic End");
 		} else {
 			if(Debug.isDebugBuild) Debug.Log("VIDEO: Out of Game Video Post Play Logic");
-			if(loadNext && Application.loadedLevel == 9) { //Loads main menu after outro is over.
-				GameObject.Find("Loader").GetComponent<LoadingScreen>().Load(3, LoadingScreen.loadScreens.DEFAULT, true, 0.01f, 0f, false, string.Empty);
+			if(loadNext && Application.loadedLevel == GameManager.lvl_credits) { //Loads main menu after outro is over.
+				GameObject.Find("Loader").GetComponent<LoadingScreen>().Load(GameManager.lvl_mainMenu, LoadingScreen.loadScreens.DEFAULT, true, 0.01f, 0f, false, string.Empty);
 			} else if(loadNext) { //Intro video
 				GameObject.Find("Loader").GetComponent<LoadingScreen>().Load(index, LoadingScreen.loadScreens.DEFAULT, true, 0.01f, 0f, false, string.Empty);
 			}

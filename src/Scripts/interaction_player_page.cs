@@ -23,7 +23,7 @@ public class interaction_player_page : interaction_player_object
     {
         if (pbClicked)
         {
-            if (Application.loadedLevel == 4)
+            if (Application.loadedLevel == GameManager.lvl_intro)
             {
                 audioEngine.pagePickup.Play();
                 transform.position = view.transform.position + new Vector3(0,-100,0);

@@ -14,7 +14,7 @@ public class interaction_player_phone : interaction_player_object
     {
         if (pbClicked)
         {
-            if (Application.loadedLevel == 7 && Random.value > 0.5f && !jarring)
+            if (Application.loadedLevel == GameManager.lvl_kate && Random.value > 0.5f && !jarring)
             {
                 audioEngine.jarringphone.Play(1f, gameObject);
                 jarring = true;

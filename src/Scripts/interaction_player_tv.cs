@@ -25,7 +25,7 @@ public class interaction_player_tv : interaction_player_object {
 					inventory_player_manager.RemoveAllOfItem("KateTape");
 					
 					audioEngine.vhstape.Play(1, startgame.loadercache.gameObject);
-					Load(7, LoadingScreen.loadScreens.MOUNTAINS);
+					Load(GameManager.lvl_kate, LoadingScreen.loadScreens.MOUNTAINS);
 				}		
 				else if(inventory_player_manager.HasItem("HomesteadTape"))
 				{
@@ -37,7 +37,7 @@ public class interaction_player_tv : interaction_player_object {
 					inventory_player_manager.RemoveAllOfItem("HomesteadTape");
 					
 					audioEngine.vhstape.Play(1, startgame.loadercache.gameObject);
-					Load(14, LoadingScreen.loadScreens.MOUNTAINS);
+					Load(GameManager.lvl_homestead, LoadingScreen.loadScreens.MOUNTAINS);
 				}					
 				else
 				{

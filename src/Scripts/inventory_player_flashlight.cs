@@ -44,7 +44,7 @@ public class inventory_player_flashlight : BaseScript {
 		
 		if(fBatteryLife > 50f)
 		{
-			if(Application.loadedLevel == 7)
+			if(Application.loadedLevel == GameManager.lvl_kate)
 			{
 				light.intensity = 0.5f;
 			}
@@ -196,7 +196,7 @@ public class inventory_player_flashlight : BaseScript {
 			flashlight.light.intensity = intensityCache;
 			flashlight.light.spotAngle = 50f;			
 			
-			if(Application.loadedLevel == 5)
+			if(Application.loadedLevel == GameManager.lvl_forest)
 			{
 				flashlight.light.range = 200f;
 			}
