@@ -41,7 +41,7 @@ public class BaseScript : MonoBehaviour {
 	
 	//Finds all the necessary objects and grabs their components.
 	protected void Awake () {
-		if(Application.loadedLevel == GameManager.lvl_mainMenu || !(bool)GameObject.Find("FPS")) {return;}
+		if(Application.loadedLevel == GameManager.lvl_mainMenu || !GameObject.Find("FPS")) {return;}
 		
 		player = GameObject.Find("FPS");
 		intro = GameObject.Find("Intro");
@@ -67,13 +67,13 @@ public class BaseScript : MonoBehaviour {
 		fog = intro.GetComponent<DenserFog>();
 		audioEngine = intro.GetComponent<AudioEngine>();
 		
-		if((bool)GameObject.Find("YouLose")) endgame = GameObject.Find("YouLose").GetComponent<LoseScript>();
-		if((bool)player.transform.FindChild("AmbientSounds")) ambiance = player.transform.FindChild("AmbientSounds").GetComponent<AmbientScript>();
+		if(GameObject.Find("YouLose")) endgame = GameObject.Find("YouLose").GetComponent<LoseScript>();
+		if(player.transform.FindChild("AmbientSounds")) ambiance = player.transform.FindChild("AmbientSounds").GetComponent<AmbientScript>();
 		
-		if((bool)GameObject.Find("Sun")) sun = GameObject.Find("Sun").light;
+		if(GameObject.Find("Sun")) sun = GameObject.Find("Sun").light;
 		
-		if((bool)GameObject.Find("SlenderMan")) slender = GameObject.Find("SlenderMan").GetComponent<SlenderMan>();
-		if((bool)GameObject.Find("Chaser")) chaser = GameObject.Find("Chaser").GetComponent<Chaser>();
+		if(GameObject.Find("SlenderMan")) slender = GameObject.Find("SlenderMan").GetComponent<SlenderMan>();
+		if(GameObject.Find("Chaser")) chaser = GameObject.Find("Chaser").GetComponent<Chaser>();
 	}
 		
 	/* LOAD SCENE

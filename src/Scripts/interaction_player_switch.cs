@@ -34,7 +34,7 @@ public class interaction_player_switch : interaction_player_object {
 		mainlight = transform.FindChild("mainlight");
 		lightson = GameObject.Find("Triggers").GetComponent<LightsOn>();
 		elevator = GameObject.Find("Elevator").GetComponent<ElevatorScript>();
-		generatorLights = (Light[])transform.FindChild("generatorpiece").GetComponentsInChildren<Light>();	
+		generatorLights = transform.FindChild("generatorpiece").GetComponentsInChildren<Light>();	
 		
 		_ObjectClicked = new ObjectClickedEvent(OnObjectClicked);	
 	}

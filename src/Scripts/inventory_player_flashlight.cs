@@ -18,7 +18,7 @@ public class inventory_player_flashlight : BaseScript {
 
 	void OnEnable()
 	{
-		if((bool)transform.parent.FindChild("V-Light"))
+		if(transform.parent.FindChild("V-Light"))
 		{
 			rVolumeLight = transform.parent.FindChild("V-Light").renderer;
 			rVolumeLight.enabled = false;
