@@ -6,9 +6,7 @@ public class CleanUpNodes : MonoBehaviour
 
     void Start()
     {
-        MeshRenderer[] arrayOfMeshRenderer = transform.GetComponentsInChildren<MeshRenderer>() as MeshRenderer[];
-
-        foreach (MeshRenderer rend in arrayOfMeshRenderer)
+        foreach (MeshRenderer rend in transform.GetComponentsInChildren<MeshRenderer>())
         {
             rend.enabled = false;
         }
