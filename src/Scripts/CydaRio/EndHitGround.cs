@@ -57,7 +57,7 @@ public class EndHitGround : MonoBehaviour
     void Credits()
     {
         enabled = true;
-        Application.LoadLevel(9);
+        Application.LoadLevel(GameManager.lvl_credits);
     }
 
     void OnGUI()

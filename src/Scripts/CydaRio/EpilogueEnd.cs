@@ -5,6 +5,6 @@ public class EpilogueEnd : MonoBehaviour
     void OnTriggerEnter(Collider other)
     {
         if (other.gameObject == Game.player)
-            Application.LoadLevel(9);
+            Application.LoadLevel(GameManager.lvl_credits);
     }
 }

@@ -24,7 +24,7 @@ public class LoseScript : BaseScript
 
     IEnumerator ToggleRetryMenu(bool toggle)
     {
-        if (Application.loadedLevel == 6)
+        if (Application.loadedLevel == GameManager.lvl_facility)
         {
             GameManager.timesKilled++;
 
@@ -44,7 +44,7 @@ public class LoseScript : BaseScript
         while (true)
         {
             if (input_manager.MenuKeyDown())
-                Load(3, LoadingScreen.loadScreens.DEFAULT, true, 0.01f, 0f, true);
+                Load(GameManager.lvl_mainMenu, LoadingScreen.loadScreens.DEFAULT, true, 0.01f, 0f, true);
 
             if (AudioListener.volume > 0f)
                 AudioListener.volume -= 0.05f;

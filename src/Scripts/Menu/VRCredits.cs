@@ -16,7 +16,7 @@ public class VRCredits : MonoBehaviour
 		{
 				if (input_manager.CrouchKeyDown () || input_manager.JoystickSelectDown ()) {
 						if (!loadnext)
-								Application.LoadLevel (3);
+								Application.LoadLevel (GameManager.lvl_mainMenu);
 						else
 								Application.LoadLevel (Application.loadedLevel + 1);
 				}

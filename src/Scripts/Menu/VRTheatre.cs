@@ -6,7 +6,7 @@ public class VRTheatre : MonoBehaviour
 		// Use this for initialization
 		void Start ()
 		{
-				if (Application.loadedLevel != 0 && Application.loadedLevel != 4 && Application.loadedLevel != 9) {
+				if (Application.loadedLevel != GameManager.lvl_opening && Application.loadedLevel != GameManager.lvl_intro && Application.loadedLevel != GameManager.lvl_credits) {
 
 						gameObject.SetActive (false);
 				}

@@ -29,7 +29,7 @@ public class crpmenu_exit : crp_base
 
 			if (CreepyPastaStates.menustate >= 2)
 			{
-				loader.Load(1,LoadingScreen.loadScreens.DEFAULT,true,0.01f,0f);	
+				loader.Load(GameManager.lvl_start,LoadingScreen.loadScreens.DEFAULT,true,0.01f,0f);	
 			}
 
 			base.OnMouseDown ();

@@ -10,6 +10,6 @@ public class menu_credits : menu_base
 		/// </summary>
 		public override void OnMouseDown ()
 		{
-				Application.LoadLevel(9);
+				Application.LoadLevel(GameManager.lvl_credits);
 		}
 }

@@ -182,7 +182,7 @@ public class menu_manager : MonoBehaviour
 						SetActiveMenus (this.activeMenu, false);
 	
 						this.activeMenu = targetMenu;	
-						if (activeMenu != mainMenu && Application.loadedLevel == 3)
+						if (activeMenu != mainMenu && Application.loadedLevel == GameManager.lvl_mainMenu)
 						{
 								iTween.MoveFrom(activeMenu, iTween.Hash("position", 
 								activeMenu.transform.localPosition + new Vector3(-1,0,0), "islocal",true,"time",0.5f));

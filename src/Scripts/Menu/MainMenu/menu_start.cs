@@ -21,6 +21,6 @@ public class menu_start : menu_base
 		private void Next()
 		{
 				SaveManager.SetInt("1",1);
-				loader.Load(4,LoadingScreen.loadScreens.DEFAULT,true,0.01f,0f);
+				loader.Load(GameManager.lvl_intro,LoadingScreen.loadScreens.DEFAULT,true,0.01f,0f);
 		}
 }
