@@ -50,7 +50,7 @@ public class menu_base : MonoBehaviour
 				//Unity introduced a bug where OnMouseEnter no longer works, so this has to be worked around using a bool to determine whether
 				//the mouse has been over this entry or not. And ONLY change the texture if so.
 				if (!hovered) {
-					renderer.material.mainTexture = (Texture)mouseovertex;
+					renderer.material.mainTexture = mouseovertex;
 					renderer.material.color = new Color (1f, 1f, 1f,1f);
 					hovered = true;
 		
@@ -65,7 +65,7 @@ public class menu_base : MonoBehaviour
 				//Same bug as OnMouseOver. -- either that or unity's gotten smarter than I realized, but just to make sure we don't have
 				//to do any stupid caching of textures, we're gonna use it anyway.
 				if (hovered) {
-						renderer.material.mainTexture = (Texture)mouseexittex;
+						renderer.material.mainTexture = mouseexittex;
 						renderer.material.color = new Color (1f, 1f, 1f,0.8f);
 						hovered = false;
 		
