@@ -48,9 +48,9 @@ public class AmbientScript : BaseScript
 				{
 					audioEngine.thunderRolling.Play();
 				}
-				float num = Random.Range(5, 25);
-				Invoke("Lightning", num - Random.Range(0, 5));
-				Invoke("PlaySound", num);
+				float delay = Random.Range(5, 25);
+				Invoke("Lightning", delay - Random.Range(0, 5));
+				Invoke("PlaySound", delay);
 			}
 			else
 			{
