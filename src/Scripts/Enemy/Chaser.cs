@@ -454,10 +454,10 @@ public class Chaser : AIBaseScript
 
     private bool DetectorCanSeePlayer()
     {
-        RaycastHit c = new RaycastHit();
-        if (Physics.Raycast(detector.position, player.transform.position - detector.position, out c, 50))
+        RaycastHit hit = new RaycastHit();
+        if (Physics.Raycast(detector.position, player.transform.position - detector.position, out hit, 50))
         {
-            if (c.collider.name == "FPS")
+            if (hit.collider.name == "FPS")
             {
                 return true;
             }

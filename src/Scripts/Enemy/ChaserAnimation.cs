@@ -41,10 +41,10 @@ public class ChaserAnimation : MonoBehaviour
     {
         if (anim != null && !pauseAutoAnimations)
         {
-            float speedSqr = Mathf.Max(charcontroller.velocity.magnitude, seeker.velocity.magnitude);
+            float speed = Mathf.Max(charcontroller.velocity.magnitude, seeker.velocity.magnitude);
 
             //sleeping animation
-            if (speedSqr <= sleepVelocity)
+            if (speed <= sleepVelocity)
             {
                 if (animationState != animationStates.IDLE && !anim.IsPlaying("scan"))
                 {
@@ -54,24 +54,24 @@ public class ChaserAnimation : MonoBehaviour
             }
 
                 //running animations
-            else if (speedSqr >= Game.chaserv2.runSpeed - Game.chaserv2.runSpeed/3)
+            else if (speed >= Game.chaserv2.runSpeed - Game.chaserv2.runSpeed/3)
             {
                 if (animationState != animationStates.RUN)
                 {
                     anim.CrossFade("sprint", 0.2f);
                     animationState = animationStates.RUN;
                 }
-                anim["sprint"].speed = Mathf.Lerp(runAnimationBaseSpeed, runAnimationTopSpeed, speedSqr/Game.chaserv2.runSpeed);
+                anim["sprint"].speed = Mathf.Lerp(runAnimationBaseSpeed, runAnimationTopSpeed, speed/Game.chaserv2.runSpeed);
             }
                 //walking animations
-            else if (speedSqr > sleepVelocity)
+            else if (speed > sleepVelocity)
             {
                 if (animationState != animationStates.WALK)
                 {
                     anim.CrossFade("walk", 0.2f);
                     animationState = animationStates.WALK;
                 }
-                anim["walk"].speed = Mathf.Lerp(walkAnimationBaseSpeed, walkAnimationTopSpeed, speedSqr/Game.chaserv2.walkSpeed);
+                anim["walk"].speed = Mathf.Lerp(walkAnimationBaseSpeed, walkAnimationTopSpeed, speed/Game.chaserv2.walkSpeed);
             }
         }
     }
