@@ -33,13 +33,13 @@ public class FireWall : MonoBehaviour
     {
         for (int i = 0; i < (int)dist; i++)
         {
-            Vector3 seeksow = firewallRight.position + (dir * i);
+            Vector3 point = firewallRight.position + (dir * i);
             RaycastHit hit = new RaycastHit();
 
-            if (Physics.Raycast(seeksow, Vector3.down, out hit))
-                effectBehaviour.AddEmissionPoint(new Vector3(seeksow.x, seeksow.y - hit.distance, seeksow.z), moveForwardTime);
+            if (Physics.Raycast(point, Vector3.down, out hit))
+                effectBehaviour.AddEmissionPoint(new Vector3(point.x, point.y - hit.distance, point.z), moveForwardTime);
             else
-                effectBehaviour.AddEmissionPoint(seeksow);
+                effectBehaviour.AddEmissionPoint(point);
         }
 
         Invoke("MoveForward", moveForwardTime);

@@ -4,10 +4,10 @@ public class MountainRemoveOutdoorEffects : MonoBehaviour
 {
     void OnTriggerEnter()
     {
-        var terrainSmall = GameObject.Find("Terrain_04_Flashback_Background Terrain Large(Clone)");
+        var backgroundTerrain = GameObject.Find("Terrain_04_Flashback_Background Terrain Large(Clone)");
 
-        if (terrainSmall != null)
-            terrainSmall.SetActive(false);
+        if (backgroundTerrain != null)
+            backgroundTerrain.SetActive(false);
 
         Game.cam.GetComponent<SunshineCamera>().enabled = false;
         GameObject.Find("Sunshine").GetComponent<Sunshine>().enabled = false;
