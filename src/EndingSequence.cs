@@ -119,9 +119,9 @@ public class EndingSequence : MonoBehaviour {
 			FlashbackManager.homesteadLevelCompleted = true;
 
 			if(FlashbackManager.kateLevelCompleted)
-				Game.Load(8,LoadingScreen.loadScreens.BLACK,true,0.01f,2,true);
+				Game.Load(GameManager.lvl_mountains,LoadingScreen.loadScreens.BLACK,true,0.01f,2,true);
 			else
-				Game.Load(15,LoadingScreen.loadScreens.BLACK,true,0.01f,2,true);
+				Game.Load(GameManager.lvl_flashback,LoadingScreen.loadScreens.BLACK,true,0.01f,2,true);
 
 			yield return new WaitForSeconds(1.9f);
 			CameraTransitions.Stop(0);

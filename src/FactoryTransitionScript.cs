@@ -5,7 +5,7 @@ public class FactoryTransitionScript : BaseScript
     void OnTriggerEnter(Collider other) {
         if(other.name == "FPS")
         {
-            Load(15, LoadingScreen.loadScreens.DEFAULT, true, 0.01f, 0f, true, string.Empty);
+            Load(GameManager.lvl_flashback, LoadingScreen.loadScreens.DEFAULT, true, 0.01f, 0f, true, string.Empty);
         }
     }
 }

@@ -121,9 +121,9 @@ public class FlashbackTransitionScript : MonoBehaviour {
 
         CameraManager.SetCameraCullingMask(Game.cam.camera, 0, CameraClearFlags.Nothing);
         if (FlashbackManager.homesteadLevelCompleted)
-        	Game.Load(8, LoadingScreen.loadScreens.BLACK, true, 0.01f, 2, true);
+        	Game.Load(GameManager.lvl_mountains, LoadingScreen.loadScreens.BLACK, true, 0.01f, 2, true);
         else
-        	Game.Load(15, LoadingScreen.loadScreens.BLACK, true, 0.01f, 2, true);
+        	Game.Load(GameManager.lvl_flashback, LoadingScreen.loadScreens.BLACK, true, 0.01f, 2, true);
         yield return new WaitForSeconds(1.9f);
         CameraTransitions.Stop(0f);
     }

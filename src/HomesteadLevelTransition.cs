@@ -9,9 +9,9 @@ public class HomesteadLevelTransition : MonoBehaviour {
 			FlashbackManager.homesteadLevelCompleted = true;
 
 			if(FlashbackManager.kateLevelCompleted)
-				Game.Load(8,LoadingScreen.loadScreens.MOUNTAINS,true,0.01f,0,true);
+				Game.Load(GameManager.lvl_mountains,LoadingScreen.loadScreens.MOUNTAINS,true,0.01f,0,true);
 			else
-				Game.Load(15,LoadingScreen.loadScreens.MOUNTAINS,true,0.01f,0,true);
+				Game.Load(GameManager.lvl_flashback,LoadingScreen.loadScreens.MOUNTAINS,true,0.01f,0,true);
 		}
 	}
 }
