@@ -17,11 +17,11 @@ public class FirstPlay : MonoBehaviour
 			{
 				LoadingScreen l = FindObjectOfType(typeof(LoadingScreen)) as LoadingScreen;
 				
-				l.Load(3);
+				l.Load(GameManager.lvl_mainMenu);
 			}
 			else
 			{
-				if(Application.loadedLevel == 2)
+				if(Application.loadedLevel == GameManager.lvl_gamma)
 				{
 					SaveManager.SetInt("FirstPlay", 0);
 				}
@@ -33,7 +33,7 @@ public class FirstPlay : MonoBehaviour
 	{
 		if(input_manager.JoystickSelectDown() || input_manager.CrouchKeyDown()) 
 		{
-			if(Application.loadedLevel == 1)
+			if(Application.loadedLevel == GameManager.lvl_start)
 			{
 				if(GlobalMessagePopup.isActive)
 				{
@@ -46,7 +46,7 @@ public class FirstPlay : MonoBehaviour
 		}
 		if(input_manager.JoystickSelectDown() || input_manager.CrouchKeyDown()) 
 		{
-			if(Application.loadedLevel == 2)
+			if(Application.loadedLevel == GameManager.lvl_gamma)
 			{
 				if(GlobalMessagePopup.isActive)
 				{

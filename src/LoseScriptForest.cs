@@ -27,14 +27,14 @@ public class LoseScriptForest : LoseScript {
 				Game.view.minrange = 18;
 				Game.view.maxrange = 20;
 				Game.view.caught = false;
-				if(Application.loadedLevel == 12) {
+				if(Application.loadedLevel == GameManager.lvl_forest2) {
 					GameManager.UpdateTimes ();
 					this.gamegui.InitializeGUI ("plans", 3, GUIManager.displayanimations.FADEOUT);
                     SaveManager.SetInt("Genesis", 1);
                     if (GameManager.isHardcore ()) {
                     	AchievementManager.SetAchievement ("RETRO_ACHIEVEMENT_1", true);
                     }
-					base.PlayerLost(true, 3);
+					base.PlayerLost(true, GameManager.lvl_mainMenu);
 				} else {
 					Game.controls.TogglePlayerControls(true);
 					Game.controller.AutoRun();
@@ -75,7 +75,7 @@ public class LoseScriptForest : LoseScript {
     			AudioListener.volume = 0f;
     			yield return new WaitForSeconds(Random.Range(2, 3));
     			loading = true;
-				Load(6, LoadingScreen.loadScreens.FACILITY, true, 0.01f, 0f, true);
+				Load(GameManager.lvl_facility, LoadingScreen.loadScreens.FACILITY, true, 0.01f, 0f, true);
 			}
 			yield return new WaitForSeconds(0.5f);
 			this.initiated = true;
