@@ -129,16 +129,16 @@ public class DebugScript : BaseScript
         {
             return;
         }
-        SaveManager.SetInt(4.ToString(), 1);
-        SaveManager.SetInt(5.ToString(), 1);
-        SaveManager.SetInt(6.ToString(), 1);
-        SaveManager.SetInt(7.ToString(), 1);
-        SaveManager.SetInt(13.ToString(), 1);
-        SaveManager.SetInt(12.ToString(), 1);
-        SaveManager.SetInt(14.ToString(), 1);
-        SaveManager.SetInt(15.ToString(), 1);
-        SaveManager.SetInt(8.ToString(), 1);
-        LoadScene(3);
+        SaveManager.SetInt(GameManager.lvl_intro.ToString(), 1);
+        SaveManager.SetInt(GameManager.lvl_forest.ToString(), 1);
+        SaveManager.SetInt(GameManager.lvl_facility.ToString(), 1);
+        SaveManager.SetInt(GameManager.lvl_kate.ToString(), 1);
+        SaveManager.SetInt(GameManager.lvl_charlie.ToString(), 1);
+        SaveManager.SetInt(GameManager.lvl_forest2.ToString(), 1);
+        SaveManager.SetInt(GameManager.lvl_homestead.ToString(), 1);
+        SaveManager.SetInt(GameManager.lvl_flashback.ToString(), 1);
+        SaveManager.SetInt(GameManager.lvl_mountains.ToString(), 1);
+        LoadScene(GameManager.lvl_mainMenu);
         Print("All Scenes Unlocked");
     }
     
@@ -148,16 +148,16 @@ public class DebugScript : BaseScript
         {
             return;
         }
-        SaveManager.SetInt(4.ToString(), 0);
-        SaveManager.SetInt(5.ToString(), 0);
-        SaveManager.SetInt(6.ToString(), 0);
-        SaveManager.SetInt(7.ToString(), 0);
-        SaveManager.SetInt(13.ToString(), 0);
-        SaveManager.SetInt(12.ToString(), 0);
-        SaveManager.SetInt(14.ToString(), 0);
-        SaveManager.SetInt(15.ToString(), 0);
-        SaveManager.SetInt(8.ToString(), 0);
-        LoadScene(3);
+        SaveManager.SetInt(GameManager.lvl_intro.ToString(), 0);
+        SaveManager.SetInt(GameManager.lvl_forest.ToString(), 0);
+        SaveManager.SetInt(GameManager.lvl_facility.ToString(), 0);
+        SaveManager.SetInt(GameManager.lvl_kate.ToString(), 0);
+        SaveManager.SetInt(GameManager.lvl_charlie.ToString(), 0);
+        SaveManager.SetInt(GameManager.lvl_forest2.ToString(), 0);
+        SaveManager.SetInt(GameManager.lvl_homestead.ToString(), 0);
+        SaveManager.SetInt(GameManager.lvl_flashback.ToString(), 0);
+        SaveManager.SetInt(GameManager.lvl_mountains.ToString(), 0);
+        LoadScene(GameManager.lvl_mainMenu);
         Print("All Scenes Locked");
     }
     
@@ -198,7 +198,7 @@ public class DebugScript : BaseScript
 
     public void LoadScene(int index = -1)
     {
-        if(index == 11 || index == 10 || index > 14) {
+        if(index == GameManager.lvl_haunted || index == GameManager.lvl_hauntedMenu || index > 14) {
             Print("Doesn't exist...");
             return;
         }
