@@ -34,7 +34,7 @@ public class LightsOn : BaseScript
    
    IEnumerator TurnLightOn()
    {
-        for(int i = 0; i < Mathf.Clamp((int)(lights.Length * ((float)view.progress / (float)view.necessaryprogress)), 0, lights.Length); i++)
+        for(int i = 0; i < Mathf.Clamp((int)(lights.Length * ((float)view.progress / view.necessaryprogress)), 0, lights.Length); i++)
         {
             if(lights[i] != null)
             {
