@@ -310,12 +310,12 @@ public class DebugScript : BaseScript
         {
             return;
         }
-		foreach(Object collectibles in Resources.LoadAll("Prefabs/Collectable", typeof(GameObject))) {
-			SaveManager.SetInt(collectibles.name, 1);
+		foreach(Object collectible in Resources.LoadAll("Prefabs/Collectable", typeof(GameObject))) {
+			SaveManager.SetInt(collectible.name, 1);
 		}
         unlockscrapbook = true;
 		if(GameObject.Find("Scrapbook Menu")) {
-			((scrapbook_manager)GameObject.Find("Scrapbook Menu").GetComponent<scrapbook_manager>()).Awake();
+			GameObject.Find("Scrapbook Menu").GetComponent<scrapbook_manager>().Awake();
 		}
         Print("Unlocked all Scrapbook items");
 	}
