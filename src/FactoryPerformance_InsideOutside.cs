@@ -78,42 +78,42 @@ public class FactoryPerformance_InsideOutside : MonoBehaviour
         }
     }
     
-    private IEnumerator SetToBool(bool theBool)
+    private IEnumerator SetToBool(bool active)
     {
         for(;;)
         {
             yield return new WaitForSeconds(1f);
             if(terrain1 != null)
             {
-                terrain1.gameObject.SetActive(theBool);
+                terrain1.gameObject.SetActive(active);
             }
             if(terrain2 != null)
             {
-                terrain2.gameObject.SetActive(theBool);
+                terrain2.gameObject.SetActive(active);
             }
             if(terrain3 != null)
             {
-                terrain3.gameObject.SetActive(theBool);
+                terrain3.gameObject.SetActive(active);
             }
             if(gameObject1 != null)
             {
-                gameObject1.gameObject.SetActive(theBool);
+                gameObject1.gameObject.SetActive(active);
             }
             if(gameObject2 != null)
             {
-                gameObject2.gameObject.SetActive(theBool);
+                gameObject2.gameObject.SetActive(active);
             }
             if(directionalLight != null)
             {
-                directionalLight.gameObject.SetActive(theBool);
+                directionalLight.gameObject.SetActive(active);
             }
             if(script != null)
             {
-                script.enabled = theBool;
+                script.enabled = active;
             }
             if(toggleSkybox && RenderSettings.skybox != null)
             {
-                RenderSettings.skybox.SetFloat("_Blend", BaseScript.BoolToInt(!theBool));
+                RenderSettings.skybox.SetFloat("_Blend", BaseScript.BoolToInt(!active));
             }
             StopAllCoroutines();
             yield return null;
