@@ -72,7 +72,7 @@ public class PlayWithTime : MonoBehaviour
 		Game.audioEngine.Ambiance.Volume( lerp * 0.5f );
 		Game.audioEngine.FoleySystem.Volume( lerp * 0.6f );
 
-		if ( Application.loadedLevel != 8 )
+		if ( Application.loadedLevel != GameManager.lvl_mountains )
 		{
 			Time.timeScale = i;
 		}

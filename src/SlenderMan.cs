@@ -63,7 +63,7 @@ public class SlenderMan : AIBaseScript
 		
 		base.isEnabled(false);
 		
-		if (Application.loadedLevel == 8)
+		if (Application.loadedLevel == GameManager.lvl_mountains)
 		{
 			tentacleTrails = gameObject.GetComponentsInChildren<TrailRenderer>();
 			tentacleWaveMovement = gameObject.GetComponentsInChildren<oscillator>();
@@ -72,7 +72,7 @@ public class SlenderMan : AIBaseScript
 		if (tos.nav != null)
 			tos.nav._PathReached += OnPathComplete;
 		
-		if (Application.loadedLevel == 6 && GameManager.isEasy())
+		if (Application.loadedLevel == GameManager.lvl_facility && GameManager.isEasy())
 		{
 			porttime = 100;
 			this.jumptime *= 2;
@@ -145,7 +145,7 @@ public class SlenderMan : AIBaseScript
 		mightport++;
 		makejump++;
 
-		if (! (Application.loadedLevel != 8 && !isHidden(true) && (view.progress + view.level) < 6))
+		if (! (Application.loadedLevel != GameManager.lvl_mountains && !isHidden(true) && (view.progress + view.level) < 6))
 		{
 			if (!view.caught)
 			{
@@ -155,7 +155,7 @@ public class SlenderMan : AIBaseScript
 					{
 						makejump = 0;
 					
-						if (Application.loadedLevel == 8)
+						if (Application.loadedLevel == GameManager.lvl_mountains)
 							SpawnInFrontOfPlayer();
 						if (dist > view.maxrange || UnityEngine.Random.value <= .1)
 						{
@@ -248,10 +248,10 @@ public class SlenderMan : AIBaseScript
 	{
 		tos.lookAtPlayer();
 		
-		if(Application.loadedLevel == 8 && Vector3.Distance(tos.transform.position, player.transform.position) < view.minrange)
+		if(Application.loadedLevel == GameManager.lvl_mountains && Vector3.Distance(tos.transform.position, player.transform.position) < view.minrange)
 			return;
 		
-		if (Application.loadedLevel != 8 && (view.progress + view.level) < 6 && !(tos.isHidden(true) && (isHidden(true) || !isVisible)) && flashlight.isOnAndFocused())
+		if (Application.loadedLevel != GameManager.lvl_mountains && (view.progress + view.level) < 6 && !(tos.isHidden(true) && (isHidden(true) || !isVisible)) && flashlight.isOnAndFocused())
 		{
 			Invoke("RetryMoveSlender", .5f);
 			
@@ -440,7 +440,7 @@ public class SlenderMan : AIBaseScript
 			tentacles.localScale = new Vector3((80-view.Sanity) * .010f, (80-view.Sanity) * .010f, (80-view.Sanity) * .00625f);
 		}
 		
-		if (view.lost || Application.loadedLevel == 8)
+		if (view.lost || Application.loadedLevel == GameManager.lvl_mountains)
 		{
 			tentacles.localScale = new Vector3(.8f, .8f, .5f);
 		}
@@ -474,7 +474,7 @@ public class SlenderMan : AIBaseScript
 		
 		if (toggle)
 		{
-			if ((!isHidden(true) || !tos.isHidden(true)) && (view.progress >= 6 || Application.loadedLevel == 8) )
+			if ((!isHidden(true) || !tos.isHidden(true)) && (view.progress >= 6 || Application.loadedLevel == GameManager.lvl_mountains) )
 			{
 				isVisible = true;
 				glitch.GlitchEffect(.16f, 500f);
@@ -482,7 +482,7 @@ public class SlenderMan : AIBaseScript
 			}
 			else if ((!isHidden(true) || !tos.isHidden(true)) && 
 				    view.progress <= 6 &&
-				    Application.loadedLevel != 7 && Application.loadedLevel != 8)
+				    Application.loadedLevel != GameManager.lvl_kate && Application.loadedLevel != GameManager.lvl_mountains)
 			{
 				if (Debug.isDebugBuild)
 					Debug.Log("Slender - Caught a glitchport. Re-calculating move.");
@@ -522,7 +522,7 @@ public class SlenderMan : AIBaseScript
 	
 	private void TentacleChase()
 	{
-		if(Application.loadedLevel == 8)
+		if(Application.loadedLevel == GameManager.lvl_mountains)
 		{
 			if (Time.time - tentacleDelay < 3f)
 				return;
@@ -556,7 +556,7 @@ public class SlenderMan : AIBaseScript
 	
 	private void TentacleChaseCleanup()
 	{
-		if (Application.loadedLevel == 8)
+		if (Application.loadedLevel == GameManager.lvl_mountains)
 		{
 			//Cleanup Tentacles
 			foreach (oscillator t in tentacleWaveMovement)
@@ -591,7 +591,7 @@ public class SlenderMan : AIBaseScript
 	/* override from AIBaseScript because of touch tentacles */
 	private bool isHidden(bool checkExtremeties = true)
 	{
-		if (Application.loadedLevel == 8)
+		if (Application.loadedLevel == GameManager.lvl_mountains)
 		{
 			foreach (TrailRenderer t in tentacleTrails)
 			{

@@ -190,7 +190,7 @@ public class SpawnController : BaseScript {
     }
 
 	public void SetLights(){
-        if (GameManager.isHardcore() && Application.loadedLevel == 5) {
+        if (GameManager.isHardcore() && Application.loadedLevel == GameManager.lvl_forest) {
             Light[] lights = FindObjectsOfType(typeof(Light)) as Light[];
             foreach(Light light in lights){
                 if(light.gameObject.name != "Sun" && light.gameObject.name != "Flashlight" && light.transform.parent.name != "YouLose" ){

@@ -110,7 +110,7 @@ public class TentacleGotchaCharlie : MonoBehaviour {
 				yield return new WaitForSeconds(2f);
 				FlashbackManager.charlieLevelCompleted = true;
 
-				Game.Load(15, LoadingScreen.loadScreens.BLACK, true, 1.0f / 100, 3.0f, false, string.Empty);
+				Game.Load(GameManager.lvl_flashback, LoadingScreen.loadScreens.BLACK, true, 1.0f / 100, 3.0f, false, string.Empty);
 				CameraManager.SetCameraCullingMask(Game.cam.camera, 0, CameraClearFlags.Nothing);
 				yield return new WaitForSeconds(2.9f);
 				CameraTransitions.Stop(0f);

@@ -8,8 +8,8 @@ public static class FlashbackManager
     
     public static void Clear()
     {
-        if(Application.loadedLevel != 14 && Application.loadedLevel != 7
-		    && Application.loadedLevel != 15 && Application.loadedLevel != 13)
+        if(Application.loadedLevel != GameManager.lvl_homestead && Application.loadedLevel != GameManager.lvl_kate
+		    && Application.loadedLevel != GameManager.lvl_flashback && Application.loadedLevel != GameManager.lvl_charlie)
         {
             homesteadLevelCompleted = false;
             kateLevelCompleted = false;

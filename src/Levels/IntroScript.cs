@@ -35,13 +35,13 @@ public class IntroScript : BaseScript
 		
 		FlashbackManager.Clear();
 		
-		if (Application.loadedLevel == 3)
+		if (Application.loadedLevel == GameManager.lvl_mainMenu)
 		{
 			GameManager.retry = 0;
 		}
 		
 		//Return after applying options settings because player hasn't initialize if main menu.
-		if(Application.loadedLevel == 3 || player == null)
+		if(Application.loadedLevel == GameManager.lvl_mainMenu || player == null)
 		{
 			Invoke("Save", 0.1f);
 			return;
@@ -82,7 +82,7 @@ public class IntroScript : BaseScript
         }
 		switch (scene)
 		{
-			case 4: //Intro
+			case GameManager.lvl_intro: //Intro
                 LeaderboardManager.UpdateStat("INTRO_TIMES_PLAYED",1);
                 Invoke("DisableControls", 0.1f);
                 Game.controls.pauseable = false;
@@ -99,26 +99,26 @@ public class IntroScript : BaseScript
                 }
                 gamelogic.GetComponent<DoorStates>().Init();
                 break;
-			case 5: //Forest
+			case GameManager.lvl_forest: //Forest
                 LeaderboardManager.UpdateStat("FOREST_TIMES_PLAYED",1);
 				ObjectiveManager.SetObjective(ObjectiveManager.objectives.FINDCLUES,false);
                 inventory_player_manager.AddItem("Flashlight");
 				Invoke("SwitchToFlashlight", 0.5f);
 				break;
-            case 12: //Genesis
+            case GameManager.lvl_forest2: //Genesis
                 LeaderboardManager.UpdateStat("GENESIS_TIMES_PLAYED", 1);
                 ObjectiveManager.SetObjective(ObjectiveManager.objectives.FINDPAGES, false);
                 inventory_player_manager.AddItem("Flashlight");
                 Invoke("SwitchToFlashlight", 0.5f);
                 break;
-			case 6: //Facility
+			case GameManager.lvl_facility: //Facility
                 LeaderboardManager.UpdateStat("FACILITY_TIMES_PLAYED",1);
                 Game.controls.pauseable = false;
 				ObjectiveManager.SetObjective(ObjectiveManager.objectives.EXPLORE,false);
                 inventory_player_manager.AddItem("Flashlight");
                 FindObjectOfType<interaction_player_switch>().SpawnSwitches();
                 break;
-            case 15: //Elevator
+            case GameManager.lvl_flashback: //Elevator
                 LeaderboardManager.UpdateStat("FLASHBACK_TIMES_PLAYED", 1);
                 ObjectiveManager.hideInstruct = false;	
                 ObjectiveManager.playedOutsideWarn = false;
@@ -155,7 +155,7 @@ public class IntroScript : BaseScript
                     camscript.SetAngle(spawn.localEulerAngles.y, camscript.Angle.y);
 				}
 				break;
-			case 8: //Mountains
+			case GameManager.lvl_mountains: //Mountains
                 LeaderboardManager.UpdateStat("MOUNTAINS_TIMES_PLAYED",1);
 				if (GameManager.retry == 0)
 				{
@@ -165,18 +165,18 @@ public class IntroScript : BaseScript
 				ObjectiveManager.SetObjective(ObjectiveManager.objectives.FINDKATE, false);
                 inventory_player_manager.AddItem("Flashlight");
 				break;
-            case 13: //Charlie Level
+            case GameManager.lvl_charlie: //Charlie Level
                 LeaderboardManager.UpdateStat("CHARLIE_TIMES_PLAYED", 1);
 				ObjectiveManager.SetObjective(ObjectiveManager.objectives.CHARLIE, false);
 				camscript.SetAngle(-36, 30);
 				break;
-			case 7: //Kate Level
+			case GameManager.lvl_kate: //Kate Level
                 LeaderboardManager.UpdateStat("KATE_TIMES_PLAYED", 1);
                 ObjectiveManager.hideInstruct = false;
                 ObjectiveManager.playedOutsideWarn = false;
                 inventory_player_manager.AddItem("Flashlight");
 				break;
-			case 14: //Homestead
+			case GameManager.lvl_homestead: //Homestead
                 view.invincible = true;
 				CameraGUI.ChangeToPlayMode();
                 LeaderboardManager.UpdateStat("HOMESTEAD_TIMES_PLAYED", 1);
@@ -202,11 +202,11 @@ public class IntroScript : BaseScript
 	public IEnumerator StartFromCheckPoint()
 	{
 		yield return new WaitForSeconds(0.2f);
-		if (Application.loadedLevel != 7)
+		if (Application.loadedLevel != GameManager.lvl_kate)
 		{
-			if (Application.loadedLevel == 6 || Application.loadedLevel == 4)
+			if (Application.loadedLevel == GameManager.lvl_facility || Application.loadedLevel == GameManager.lvl_intro)
 			{
-				if (Application.loadedLevel == 6 && RenderSettings.skybox != null)
+				if (Application.loadedLevel == GameManager.lvl_facility && RenderSettings.skybox != null)
 				{
 					RenderSettings.skybox.SetFloat("_Blend", 1);
 				}
@@ -223,7 +223,7 @@ public class IntroScript : BaseScript
 					flashlight.ToggleFlashlight();
 				}
 			}
-			else if (Application.loadedLevel == 8)
+			else if (Application.loadedLevel == GameManager.lvl_mountains)
 			{
 				ambiance.fire = true;
 				ambiance.outside = false;
@@ -248,7 +248,7 @@ public class IntroScript : BaseScript
 					TurnOnLightAndScatter.instance.OnTriggerEnter();
 				}
 			}
-			else if (Application.loadedLevel == 14)
+			else if (Application.loadedLevel == GameManager.lvl_homestead)
 			{
 				ChangeEnvironment checkpointSettings = FindObjectOfType(typeof(ChangeEnvironment)) as ChangeEnvironment;
 				checkpointSettings.ChangeEnv(true);

@@ -5,7 +5,7 @@ public class iSpawnController : MonoBehaviour
 	private void Start()
 	{
 		SpawnFlashlight();
-		if (Application.loadedLevel == 8)
+		if (Application.loadedLevel == GameManager.lvl_mountains)
 		{
 			SpawnKey();
 		}
