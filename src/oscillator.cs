@@ -26,7 +26,7 @@ public class oscillator : MonoBehaviour
 		else
 			c = -height;
 		b = height;
-		Invoke("DisableHeight", (float)UnityEngine.Random.Range(0, 2));
+		Invoke("DisableHeight", UnityEngine.Random.Range(0, 2));
 	}
 	
 	private void DisableHeight()
