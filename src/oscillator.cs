@@ -15,24 +15,24 @@ public class oscillator : MonoBehaviour
 	public bool invert;
 	private float theta2 = 0, theta = 0, randomAmplitude = 0;
 	
-	private float b = 0;
-	private float c = 0;
+	private float heightOffsetY = 0;
+	private float heightOffsetZ = 0;
 	private float speed2 = .03f;
 	
 	private void OnEnable()
 	{
 		if(UnityEngine.Random.value > .5f)
-			c = height;
+			heightOffsetZ = height;
 		else
-			c = -height;
-		b = height;
+			heightOffsetZ = -height;
+		heightOffsetY = height;
 		Invoke("DisableHeight", UnityEngine.Random.Range(0, 2));
 	}
 	
 	private void DisableHeight()
 	{
-		b = 0f;
-		c = 0f;
+		heightOffsetY = 0f;
+		heightOffsetZ = 0f;
 	}
 	
 	private void Start()
@@ -72,7 +72,7 @@ public class oscillator : MonoBehaviour
 			randomAmplitude = UnityEngine.Random.Range(0f, amplitude);
 			theta2 = 360;
 		}
-		transform.position += new Vector3(0, (randomAmplitude * Mathf.Sin(theta))+ b, ((randomAmplitude * Mathf.Sin(theta2))+ (c*.15f))/1.5f);
+		transform.position += new Vector3(0, (randomAmplitude * Mathf.Sin(theta))+ heightOffsetY, ((randomAmplitude * Mathf.Sin(theta2))+ (heightOffsetZ*.15f))/1.5f);
 
 		
 		theta += speed;
