@@ -36,9 +36,9 @@ public class PlayDarkAmbiance : TweenVolume {
 	{
 
 		base.Update();
-		float stuff = (activationDistance - hitDistance) / activationDistance;
-		float cellarVolume = Mathf.Lerp(0f,1f,stuff);
-		float windVolume = Mathf.Lerp(Game.ambiance.windvolume,0f,stuff);
+		float proximity = (activationDistance - hitDistance) / activationDistance;
+		float cellarVolume = Mathf.Lerp(0f,1f,proximity);
+		float windVolume = Mathf.Lerp(Game.ambiance.windvolume,0f,proximity);
 		Game.audioEngine.cellarambiance.Volume(cellarVolume,string.Empty);
 		Game.audioEngine.outsidewind.Volume(windVolume,string.Empty);
 	}
