@@ -81,8 +81,8 @@ public class MessWithPlayer : MonoBehaviour {
     }
 
     public bool EffectIsActive(int i) {
-        foreach(int ijk in this.activeEffects) {
-            if(ijk==i) {
+        foreach(int effect in this.activeEffects) {
+            if(effect==i) {
                 return true;
             }
         }
