@@ -56,10 +56,10 @@ public class SpawnController : BaseScript {
 		GameObject[] landmarkspawns = SpawnController.ShuffleArrayGameObject(GameObject.FindGameObjectsWithTag("Spawn"));
 		foreach(GameObject landmarkspawn in landmarkspawns) {
 			this.landmarkindex = 0;
-			bool hint;
+			bool tryNextLandmark;
 			SpawnSelector spawnlist = landmarkspawn.GetComponent<SpawnSelector>();
 			do {
-				hint=false;
+				tryNextLandmark=false;
 				//if a landmark still exists
 				if(this.smalllandmarks[this.landmarkindex]!=null) {
 					//if the landmark is allowed to spawn at this node
@@ -68,12 +68,12 @@ public class SpawnController : BaseScript {
 						this.RandomizeLandMarks(this.smalllandmarks, landmarkspawn);
 					} else {
 						//if not, check the next landmark
-						hint=true;
+						tryNextLandmark=true;
 						this.landmarkindex++;
 					}
 				} else {
 					//if the landmark has already been theoretically spawned check the next landmark
-					hint = true;
+					tryNextLandmark = true;
 					this.landmarkindex++;
 				}
 				
@@ -89,7 +89,7 @@ public class SpawnController : BaseScript {
 					Destroy(landmarkspawn);
 					break;
 				}
-			} while(hint);
+			} while(tryNextLandmark);
 		}
 
 		if(this.pageindex<this.pages.Length) {
@@ -134,10 +134,10 @@ public class SpawnController : BaseScript {
 		while(true) {
 			foreach(Transform tr in landmark.transform) {
 				if(tr.tag == "Finish" && Random.value > 0.75) {
-					GameObject NewSpawnedLandMark = Instantiate(Page, landmark.transform.position, landmark.transform.rotation) as GameObject;
-					NewSpawnedLandMark.transform.parent = landmark.transform;
-					NewSpawnedLandMark.transform.localPosition = tr.transform.localPosition;
-					NewSpawnedLandMark.transform.localRotation = tr.transform.localRotation; 
+					GameObject spawnedPage = Instantiate(Page, landmark.transform.position, landmark.transform.rotation) as GameObject;
+					spawnedPage.transform.parent = landmark.transform;
+					spawnedPage.transform.localPosition = tr.transform.localPosition;
+					spawnedPage.transform.localRotation = tr.transform.localRotation; 
 					if(Debug.isDebugBuild) Debug.Log("Spawned Page " + (pageindex+1) + " at: " + landmark.transform.name + " - " + landmark.transform.position);
 					CleanupPageSpawns(landmark);
 					return;
