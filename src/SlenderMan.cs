@@ -366,12 +366,12 @@ public class SlenderMan : AIBaseScript
 			seencount++;
 		}
 	
-		float speed;
+		float sanityLoss;
 		
 		if (flashlight.isOnAndFocused())
-			speed = Mathf.Pow(2, -dist/10);
+			sanityLoss = Mathf.Pow(2, -dist/10);
 		else
-			speed = Mathf.Pow(2, -(dist * 2)/10);
+			sanityLoss = Mathf.Pow(2, -(dist * 2)/10);
 		
 		if (!anim.IsPlaying("dramatic1") && !anim.IsPlaying("dramatic2"))
 		{
@@ -419,7 +419,7 @@ public class SlenderMan : AIBaseScript
 		}
 		
 		view.cansee = true;
-		view.Sanity -= speed;
+		view.Sanity -= sanityLoss;
 		
 		if (UnityEngine.Random.value < .25f) slenderdist.enabled = true;
 		else slenderdist.enabled = false;
