@@ -28,8 +28,8 @@ public class Setup : MonoBehaviour {
         UnityEngine.WiiUCore.tvSource = 1;
         if (!GameObject.Find("Loader"))
         {
-        	GameObject newfamily = Instantiate(Resources.Load("Prefabs/Loader",typeof(GameObject)),new Vector3(5000,5000,-5000),Quaternion.identity) as GameObject;
-        	newfamily.name = "Loader";
+        	GameObject loader = Instantiate(Resources.Load("Prefabs/Loader",typeof(GameObject)),new Vector3(5000,5000,-5000),Quaternion.identity) as GameObject;
+        	loader.name = "Loader";
 		}
         LeaderboardManager.UpdateStat("GAMES_PLAYED", 1);
 		initialized = true;
