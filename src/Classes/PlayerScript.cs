@@ -88,18 +88,18 @@ public class PlayerScript : BaseScript {
 				endgame.PlayerLost(true, 9999);
 			}
 			if(startgame.gamestarted && progress < necessaryprogress &&
-			   Application.loadedLevel != 15 &&
-			   Application.loadedLevel != 8 &&
-			   Application.loadedLevel != 4 &&
-			   Application.loadedLevel != 14 &&
-			   Application.loadedLevel != 13){
+			   Application.loadedLevel != GameManager.lvl_flashback &&
+			   Application.loadedLevel != GameManager.lvl_mountains &&
+			   Application.loadedLevel != GameManager.lvl_intro &&
+			   Application.loadedLevel != GameManager.lvl_homestead &&
+			   Application.loadedLevel != GameManager.lvl_charlie){
 				toolongtimer--;
 				if(toolongtimer <= 0){
 					toolongtimer = toolong;
-					if(slender != null && !slender.enabled && Application.loadedLevel == 5){
+					if(slender != null && !slender.enabled && Application.loadedLevel == GameManager.lvl_forest){
 						slender.isEnabled(true);
 					}
-					if(chaser != null && !chaser.enabled && progress >= 1 && Application.loadedLevel == 6){
+					if(chaser != null && !chaser.enabled && progress >= 1 && Application.loadedLevel == GameManager.lvl_facility){
 						chaser.isEnabled(true);
 					}
 					if(progress + level <= necessaryprogress){

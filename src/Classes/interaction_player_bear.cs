@@ -36,6 +36,6 @@ public class interaction_player_bear : interaction_player_object {
 			yield return new WaitForSeconds(increment);
 			accumulator += increment;
 		}
-		Load(13, LoadingScreen.loadScreens.WHITE, false, 0.005f, 0f, false, string.Empty);
+		Load(GameManager.lvl_charlie, LoadingScreen.loadScreens.WHITE, false, 0.005f, 0f, false, string.Empty);
 	}
 }

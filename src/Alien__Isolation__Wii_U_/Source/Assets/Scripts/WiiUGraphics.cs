@@ -32,13 +32,13 @@ public static class WiiUGraphics
 
             switch (Application.loadedLevel) //tweak for desert
             {
-                case 5:
+                case GameManager.lvl_forest:
 
                     Game.sun.enabled = false;
                     break;
 
-                case 15: // tweak station
-                case 8: // and city
+                case GameManager.lvl_flashback: // tweak station
+                case GameManager.lvl_mountains: // and city
                     break;
             }
 
@@ -57,27 +57,27 @@ public static class WiiUGraphics
 
                 switch (Application.loadedLevel)
                 {
-                    case 5: //desert
+                    case GameManager.lvl_forest: //desert
                         terrains[i].treeCrossFadeLength = 50f;
                         terrains[i].treeBillboardDistance = 5f;
                         terrains[i].treeDistance = 150f;
                         terrains[i].treeMaximumFullLODCount = 50;
                         break;
 
-                    case 12: //derelict
+                    case GameManager.lvl_forest2: //derelict
                         terrains[i].treeDistance = 250f;
                         terrains[i].treeMaximumFullLODCount = 50;
 
                         break;
 
-                    case 15: //station
+                    case GameManager.lvl_flashback: //station
                         terrains[i].treeMaximumFullLODCount = 50;
                         terrains[i].treeCrossFadeLength = 50f;
                         terrains[i].treeBillboardDistance = 60f;
                         terrains[i].treeDistance = 450f;
                         break;
 
-                    case 6: //atrium
+                    case GameManager.lvl_facility: //atrium
 
                         terrains[i].treeMaximumFullLODCount = 50;
                         terrains[i].treeCrossFadeLength = 5f;
@@ -85,7 +85,7 @@ public static class WiiUGraphics
                         terrains[i].treeDistance = 250f;
                         break;
 
-                    case 8: //city
+                    case GameManager.lvl_mountains: //city
                         terrains[i].treeMaximumFullLODCount = 50;
                         terrains[i].treeCrossFadeLength = 50f;
                         terrains[i].treeBillboardDistance = 5f;
@@ -93,21 +93,21 @@ public static class WiiUGraphics
 
                         break;
 
-                    case 4: //savvas
+                    case GameManager.lvl_intro: //savvas
                         terrains[i].treeMaximumFullLODCount = 50;
                         terrains[i].treeCrossFadeLength = 20f;
                         terrains[i].treeBillboardDistance = 60f;
                         terrains[i].treeDistance = 250f;
                         break;
 
-                    case 7: //sevastopol
+                    case GameManager.lvl_kate: //sevastopol
                         terrains[i].treeMaximumFullLODCount = 20;
                         terrains[i].treeCrossFadeLength = 20f;
                         terrains[i].treeBillboardDistance = 60f;
                         terrains[i].treeDistance = 500f;
                         break;
 
-                    case 13: //ishimura
+                    case GameManager.lvl_charlie: //ishimura
                         terrains[i].treeMaximumFullLODCount = 50;
                         terrains[i].treeCrossFadeLength = 20f;
                         terrains[i].treeBillboardDistance = 60f;
@@ -123,7 +123,7 @@ public static class WiiUGraphics
                         break;
                 }
 
-                if (Application.loadedLevel == 5 || Application.loadedLevel == 14)
+                if (Application.loadedLevel == GameManager.lvl_forest || Application.loadedLevel == GameManager.lvl_homestead)
                 {
                     terrains[i].detailObjectDensity = 0.01f;
                     terrains[i].detailObjectDistance = 150f;
