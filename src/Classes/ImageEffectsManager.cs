@@ -10,12 +10,12 @@ public class ImageEffectsManager : MonoBehaviour {
 			return;
 		}
 		// if found, copy all the image effects onto parent
-		FastBloom[] objs = eye.GetComponents<FastBloom>();
-		foreach (FastBloom obj in objs){
+		FastBloom[] blooms = eye.GetComponents<FastBloom>();
+		foreach (FastBloom obj in blooms){
 			CopyComponent(obj, gameObject);
 		}
-		SunShafts[] objs2 = eye.GetComponents<SunShafts>();
-		foreach (SunShafts obj in objs2){
+		SunShafts[] sunShafts = eye.GetComponents<SunShafts>();
+		foreach (SunShafts obj in sunShafts){
 			CopyComponent(obj, gameObject);
 		}
 	}
