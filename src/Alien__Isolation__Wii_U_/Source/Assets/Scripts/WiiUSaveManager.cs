@@ -11,7 +11,7 @@ public static class WiiUSaveManager
             WiiUSave.FSStatus status = cmd.GetFreeSpaceSize(ref size, WiiUSave.FSRetFlag.SystemDefaultFlag);
 
             //Get file size
-            int playerPrefsSize = Mathf.Min((int)(1024 * 1024), WiiUPlayerPrefsHelper.rawData.Length);
+            int playerPrefsSize = Mathf.Min(1024 * 1024, WiiUPlayerPrefsHelper.rawData.Length);
 
             //Capacity check.
             if (status == WiiUSave.FSStatus.OK)
